@@ -1,0 +1,27 @@
+using System;
+using DevExpress.Xpo.Metadata;
+
+namespace DorsaVo.Common.Data
+{
+	public class DatabaseEventTypeValueConverter : ValueConverter
+	{
+		public DatabaseEventTypeValueConverter()
+		{
+		}
+
+		public override Type StorageType
+		{
+			get { return typeof (string); }
+		}
+
+		public override object ConvertFromStorageType(object value)
+		{
+			return Enum.Parse(typeof (DatabaseEventType), value.ToString(), true);
+		}
+
+		public override object ConvertToStorageType(object value)
+		{
+			return value.ToString();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace DorsaVo.Common.Interface
+{
+    public enum ApplicationType
+    {
+        WindowsService,
+
+        WindowsForms,
+        Unknown,
+    }
+}

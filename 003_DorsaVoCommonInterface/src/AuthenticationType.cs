@@ -1,0 +1,9 @@
+namespace DorsaVo.Common.Interface
+{
+    public enum AuthenticationType
+    {
+        Unauthenticated,
+        Product,
+        QuickLink,
+    }
+}

@@ -1,0 +1,11 @@
+namespace DorsaVo.Common.Interface
+{
+    public enum ButtonImageSize
+    {
+        Invalid,
+        Large,
+        Medium,
+        Small,
+        Mini
+    }
+}

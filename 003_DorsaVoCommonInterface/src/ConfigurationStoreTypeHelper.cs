@@ -1,0 +1,28 @@
+namespace DorsaVo.Common.Interface
+{
+    public static class ConfigurationStoreTypeHelper
+    {
+        /// <summary>
+        /// Looks up a localized name keyed by the store type's name; an unknown type falls back to
+        /// the enum name.
+        /// </summary>
+        public static string DisplayName(ConfigurationStoreType type, ILocalization localization)
+        {
+            switch (type)
+            {
+                case ConfigurationStoreType.SharedCommon:
+                    return localization.Get<string>("SharedCommon", typeof(ConfigurationStoreTypeHelper));
+
+                case ConfigurationStoreType.UserCommon:
+                    return localization.Get<string>("UserCommon", typeof(ConfigurationStoreTypeHelper));
+
+                case ConfigurationStoreType.SharedProduct:
+                    return localization.Get<string>("SharedProduct", typeof(ConfigurationStoreTypeHelper));
+
+                case ConfigurationStoreType.UserProduct:
+                    return localization.Get<string>("UserProduct", typeof(ConfigurationStoreTypeHelper));
+            }
+            return type.ToString();
+        }
+    }
+}

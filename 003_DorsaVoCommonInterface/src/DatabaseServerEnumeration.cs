@@ -1,0 +1,11 @@
+namespace DorsaVo.Common.Interface
+{
+    public enum DatabaseServerEnumeration
+    {
+        Unknown,
+        MSSQL,
+        SybaseASA,
+        NoLongerUsed,
+        SQLite,
+    }
+}

@@ -1,0 +1,6 @@
+namespace DorsaVo.Common.Interface
+{    
+    public delegate bool EventBrokerEventHandler(object sender, string topicName, EventBrokerArgs e);
+
+    
+}

@@ -1,0 +1,8 @@
+namespace DorsaVo.Common.Interface
+{
+    public enum ExceptionHandlerProcessResult
+    {
+        Continue,
+        Abort
+    }
+}

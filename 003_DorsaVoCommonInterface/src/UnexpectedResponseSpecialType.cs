@@ -1,0 +1,12 @@
+namespace DorsaVo.Common.Interface
+{
+    /// <summary>
+    /// What to do when a response comes back that was not expected; DeleteLicense removes the local
+    /// license.
+    /// </summary>
+    public enum UnexpectedResponseSpecialType
+    {
+        DoNothing,
+        DeleteLicense,
+    }
+}

@@ -1,0 +1,18 @@
+namespace DorsaVo.Common.Services
+{
+	/// <summary>
+	/// Whether or not to track items created in CreationFactory.
+	/// </summary>
+	public enum CreationFactoryTrackReference
+	{
+		/// <summary>
+		/// Do not track items.
+		/// </summary>
+		False,
+
+		/// <summary>
+		/// Track items.
+		/// </summary>
+		True
+	}
+}

@@ -1,0 +1,11 @@
+namespace DorsaVo.Common.Ux
+{
+    /// <summary>
+    /// Standard is the first member, so it is the zero default mode.
+    /// </summary>
+    public enum SparkleMode
+    {
+        Standard,
+        Cylon
+    }
+}

@@ -1,0 +1,21 @@
+namespace Brimeto.QuickLink.Core.Constants
+{
+    /// <summary>
+    /// Values start at 1, so zero is never a valid subscriber option.
+    /// </summary>
+    public enum BackupRestoreAgentSubscriberOption
+    {
+        /// <summary>
+        /// Subscribe to all products that make backup/restore requests, including AllTrak.
+        /// </summary>
+        AllProducts = 1, 
+        /// <summary>
+        /// Subscribe to all backup/restore requests from a specific product, including AllTrak.
+        /// </summary>
+        SpecificProduct,
+        /// <summary>
+        /// Subscribe to backup/restore requests for a specific product from a specific source (typically a script).
+        /// </summary>
+        SpecificProductSource
+    }
+}
