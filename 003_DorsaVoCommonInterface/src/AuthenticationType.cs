@@ -5,5 +5,7 @@ namespace DorsaVo.Common.Interface
         Unauthenticated,
         Product,
         QuickLink,
+
+        Undefined = Unauthenticated,
     }
 }

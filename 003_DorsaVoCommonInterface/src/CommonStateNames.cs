@@ -87,5 +87,10 @@ namespace DorsaVo.Common.Interface
 
         public const string QuickLinkWebServiceAddress = "AutomatedUpdate.QuickLink.WebServiceAddress";
 
+        /// <summary>
+        /// True while running on the main (user interface) thread.
+        /// </summary>
+        public const string IsMainThread = "Common.State.IsMainThread";
+
     }
 }

@@ -21,5 +21,24 @@ namespace DorsaVo.Common.Interface
         /// All settings that are independent from one another for this product.
         /// </summary>
         UserProduct,
+
+        // Other names callers use for the four stores: per-user or shared, for this product or common.
+        User = UserProduct,
+        Client = UserProduct,
+        Local = UserProduct,
+        LocalMachinePerUser = UserProduct,
+        UserDefault = UserCommon,
+        File = UserCommon,
+        WorkingFolder = UserCommon,
+        CrossApplication = UserCommon,
+        System = SharedProduct,
+        Application = SharedProduct,
+        ApplicationFile = SharedProduct,
+        LocalMachine = SharedProduct,
+        SystemDefault = SharedCommon,
+        ProgramData = SharedCommon,
+        Machine = SharedCommon,
+        Registry = SharedCommon,
+        Text = SharedCommon,
     }
 }

@@ -29,5 +29,18 @@ namespace DorsaVo.Common.Interface
         /// The application was not updated to handle changes in the database.
         /// </summary>
         SchemaRequiresUpdate,
+
+        // Other names callers use: the schema matches the application, is behind it (older), or
+        // ahead of it.
+        UpToDate = UpdatesNotRequired,
+        SchemaUpToDate = UpdatesNotRequired,
+        NotImplemented = UpdatesNotRequired,
+        BehindClient = SchemaRequiresUpdate,
+        SchemaVersionIsOld = SchemaRequiresUpdate,
+        ApplicationNewerThanDatabaseSchema = SchemaRequiresUpdate,
+        AheadOfClient = ApplicationRequiresUpdate,
+        SchemaVersionIsTooOld = DatabaseTooOld,
+        SchemaVersionMissing = 5,
+        NotFound = SchemaVersionMissing,
     }
 }

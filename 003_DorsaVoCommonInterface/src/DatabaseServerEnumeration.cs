@@ -7,5 +7,20 @@ namespace DorsaVo.Common.Interface
         SybaseASA,
         NoLongerUsed,
         SQLite,
+
+        MsSql = MSSQL,
+        MSSql = MSSQL,
+        Sql = MSSQL,
+        SqlServer = MSSQL,
+        SQLServer = MSSQL,
+        MSSqlServer2008 = MSSQL,
+        Asa = SybaseASA,
+        ASA = SybaseASA,
+        SqLite = SQLite,
+        NotEntered = Unknown,
+        Access = 5,
+        MSAccess = Access,
+        Excel = 6,
+        AdvantageDatabaseServer = 7,
     }
 }

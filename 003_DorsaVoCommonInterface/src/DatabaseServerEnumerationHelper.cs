@@ -86,7 +86,8 @@ namespace DorsaVo.Common.Interface
             {
                 foreach (DatabaseServerEnumeration i in Enum.GetValues(typeof(DatabaseServerEnumeration)))
                 {
-                    if (!IsValidDatabaseServerEnumeration(i))
+                    // Other names of one server give the same value more than once.
+                    if (!IsValidDatabaseServerEnumeration(i) || GetIndexForEnumeration(i, aList) >= 0)
                     {
                         continue;
                     }

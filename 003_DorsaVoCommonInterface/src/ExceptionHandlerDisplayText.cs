@@ -13,7 +13,8 @@ namespace DorsaVo.Common.Interface
         HowAffectedCaption,
         WhatHappenedCaption,
         WhatToDoCaption,
-        EmailSubjectText
+        EmailSubjectText,
 
+        Caption = DialogCaption
     }
 }

@@ -3,6 +3,10 @@ namespace DorsaVo.Common.Interface
     public enum ExceptionHandlerProcessResult
     {
         Continue,
-        Abort
+        Abort,
+
+        Ignore = Continue,
+        Exit = Abort,
+        ExitProcess = Abort
     }
 }

@@ -10,6 +10,14 @@ namespace DorsaVo.Common.Interface
         /// the database.
         /// </summary>
         IntegratedAuthentication = 0,
-        DatabaseLoginAuthentication = 1
+        DatabaseLoginAuthentication = 1,
+
+        Windows = IntegratedAuthentication,
+        WindowsAuthentication = IntegratedAuthentication,
+        WindowsIntegrated = IntegratedAuthentication,
+        SqlAuthentication = DatabaseLoginAuthentication,
+        SqlServerAuthentication = DatabaseLoginAuthentication,
+        ApplicationDefined = DatabaseLoginAuthentication,
+        AccessControl = 2
     }
 }

@@ -8,6 +8,9 @@ namespace DorsaVo.Common.Interface
     {
         Unknown = 0,
         InchMillimeter = 1,
-        FootMeter = 2
+        FootMeter = 2,
+
+        Inch = InchMillimeter,
+        Pound = 3
     }
 }

@@ -16,5 +16,19 @@ namespace DorsaVo.Common.Interface
         Warning = 3,  // Yellow background with black text.  Will be shown until the user closes it
         Question = 2,  // Buttons: Yes, No, Accessory: PopupArrow that displays Yes and No
         Information = 1,  // Plain text.  Will be shown until the user closes it.
+
+        // Other names callers use for the same kinds.
+        Critical = Fatal,
+        QpFatalError = Fatal,
+        ErrorMessage = Error,
+        Failure = Error,
+        Exclamation = Warning,
+        Info = Information,
+        Neutral = Information,
+
+        // Kinds with their own handling: a Debug-level unexpected response ends the client, and
+        // JustInformNoConsoleMessage marks a return as handled.
+        Debug = 0,
+        JustInformNoConsoleMessage = 6,
     }
 }

@@ -12,5 +12,23 @@ namespace DorsaVo.Common.Interface
 
         True = RespondOnSendersSocket,
         False = DoNotRespond,
+
+        // Other names callers use for the same two answers.
+        Yes = RespondOnSendersSocket,
+        MustRespond = RespondOnSendersSocket,
+        Respond = RespondOnSendersSocket,
+        Required = RespondOnSendersSocket,
+        Always = RespondOnSendersSocket,
+        WaitForResponse = RespondOnSendersSocket,
+        TrueWithTimeout = RespondOnSendersSocket,
+        No = DoNotRespond,
+        None = DoNotRespond,
+        NoResponse = DoNotRespond,
+        NORESPONSE = DoNotRespond,
+        NORESPONSENEEDED = DoNotRespond,
+        NotReply = DoNotRespond,
+        MustNotRespond = DoNotRespond,
+        Never = DoNotRespond,
+        DoNotCare = DoNotRespond,
     }
 }

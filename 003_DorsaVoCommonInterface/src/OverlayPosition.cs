@@ -12,6 +12,12 @@ namespace DorsaVo.Common.Interface
         UpperRight,
         LowerLeft,
         LowerRight,
-        Default
+        Default,
+
+        TopLeft = UpperLeft,
+        TopRight = UpperRight,
+        BottomLeft = LowerLeft,
+        BottomRight = LowerRight,
+        AtBottomRight = LowerRight,
     }
 }

@@ -32,6 +32,88 @@ namespace DorsaVo.Common.Interface
         /// <summary>
         /// 255 marks an invalid product.
         /// </summary>
-        None = 255 //This is being used for invalid license file requests.
+        None = 255, //This is being used for invalid license file requests.
+
+        /// <summary>
+        /// Other names callers use for the products above.
+        /// </summary>
+        AutoBid_Mechanical = AutoBidMechanical,
+        ABMC = AutoBidMechanical,
+        AutoBid_SheetMetal = AutoBidSheetMetal,
+        ABSM = AutoBidSheetMetal,
+        AutobidCombo = AutoBidCombo,
+        ABCombo = AutoBidCombo,
+        PD3D = PipeDesigner3D,
+        DD3D = DuctDesigner3D,
+        BrimetoCommon = Common,
+        CommonBased = Common,
+        DorsaVo_v3 = Common,
+        QuickLink_LUS = QuickLink,
+        Quickway = QuickLink,
+        NONE = None,
+        Unknown = None,
+        DorsaVoUnknown = None,
+        UnsetUser = None,
+
+        /// <summary>
+        /// Not found: GetProductFromString answers None for a name that is no product.
+        /// </summary>
+        EnumLimit = None,
+
+        /// <summary>
+        /// Every product at once: roles shared by all products, and no one product chosen.
+        /// </summary>
+        All = 26,
+        ALL = All,
+        Any = All,
+        Global = All,
+        AllIncludingTest = All,
+
+        /// <summary>
+        /// QuickLink agents and the message namespaces that are no products.
+        /// </summary>
+        Connect = 27,
+        Contour = 28,
+        Initiate = 29,
+        Preinspect = 30,
+        Standard = 31,
+        Verify = 32,
+        Client = 33,
+        NameSpaceQpMsg = 34,
+        NameSpaceAgent = 35,
+        InternalAgentMessages = 36,
+        UnknownCloudAgentMessages = 37,
+
+        /// <summary>
+        /// The members of the combo seat and its owner.
+        /// </summary>
+        QL40 = 38,
+        AgGPS = 39,
+        ComboSeatOwner = 40,
+
+        Generic = 41,
+        Applications = 42,
+        Component = 43,
+        Framework = 44,
+        TheFramework = 45,
+        Tools = 46,
+
+        /// <summary>
+        /// Legacy products whose databases are legacy databases.
+        /// </summary>
+        RTN_DCPower = 47,
+        Studio2 = 48,
+        OldCentral = 49,
+        OldField = 50,
+
+        Tacticad = 51,
+        DataLink = 52,
+
+        /// <summary>
+        /// The management agent of the hub (agent id 254), which the Management Studio talks to.
+        /// </summary>
+        Management = 254,
+        Hub = Management,
+        ManagementStudio = Management,
     }
 }

@@ -44,9 +44,17 @@ namespace DorsaVo.Common.Interface
         /// Doubles as a path segment (see Path, ProductPath), so changing a short name moves that
         /// product's settings folders.
         /// </summary>
-        public static string Abbreviation(Product product)
+        public static string Abbreviation(this Product product)
         {
             return RemoveMarks(DisplayShortName(product));
+        }
+
+        /// <summary>
+        /// The numeric value of the product, as written next to the product in XML.
+        /// </summary>
+        public static int GetValue(this Product product)
+        {
+            return (int)product;
         }
 
         /// <summary>
@@ -132,7 +140,7 @@ namespace DorsaVo.Common.Interface
         public static string ConfigurationStoreFileName(ConfigurationStoreType type, Product product)
         {
             string configFile = string.Empty;
-            string productAbbr = string.Format("Config_{0}.xml", type);
+            string productAbbr = string.Format("Config_{0}.xml", ConfigurationStoreTypeHelper.Name(type));
 
             switch (type)
             {
@@ -196,7 +204,7 @@ namespace DorsaVo.Common.Interface
         /// MEPCatalog breaks out of the switch and falls to "Unknown"; values not listed return
         /// their enum name.
         /// </summary>
-        public static string DisplayName(Product product)
+        public static string DisplayName(this Product product)
         {
             switch (product)
             {
@@ -482,7 +490,11 @@ namespace DorsaVo.Common.Interface
 
             foreach (Product p in Enum.GetValues(typeof(Product)))
             {
-                productList.Add(p);
+                // Other names of one product give the same value more than once.
+                if (!productList.Contains(p))
+                {
+                    productList.Add(p);
+                }
             }
 
             return GetProductList(productList);

@@ -7,6 +7,8 @@ namespace DorsaVo.Common.Interface
     {
         Invalid,
         Company,
-        Personal
+        Personal,
+
+        Local = Personal
     }
 }

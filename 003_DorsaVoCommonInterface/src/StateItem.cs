@@ -1,7 +1,6 @@
 namespace DorsaVo.Common.Interface
 {
     using System;
-    using DorsaVo.Common.Interface.Data;
 
     public class StateItem
     {

@@ -20,5 +20,8 @@ namespace DorsaVo.Common.Interface
         InternationalSystem, //Latin American Languages
         UnitedStatesCustomary, //always english
         ImperialUnits, // generally translates to UnitedStatesCustomary
+
+        HardMetric = InternationalSystem,
+        Imperial = ImperialUnits,
     }
 }

@@ -8,5 +8,9 @@ namespace DorsaVo.Common.Interface
     {
         DoNothing,
         DeleteLicense,
+
+        None = DoNothing,
+        CloseClient = 2,
+        NotifyPastUserTheirPriorLicenseSeatIsNowActive = 3,
     }
 }

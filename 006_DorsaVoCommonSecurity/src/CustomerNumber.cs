@@ -8,6 +8,11 @@ namespace DorsaVo.Common.Security
         public const int UnregisteredCustomerID = 99;
         public const string UnregisteredCustomerIDString = "99.0";
 
+        /// <summary>
+        /// State key under which the customer number is kept.
+        /// </summary>
+        public const string Key = "CustomerNumber";
+
         public CustomerNumber(string brimetoNumber, string brimetoID, int id, int subID)
         {
             this.ID = id;

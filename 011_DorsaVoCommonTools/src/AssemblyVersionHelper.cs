@@ -28,7 +28,7 @@ namespace DorsaVo.Common.Tools
         {
             // The revision is seconds since midnight divided by 2, so it is 0..43199. Example:
             // 12:00:01 gives 21600.
-            return Convert.ToInt32(Math.Truncate(time.TimeOfDay.TotalSeconds / 2));
+            return Convert.ToInt32(System.Math.Truncate(time.TimeOfDay.TotalSeconds / 2));
         }
 
         public static DateTime GetDateFromBuildNumber(int build)

@@ -61,7 +61,7 @@ namespace DorsaVo.Common.Tools
             }
 
             // Output is padded to a multiple of 8 characters. Example: 1 byte gives "xx======".
-            int charCount = (int)Math.Ceiling(input.Length / 5d) * 8;
+            int charCount = (int)System.Math.Ceiling(input.Length / 5d) * 8;
             char[] returnArray = new char[charCount];
 
             byte nextChar = 0, bitsRemaining = 5;

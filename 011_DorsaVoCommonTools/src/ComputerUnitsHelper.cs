@@ -95,25 +95,25 @@ namespace DorsaVo.Common.Tools
                 case ComputerUnit.Kilobyte:
                     // Math.Pow returns a double, so the cast comes before the multiply. The powers
                     // used here are exact in a double.
-                    return (UInt64)Math.Pow(2, 10)*count;
+                    return (UInt64)System.Math.Pow(2, 10)*count;
                 case ComputerUnit.Megabyte:
-                    return (UInt64)Math.Pow(2, 20) * count;
+                    return (UInt64)System.Math.Pow(2, 20) * count;
                 case ComputerUnit.Gigabyte:
-                    return (UInt64)Math.Pow(2, 30) * count;
+                    return (UInt64)System.Math.Pow(2, 30) * count;
                 case ComputerUnit.Terabyte:
-                    return (UInt64)Math.Pow(2, 40) * count;
+                    return (UInt64)System.Math.Pow(2, 40) * count;
                 case ComputerUnit.Petabyte:
-                    return (UInt64)Math.Pow(2, 50) * count;
+                    return (UInt64)System.Math.Pow(2, 50) * count;
                 case ComputerUnit.kibibyte:
-                    return (UInt64)Math.Pow(10, 3) * count;
+                    return (UInt64)System.Math.Pow(10, 3) * count;
                 case ComputerUnit.mebibyte:
-                    return (UInt64)Math.Pow(10, 6) * count;
+                    return (UInt64)System.Math.Pow(10, 6) * count;
                 case ComputerUnit.gibibyte:
-                    return (UInt64)Math.Pow(10, 9) * count;
+                    return (UInt64)System.Math.Pow(10, 9) * count;
                 case ComputerUnit.tebibyte:
-                    return (UInt64)Math.Pow(10, 12) * count;
+                    return (UInt64)System.Math.Pow(10, 12) * count;
                 case ComputerUnit.pebibyte:
-                    return (UInt64)Math.Pow(10, 15) * count;
+                    return (UInt64)System.Math.Pow(10, 15) * count;
 
                 // AutoCalc names no fixed size, so it is reported as unsupported, the same as an
                 // unknown value.
@@ -133,7 +133,7 @@ namespace DorsaVo.Common.Tools
         {
             Decimal bytesInUnit = GetNumberOfBytesInUnit(unit);
             Decimal unitNumber = Convert.ToDecimal(value) / Convert.ToDecimal(bytesInUnit);
-            decimal roundUnitNumber = Math.Round(unitNumber, precisionDecimals);
+            decimal roundUnitNumber = System.Math.Round(unitNumber, precisionDecimals);
 
             return roundUnitNumber;
         }

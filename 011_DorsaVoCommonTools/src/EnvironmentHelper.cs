@@ -10,6 +10,11 @@ namespace DorsaVo.Common.Tools
   /// </summary>
   public static class EnvironmentHelper
   {
+    /// <summary>
+    /// State key of the company name the licence is issued to.
+    /// </summary>
+    public const string LicenseCompanyName = "Common.State.LicenseCompanyName";
+
     public static string MachineName
     {
       // Each of these properties reads the override file on every access, so the result can change

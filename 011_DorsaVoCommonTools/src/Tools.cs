@@ -9,7 +9,12 @@ namespace DorsaVo.Common.Tools
         /// </summary>
         Invalid,
         KeyBoolean,
-        KeyValue
+        KeyValue,
+
+        // Other names callers use for a switch that may stand alone (true) or carry true/false.
+        Flag = KeyBoolean,
+        NoValue = KeyBoolean,
+        UnquotedExplicitBooleanWithTrueDefault = KeyBoolean,
     }
 
     public enum ComputerUnit
@@ -36,7 +41,10 @@ namespace DorsaVo.Common.Tools
     public enum CryptographyStringEncode
     {
         Base64,
-        Hex
+        Hex,
+
+        ToBase64 = Base64,
+        HexBytes = Hex,
     }
 
     public enum DataColumnSpecialInstructionType
@@ -52,7 +60,9 @@ namespace DorsaVo.Common.Tools
     public enum SendMessageDirection
     {
         Request, 
-        Response
+        Response,
+
+        Incoming = Response,
     }
 
     // ReSharper disable InconsistentNaming
@@ -76,7 +86,9 @@ namespace DorsaVo.Common.Tools
     public enum SystemWatcherStartStatus
     {
         Start,
-        DoNotStart
+        DoNotStart,
+
+        AutomaticallyStart = Start,
     }
 
 

@@ -14,7 +14,13 @@ namespace DorsaVo.Common.Interface.Security
         Enterprise,
         Management, 
         PM = Management,
-        DatabaseAccessOnly
+        DatabaseAccessOnly,
+
+        Invalid = None,
+        Unknown = None,
+        readwrite = 4,
+        Exclusive,
+        Permanent
     }
     #endregion Public Methods and Operators
 }

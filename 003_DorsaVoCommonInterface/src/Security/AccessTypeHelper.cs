@@ -7,7 +7,7 @@ namespace DorsaVo.Common.Interface.Security
 
 	public static class AccessTypeHelper
 	{
-		public static string DisplayName(AccessType accessType)
+		public static string DisplayName(this AccessType accessType)
 		{
 			return accessType.ToString();
 		}

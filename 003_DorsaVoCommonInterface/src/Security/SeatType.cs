@@ -20,5 +20,21 @@ namespace DorsaVo.Common.Interface.Security
         Training,
         Demo,
         DatabaseAccessOnly,
+
+        Unknown = None,
+        Alone = None,
+
+        // The seat types of legacy licence files.
+        InternalWithoutCustomerID = 10,
+        OnlyForDemonstrationAndTesting,
+        ForCommercialUse,
+        ForEvaluationPurposes,
+        ForTestingPurposes,
+        ForOEMBundling,
+
+        Generic,
+        Add_On,
+        Meetings,
+        Advanced,
     }
 }

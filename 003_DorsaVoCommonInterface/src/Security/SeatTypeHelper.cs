@@ -5,7 +5,7 @@ namespace DorsaVo.Common.Interface.Security
     public static class SeatTypeHelper
     {
         
-        public static string DisplayName(SeatType seatType, ILocalization localization)
+        public static string DisplayName(this SeatType seatType, ILocalization localization)
         {
             string rc = String.Empty;
 
