@@ -297,7 +297,7 @@ namespace DorsaVo.Common.Data
 
         private void FireProgressMessage(string message)
         {
-            EventBroker.Fire(this, DatabaseManager.DatabaseProgressBrokerID, new EventBrokerArgs(new MeasurementConversionProgressArgs(message)));
+            EventBroker.Fire(this, MeasurementConversionEventTopics.Progress, new EventBrokerArgs(new MeasurementConversionProgressArgs(message)));
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace DorsaVo.Common.Data
                 bool flag = databaseEventManager.AddEventItem(type.Name, DatabaseEventItemLevel.Information, propertyInfo.Name);
             }
 
-            EventBroker.Fire(this, DatabaseManager.DatabaseProgressBrokerID, new EventBrokerArgs(new MeasurementConversionProgressArgs(type, propertyInfo, totalParts, totalSubParts, index, subIndex, totalValuesConverted)));
+            EventBroker.Fire(this, MeasurementConversionEventTopics.Progress, new EventBrokerArgs(new MeasurementConversionProgressArgs(type, propertyInfo, totalParts, totalSubParts, index, subIndex, totalValuesConverted)));
         }
 
         private MeasurementConversionAttribute GetMeasurementConversionAttribute(PropertyInfo property)

@@ -16,7 +16,7 @@ namespace DorsaVo.Common.Interface
 		/// Classifies by width alone and ignores height. Any unlisted width is reported as Small.
 		/// For example, a 48-pixel-wide image counts as Small, and a 32x16 image counts as Medium.
 		/// </summary>
-		public static ButtonImageSize GetButtonImageSize(Image buttonImage)
+		public static ButtonImageSize GetButtonImageSize(this Image buttonImage)
 		{
 			// A null image is logged and reported as Invalid rather than throwing.
 			if (buttonImage == null)

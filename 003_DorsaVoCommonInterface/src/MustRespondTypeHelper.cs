@@ -18,5 +18,22 @@ namespace DorsaVo.Common.Interface
 			// goes out under that name until it gets its own case.
 			return mustRespondType.ToString();
 		}
+
+		/// <summary>
+		/// Reads back what GetXmlValue wrote; an unknown or missing value gives DoNotRespond.
+		/// </summary>
+		public static MustRespondType FromXmlValue(string xmlValue)
+		{
+			foreach (MustRespondType mustRespondType in new[] { MustRespondType.DoNotRespond, MustRespondType.RespondOnSendersSocket, MustRespondType.RespondOnSeparateSocket })
+			{
+				if (string.Equals(GetXmlValue(mustRespondType), xmlValue, System.StringComparison.OrdinalIgnoreCase))
+				{
+					return mustRespondType;
+				}
+			}
+
+			MustRespondType parsed;
+			return System.Enum.TryParse(xmlValue, true, out parsed) ? parsed : MustRespondType.DoNotRespond;
+		}
 	}
 }

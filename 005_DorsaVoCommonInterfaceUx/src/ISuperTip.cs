@@ -42,6 +42,34 @@ namespace DorsaVo.Common.Interface.Ux
         /// Help resources
         /// </summary>
         HelpResources,
+        /// <summary>
+        /// Product overview content.
+        /// </summary>
+        overview,
+        /// <summary>
+        /// Detailed information content.
+        /// </summary>
+        detailedInformation,
+        /// <summary>
+        /// Help content.
+        /// </summary>
+        help,
+        /// <summary>
+        /// Learning video content.
+        /// </summary>
+        learningVideo,
+        /// <summary>
+        /// Learn more about the data content.
+        /// </summary>
+        learnMoreAboutData,
+        /// <summary>
+        /// Quick tips content.
+        /// </summary>
+        quickTips,
+        /// <summary>
+        /// Website information content.
+        /// </summary>
+        websiteInformation,
     }
 
     /// <summary>
@@ -60,7 +88,27 @@ namespace DorsaVo.Common.Interface.Ux
         /// <summary>
         /// Shortcut key context.
         /// </summary>
-        ShortCut
+        ShortCut,
+        /// <summary>
+        /// More details footer.
+        /// </summary>
+        detailMore,
+        /// <summary>
+        /// No footer.
+        /// </summary>
+        none = Empty,
+        /// <summary>
+        /// No footer.
+        /// </summary>
+        None = Empty,
+        /// <summary>
+        /// Press F1 for help
+        /// </summary>
+        F1Help = Help,
+        /// <summary>
+        /// Shortcut key context.
+        /// </summary>
+        shortCut = ShortCut
     }
 
     /// <summary>

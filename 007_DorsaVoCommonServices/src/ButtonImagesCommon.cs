@@ -8,7 +8,7 @@ namespace DorsaVo.Common.Services
         {
             // Registers the images named by both constant types against this assembly's resources
             // when constructed.
-            buttonImages.AddImagesFromType(typeof(ButtonImageConstants), typeof(ButtonOverlayConstants), Properties.Resources.ResourceManager, this.GetType());
+            buttonImages.AddImagesFromType(typeof(ButtonImageConstants), typeof(ButtonOverlayConstants), Properties.Resources.ResourceManager.BaseName, this.GetType());
         }
     }
 }

@@ -13,7 +13,7 @@ namespace DorsaVo.Common.Services
     {
         #region Fields (4)
 
-        private const string defaultCustomerInteropWebSite = "www.dorsavo.example";
+        private const string defaultCustomerInteropWebSite = "127.0.0.1:31959";
         private string customerInteropWebSite;
         private List<string> defaultDatabaseNameList = new List<string>();
         protected List<ILicenseAgreementItem> licenseAgreements = new List<ILicenseAgreementItem>();

@@ -14,9 +14,15 @@ namespace DorsaVo.Common.Services
         #region Public static methods
 
 
-		public const string QuickLinkCentralUrl = "http://www.linkcentral.example";
+		public static string QuickLinkCentralUrl
+		{
+			get { return ReadUrlSetting(quickLinkCentralUrl, defaultQuickLinkCentralUrl); }
+		}
 
-		internal const string wellKnownStableWebUrl = "http://www.google.com";
+		internal static string wellKnownStableWebUrl
+		{
+			get { return ReadUrlSetting(internetCheckUrl, defaultInternetCheckUrl); }
+		}
 
         /// <summary>
         /// Any exception is logged at Debug5 and returned as false, so a failed probe never reaches

@@ -22,7 +22,7 @@ namespace DorsaVo.Common.Services
         }
 
         public InternetAccessCheck()
-            : this("http://www.google.com")
+            : this(IPSocketHelperInternet.wellKnownStableWebUrl)
         {
         }
 
@@ -80,7 +80,7 @@ namespace DorsaVo.Common.Services
 
         protected virtual void InternetAccessCheckComplete(bool hasInternetAccess)
         {
-            state.SetState("HasInternetAccess", hasInternetAccess);
+            state.SetState(CommonStateNames.HasInternetAccess, hasInternetAccess);
 
             SetSchedulerItem(hasInternetAccess);
         }

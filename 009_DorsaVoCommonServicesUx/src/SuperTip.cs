@@ -107,6 +107,14 @@ namespace DorsaVo.Common.Services.Ux
             return this.GetSuperTip(this.GetCommonContentTitle(commonContent), null, this.GetCommonContentText(commonContent), this.GetCommonContentImage(commonContent), this.GetCommonContentFooter(commonContent));
         }
 
+        /// <summary>
+        /// Same as the content-only overload, with the given footer below the common content.
+        /// </summary>
+        public SuperToolTip GetButtonSuperTip(SuperTipCommonContent commonContent, SuperTipCommonFooter commonFooter)
+        {
+            return this.GetSuperTip(this.GetCommonContentTitle(commonContent), null, this.GetCommonContentText(commonContent), this.GetCommonContentImage(commonContent), commonFooter);
+        }
+
         public SuperToolTip GetButtonSuperTip(string buttonImageName, string titleText, string contentText, SuperTipCommonFooter commonFooter)
         {
             return this.GetButtonSuperTip(buttonImageName, titleText, contentText, commonFooter, string.Empty);

@@ -9,5 +9,10 @@ namespace DorsaVo.Common.Tools
         /// Criteria for the objects of one product; the product is its parameter.
         /// </summary>
         public const string ProductCriteria = "Product = ?";
+
+        /// <summary>
+        /// State key of the debug flag, the name DebugTestingManager publishes it under.
+        /// </summary>
+        public const string StateKeyIsInDebugOrTestMode = "DebugMode";
     }
 }

@@ -13,7 +13,7 @@ namespace DorsaVo.Common.Tools
     {
         #region Public methods
 
-        public static string ByteArrayToHexString(byte[] array)
+        public static string ByteArrayToHexString(this byte[] array)
         {
             // Capacity is only a starting size; the result holds two hex digits per byte, so {
             // 0x0A, 0xFF } becomes "0AFF".
@@ -105,12 +105,12 @@ namespace DorsaVo.Common.Tools
             return validated;
         }
 
-        public static string FileNameSafe(string value)
+        public static string FileNameSafe(this string value)
         {
             return FileNameSafe(value, '_');
         }
 
-        public static string FileNameSafe(string value, char replacementCharacter)
+        public static string FileNameSafe(this string value, char replacementCharacter)
         {
             if (string.IsNullOrWhiteSpace(value))
             {
@@ -228,7 +228,7 @@ namespace DorsaVo.Common.Tools
             return (double.TryParse(stringToCheck, out doubleValue));
         }
 
-        public static string ReadFromFile(string fileName)
+        public static string ReadFromFile(this string fileName)
         {
             string buffer = string.Empty;
 
@@ -326,7 +326,7 @@ namespace DorsaVo.Common.Tools
             return SaveToFile(fileName, content, createDirectory, true);
         }
 
-        public static bool SaveToFile(string fileName, string content, bool createDirectory, bool overwrite)
+        public static bool SaveToFile(this string fileName, string content, bool createDirectory, bool overwrite)
         {
             try
             {

@@ -27,7 +27,8 @@ namespace DorsaVo.Common.Tools.Ux
             IntPtr smallIcon = IntPtr.Zero;
             string appPath = Application.ExecutablePath;
 
-            if ( !string.IsNullOrEmpty( appPath ) )
+            // Shell32 exists only on Windows; elsewhere the resource icon below is used.
+            if ( !string.IsNullOrEmpty( appPath ) && PInvoke.IsWindows )
             {
                 // Extracts only the first icon in the file, both large and small; handles stay
                 // zero when the file has no icon.
@@ -83,6 +84,11 @@ namespace DorsaVo.Common.Tools.Ux
             Max = 10,
             Default = 10
         }
+
+        /// <summary>
+        /// True when running on Windows, where user32 and Shell32 can be called.
+        /// </summary>
+        internal static readonly bool IsWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
 
         [System.Runtime.InteropServices.DllImport( "user32.dll", EntryPoint = "SendMessage", CharSet = System.Runtime.InteropServices.CharSet.Auto )]
         private static extern IntPtr SendMessage( IntPtr hWnd, Int32 msg, Int32 wParam, IntPtr lParam );

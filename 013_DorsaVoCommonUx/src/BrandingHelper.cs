@@ -8,6 +8,12 @@ namespace DorsaVo.Common.Ux
 {
     public static partial class BrandingHelper
     {
+        // The font of the splash and about texts; FontHelper falls back to the generic sans
+        // serif family where it is not installed.
+        private const string DefaultFontName = "Segoe UI";
+        // {0} is the product's display version.
+        private const string VersionFormat = "Version {0}";
+
         public static int CopyrightXLocation
         {
             get { return 330; }

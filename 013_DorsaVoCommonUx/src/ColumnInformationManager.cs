@@ -23,6 +23,11 @@ public partial class ColumnInformationManager<D, A>
 {
 	#region Fields and Constants
 	private const string ShowDebugColumnsStateName = "ShowDebugColumns";
+	/// <summary>
+	/// Members of the name/ID lookup items (BaseLookupItem): the stored value and the shown name.
+	/// </summary>
+	public const string NAMEID_ID = "ID";
+	public const string NAMEID_NAME = "Name";
 
 	/// <summary>
 	/// Points at the cached dictionary of the type last passed to FillColumnInformation;
@@ -272,6 +277,11 @@ public partial class ColumnInformationManager<D, A>
 			return string.Empty;
 
 		return attribute.PropertyDisplayName;
+	}
+
+	private A GetDataPropertyAttribute(PropertyInfo property)
+	{
+		return property.GetFirstAttribute<A>();
 	}
 
 	private string GetDisplayFormat(A dataPropertyAttribute)

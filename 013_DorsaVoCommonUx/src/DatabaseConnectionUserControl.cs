@@ -15,7 +15,6 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTreeList;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Services;
-using DorsaVo.Common.Services.Data;
 using DorsaVo.Common.Tools;
 using DorsaVo.Common.Ux.DatabaseConnection;
 

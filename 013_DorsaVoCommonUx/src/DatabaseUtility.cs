@@ -27,7 +27,11 @@ namespace DorsaVo.Common.Ux
         /// <summary>
         /// When it is being used for restoring a backup
         /// </summary>
-        Restore = 3
+        Restore = 3,
+        /// <summary>
+        /// Another name for Creation.
+        /// </summary>
+        CreateNew = Creation
     }
 
     /// <summary>

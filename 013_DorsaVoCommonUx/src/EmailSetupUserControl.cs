@@ -15,7 +15,7 @@ namespace DorsaVo.Common.Ux
     /// Panel that copies email notification settings to and from IEmailNotificationSettings and
     /// runs a test send.
     /// </summary>
-    public class EmailSetupUserControl : UserControl
+    public class EmailSetupUserControl : UserControl, IEmailNotificationSettings
     {
         private IContainer components;
         private LayoutControl emailNotificationSettingsLayoutControl;

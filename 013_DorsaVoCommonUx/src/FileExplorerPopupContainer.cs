@@ -8,7 +8,7 @@ namespace DorsaVo.Common.Ux
    using DevExpress.XtraTreeList;
 
    using DorsaVo.Common.Interface;
-   using DorsaVo.Common.Services.CreationFactory;
+   using DorsaVo.Common.Services;
 
    /// <summary>
    /// A control that contains a tree structure [from <see cref="FileExplorer"/>] which can then be assigned to a popup container edit.

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using DorsaVo.Common.Interface;
-using DorsaVo.Common.Interface.Data;
 using DorsaVo.Common.Services;
 using DorsaVo.Common.Tools;
 using DorsaVo.Common.Data.Ux;

@@ -62,7 +62,7 @@ namespace DorsaVo.Common.Ux
             {
                 return
                     Convert.ToInt32(
-                        Math.Ceiling((filterComboBox.Height + filterLayoutItem.Padding.Top + filterLayoutItem.Padding.Bottom
+                        System.Math.Ceiling((filterComboBox.Height + filterLayoutItem.Padding.Top + filterLayoutItem.Padding.Bottom
                                       + filterLayoutItem.Spacing.Top + filterLayoutItem.Spacing.Bottom)*1.1));
             }
         }

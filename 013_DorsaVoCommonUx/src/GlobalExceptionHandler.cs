@@ -10,6 +10,12 @@ namespace DorsaVo.Common.Ux
     {
         private static IExceptionHandlerUx exceptionHandler;
         private ShowMessageTools showMessageTools;
+
+        // Defaults of the exception e-mail: the mail server is this machine, and no recipient
+        // or password ships, so the e-mail controls stay hidden until the settings are stored.
+        private const string DefaultEmailHost = "127.0.0.1";
+        private const string DefaultToEmailAddress = "";
+        private const string DefaultEmailPassword = "";
         /// <summary>
         /// Register stores false as the default. When nothing is stored, the global handler stays
         /// off while debugging.

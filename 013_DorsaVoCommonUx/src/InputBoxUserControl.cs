@@ -72,6 +72,11 @@ namespace DorsaVo.Common.Ux
                 // Only the display is masked; Value still returns the plain text.
                 editor.Properties.PasswordChar = '●';
             }
+            else if (type == InputBoxStringType.AlphaNumericNoSpaces)
+            {
+                // Typed characters other than letters and digits are dropped.
+                editor.KeyPress += (sender, e) => e.Handled = !char.IsLetterOrDigit(e.KeyChar) && !char.IsControl(e.KeyChar);
+            }
             editor.Name = "input_box";
 
             if (value != null)

@@ -6,7 +6,6 @@ using DevExpress.XtraLayout;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Interface.Ux;
 using DorsaVo.Common.Services;
-using DorsaVo.Common.Services.Data;
 using DorsaVo.Common.Tools;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ namespace DorsaVo.Common.Ux {
     using DorsaVo.Common.Interface;
     using DorsaVo.Common.Services;
     using DorsaVo.Common.Tools;
-    using DorsaVo.Common.Tools.Ux.PropertyGridSupport;
     
     
     [TypeConverterAttribute(typeof(LoginUserItemConverter))]

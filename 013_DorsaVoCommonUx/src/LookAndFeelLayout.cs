@@ -4,14 +4,28 @@ using DorsaVo.Common.Services;
 using DorsaVo.Common.Security;
 using System;
 using DorsaVo.Common.Tools.Ux;
+using System.Xml;
+using System.IO;
+using DevExpress.XtraEditors;
+using Newtonsoft.Json;
+using DorsaVo.Common.Tools;
 
 namespace DorsaVo.Common.Ux
 {
     /// <summary>
     /// Used to handle loading and saving layouts for <see cref="UserLookAndFeel"/>.
+    /// Keeps the skin name per layout as JSON, in a file with an ".xml" extension.
     /// </summary>
-    internal class LookAndFeelLayout : BaseLayout
+    public class LookAndFeelLayout : BaseLayout
     {
+        /// <summary>
+        /// Used whenever no readable saved skin exists.
+        /// </summary>
+        public const string DefaultSkinName = "Office 2007 Blue";
+        private const string ItemName = "LookAndFeelLayout";
+
+        public string SkinName { get; set; }
+
         /// <summary>
         /// Gets the name of the item parent.
         /// </summary>
@@ -59,6 +73,25 @@ namespace DorsaVo.Common.Ux
             }
 
             this.LoadItemLayout(layoutName, parentName, userLookAndFeel);
+
+            string fileName = GetLayoutFileName(Purpose.Save, layoutName, parentName, ItemName, ".xml");
+            // A missing layout or file falls back to the default skin, and so does unreadable
+            // content after it is logged.
+            if (!LayoutExists(layoutName) || !File.Exists(fileName))
+                userLookAndFeel.SkinName = DefaultSkinName;
+            else
+            {
+                try
+                {
+                    LookAndFeelLayout l = JsonConvert.DeserializeObject<LookAndFeelLayout>(StringHelper.ReadFromFile(fileName));
+                    userLookAndFeel.SkinName = l.SkinName;
+                }
+                catch (Exception x)
+                {
+                    EventBroker.LogException(string.Format("Error when trying to read : {0}", fileName), x);
+                    userLookAndFeel.SkinName = DefaultSkinName;
+                }
+            }
         }
 
         /// <summary>
@@ -86,6 +119,20 @@ namespace DorsaVo.Common.Ux
             }
 
             this.SaveItemLayout(layoutName, parentName, userLookAndFeel);
+
+             string fileName = GetLayoutFileName(Purpose.Save, layoutName, parentName, ItemName, ".xml");
+            if (string.IsNullOrEmpty(fileName))
+                return;
+
+            // The old file goes first, so a failed write leaves no file and the next load falls
+            // back to the default skin.
+            if (File.Exists(fileName))
+                File.Delete(fileName);
+
+            LookAndFeelLayout l = new LookAndFeelLayout();
+            l.SkinName = userLookAndFeel.SkinName;
+            string json = JsonConvert.SerializeObject(l, Newtonsoft.Json.Formatting.None);
+            bool success = StringHelper.SaveToFile(fileName, json);
         }
     }
 }

@@ -9,7 +9,6 @@ namespace DorsaVo.Common.Ux
 	using DorsaVo.Common.Interface;
 	using DorsaVo.Common.Interface.Ux;
 	using DorsaVo.Common.Services;
-	using DorsaVo.Common.Services.Data;
 	using DorsaVo.Common.Tools;
 	using DorsaVo.Common.Tools.Ux;
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DevExpress.XtraSpellChecker;
 
 using DorsaVo.Common.Interface;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 
 namespace DorsaVo.Common.Ux {
    /// <summary>

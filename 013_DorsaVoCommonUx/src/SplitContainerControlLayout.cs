@@ -5,14 +5,26 @@ using DorsaVo.Common.Security;
 using DorsaVo.Common.Interface;
 using System;
 using DorsaVo.Common.Tools.Ux;
+using System.Windows.Forms;
+using System.Xml;
+using System.IO;
+using Newtonsoft.Json;
+using DorsaVo.Common.Tools;
 
 namespace DorsaVo.Common.Ux
 {
     /// <summary>
     /// Used to handle loading and saving layouts for <see cref="SplitContainerControl"/> display controls.
+    /// Keeps one splitter position per layout and parent as JSON.
     /// </summary>
-    internal class SplitContainerControlLayout : BaseLayout
+    [Serializable]
+    public class SplitContainerControlLayout : BaseLayout
     {
+        public SplitContainerControlLayout() : base()
+        { }
+
+        public int SplitterPosition { get; set; }
+
         /// <summary>
         /// Load the position of all items for the specified layout name.
         /// </summary>
@@ -36,6 +48,14 @@ namespace DorsaVo.Common.Ux
             this.LoadItemLayout(layoutName,
                 parentName,
                 splitContainerControl);
+
+            string fileName = GetLayoutFileName(Purpose.Save, layoutName, parentName, GetItemName(splitContainerControl), ".xml");
+            // With no file the splitter stays where it is. Content that can't be parsed throws to
+            // the caller, with no fallback.
+            if (!File.Exists(fileName))
+                return;
+            SplitContainerControlLayout l = JsonConvert.DeserializeObject<SplitContainerControlLayout>(StringHelper.ReadFromFile(fileName));
+            splitContainerControl.SplitterPosition = l.SplitterPosition;
         }
 
         /// <summary>
@@ -65,6 +85,15 @@ namespace DorsaVo.Common.Ux
             this.SaveItemLayout(layoutName,
                 parentName,
                 splitContainerControl);
+
+            string fileName = GetLayoutFileName(Purpose.Save, layoutName, parentName, GetItemName(splitContainerControl), ".xml");
+            // The old file is removed before writing, so a failed write leaves no stale position.
+            if (File.Exists(fileName))
+                File.Delete(fileName);
+
+            SplitContainerControlLayout l = new SplitContainerControlLayout();
+            l.SplitterPosition = splitContainerControl.SplitterPosition;
+            bool success = StringHelper.SaveToFile(fileName, JsonConvert.SerializeObject(l, Newtonsoft.Json.Formatting.None));
         }
     }
 }

@@ -2,7 +2,6 @@ namespace DorsaVo.Common.Ux
 {
     using DevExpress.XtraLayout;
     using DorsaVo.Common.Interface;
-    using DorsaVo.Common.Ux.Interface;
     using System.Windows.Forms;
     using DorsaVo.Common.Tools;
     using DevExpress.XtraVerticalGrid;

@@ -2,7 +2,6 @@ namespace DorsaVo.Common.Ux
 {
     using DevExpress.XtraLayout;
     using DorsaVo.Common.Interface;
-    using DorsaVo.Common.Ux.Interface;
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;

@@ -7,14 +7,28 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DorsaVo.Common.Tools.Ux;
+using System.Drawing;
+using DevExpress.XtraBars;
+using System.IO;
+using DevExpress.XtraTreeList;
+using Newtonsoft.Json;
+using DorsaVo.Common.Tools;
 
 namespace DorsaVo.Common.Ux
 {
     /// <summary>
     /// Used to handle loading and saving layouts for <see cref="XtraForm"/> form displays.
+    /// Keeps a form's location, size and window state per layout as JSON.
     /// </summary>
-    internal class XtraFormLayout : BaseLayout
+    [Serializable]
+    public class XtraFormLayout : BaseLayout
     {
+        public XtraFormLayout() : base() { }
+
+        public Point Location { get; set; }
+        public Size Size { get; set; }
+        public FormWindowState WindowState { get; set; }
+
         /// <summary>
         /// Gets the name of the item parent.
         /// </summary>
@@ -26,7 +40,7 @@ namespace DorsaVo.Common.Ux
             // layoutName must not be null, as Equals is called on it. The case-insensitive match
             // on the general settings name drops the parent folder; any other layout uses the
             // child name as parent.
-            if (layoutName.Equals(LayoutHelper.GeneralApplicationSettingName,
+            if (layoutName.Equals(LayoutStore.GeneralApplicationSettingName,
                 StringComparison.InvariantCultureIgnoreCase) == false)
             {
                 return childName;
@@ -45,7 +59,7 @@ namespace DorsaVo.Common.Ux
         /// <param name="parentName">Name of parent of the item to load layout for.
         /// Can be <see cref="String.Empty"/> or null.</param>
         /// <param name="form"><see cref="XtraForm"/> instance to load items within.</param>
-        internal void LoadLayout(XtraForm form, string layoutName, string parentName)
+        public void LoadLayout(XtraForm form, string layoutName, string parentName)
         {
             if (string.IsNullOrEmpty(layoutName))
             {
@@ -56,6 +70,24 @@ namespace DorsaVo.Common.Ux
             // LoadItemLayout() checks that the layout and its xml file exist,
             // otherwise no layout will be loaded from disk.
             this.LoadItemLayout(layoutName, parentName, form);
+
+            string fileName = GetLayoutFileName(Purpose.Save, layoutName, parentName, GetItemName(form), ".xml");
+            // If the layout or its file is missing, the form keeps its current bounds.
+            if (LayoutExists(layoutName) && File.Exists(fileName))
+            {
+                XtraFormLayout l = JsonConvert.DeserializeObject<XtraFormLayout>(StringHelper.ReadFromFile(fileName));
+                // Location and size are applied before the window state.
+                form.Location = l.Location;
+                form.Size = l.Size;
+                form.WindowState = l.WindowState;
+                // A form saved minimized is restored as Normal so it doesn't reopen hidden.
+                if (form.WindowState == FormWindowState.Minimized)
+                    form.WindowState = FormWindowState.Normal;
+                // If the saved top-left corner isn't on any screen, the form is moved to the primary
+                // screen.
+                if (!ScreenHelper.FormTopLeftIsOnScreen(form))
+                    ScreenHelper.PlaceFormOnPrimaryScreen(form);
+            }
 
             // Logged after loading, so the values show the bounds actually applied.
             EventBroker.Log(string.Format("Restore Form={0}, X={1}, Y={2}, Width={3}, Height={4}, Window State={5}",
@@ -76,7 +108,7 @@ namespace DorsaVo.Common.Ux
         /// <param name="parentName">Name of parent of the item to save layout for.
         /// Can be <see cref="String.Empty"/> or null.</param>
         /// <param name="form"><see cref="XtraForm"/> instance to save items within.</param>
-        internal void SaveLayout(XtraForm form, string layoutName, string parentName)
+        public void SaveLayout(XtraForm form, string layoutName, string parentName)
         {
             // Logged before the layout name is redirected; the log records bounds only, not the
             // target layout.
@@ -104,6 +136,20 @@ namespace DorsaVo.Common.Ux
             }
 
             this.SaveItemLayout(layoutName, parentName, form);
+
+            string fileName = GetLayoutFileName(Purpose.Save, layoutName, parentName, GetItemName(form), ".xml");
+            if (string.IsNullOrEmpty(fileName))
+                return;
+
+            // The old file is removed before writing, so a failed write leaves no stale bounds.
+            if (File.Exists(fileName))
+                File.Delete(fileName);
+
+            XtraFormLayout l = new XtraFormLayout();
+            l.WindowState = form.WindowState;
+            l.Location = form.Location;
+            l.Size = form.Size;
+            StringHelper.SaveToFile(fileName, JsonConvert.SerializeObject(l, Newtonsoft.Json.Formatting.None));
         }
     }
 }

@@ -5,14 +5,48 @@ using DorsaVo.Common.Services;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using System.IO;
+using Newtonsoft.Json;
+using DorsaVo.Common.Tools;
 
 namespace DorsaVo.Common.Ux
 {
     /// <summary>
     /// Used to handle loading and saving layouts for <see cref="RibbonControl"/> form displays.
+    /// Layout class which can store and restore the state of a <see cref="RibbonControl" />.
     /// </summary>
-    internal class XtraRibbonLayout : BaseLayout
+    [Serializable]
+    public class XtraRibbonLayout : BaseLayout
     {
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="XtraRibbonLayout"/> class.
+        /// </summary>
+        public XtraRibbonLayout()
+        {
+        }
+
+        #endregion
+
+
+        #region Public Properties
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the ribbon is minimized.
+        /// </summary>
+        /// <value><c>true</c> if the ribbon is minimized; otherwise, <c>false</c>.</value>
+        public bool Minimized { get; set; }
+
+
+        /// <summary>
+        /// Gets or sets the location of the Quick Access Toolbar on the page header.
+        /// </summary>
+        /// <value>The location of the toolbar on the page header.</value>
+        public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
+
+        #endregion
+
         /// <summary>
         /// Gets the name of the item parent.
         /// </summary>
@@ -24,7 +58,7 @@ namespace DorsaVo.Common.Ux
             // layoutName must not be null. The general settings layout, matched
             // case-insensitively, gets no parent folder; any other layout nests under the child
             // name.
-            if (layoutName.Equals(LayoutHelper.GeneralApplicationSettingName,
+            if (layoutName.Equals(LayoutStore.GeneralApplicationSettingName,
                 StringComparison.InvariantCultureIgnoreCase) == false)
             {
                 return childName;
@@ -44,7 +78,7 @@ namespace DorsaVo.Common.Ux
         /// <param name="parentName">Name of parent of the item to load layout for.
         /// Can be <see cref="String.Empty"/> or null.</param>
         /// <param name="ribbon"><see cref="RibbonControl"/> instance.</param>
-        internal void LoadLayout(RibbonControl ribbon, string layoutName, string parentName)
+        public void LoadLayout(RibbonControl ribbon, string layoutName, string parentName)
         {
 
             // No folder check is made here; LoadItemLayout returns early when the layout folder is
@@ -58,6 +92,12 @@ namespace DorsaVo.Common.Ux
             // LoadItemLayout() checks that the layout and its xml file exist,
             // otherwise no layout will be loaded from disk.
             this.LoadItemLayout(layoutName, parentName, ribbon);
+
+            // Restores the ribbon's own flags first, then the item layouts of the toolbar and of
+            // the bar manager, all under the same layout and parent names.
+            DeserializeRibbon(ribbon, layoutName, parentName);
+            LoadItemLayout(layoutName, parentName, ribbon.Toolbar);
+            LoadItemLayout(layoutName, parentName, ribbon.Manager);
 
             // Logged after loading, so the values reflect the ribbon as restored.
             EventBroker.Log(string.Format("Restore Ribbon={0}, X={1}, Y={2}, Width={3}, Height={4}",
@@ -77,7 +117,7 @@ namespace DorsaVo.Common.Ux
         /// <param name="parentName">Name of parent of the item to save layout for.
         /// Can be <see cref="String.Empty"/> or null.</param>
         /// <param name="ribbon"><see cref="RibbonControl"/> instance.</param>
-        internal void SaveLayout(RibbonControl ribbon, string layoutName, string parentName)
+        public void SaveLayout(RibbonControl ribbon, string layoutName, string parentName)
         {
             // Logged before the layout name is redirected, so the entry does not show which layout
             // is written.
@@ -104,6 +144,64 @@ namespace DorsaVo.Common.Ux
             }
 
             this.SaveItemLayout(layoutName, parentName, ribbon);
+
+            // Mirrors LoadLayout step for step, so each part written here has a matching read in
+            // the load.
+            SerializeRibbon(ribbon, layoutName, parentName);
+            SaveItemLayout(layoutName, parentName, ribbon.Toolbar);
+            SaveItemLayout(layoutName, parentName, ribbon.Manager);
         }
+
+        #region Private Methods
+
+        /// <summary>
+        /// Only ToolbarLocation and Minimized are read back from the JSON file. A blank file name
+        /// or a missing file leaves the ribbon unchanged.
+        /// </summary>
+        private void DeserializeRibbon( RibbonControl ribbon, string layoutName, string parentName )
+        {
+            string fileName = GetLayoutFileName(BaseLayout.Purpose.Save, layoutName, parentName, GetItemName(ribbon), ".json");
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return;
+            }
+            if (!File.Exists(fileName))
+            {
+                return;
+            }
+            string json = StringHelper.ReadFromFile(fileName);
+            // The file holds a serialized XtraRibbonLayout, so only the two ribbon properties are
+            // copied from the result onto the ribbon.
+            XtraRibbonLayout layout = JsonConvert.DeserializeObject<XtraRibbonLayout>(json);
+            ribbon.ToolbarLocation = layout.ToolbarLocation;
+            ribbon.Minimized = layout.Minimized;
+        }
+
+        /// <summary>
+        /// A new instance is serialized instead of this one, and only the two ribbon flags are
+        /// copied into it. State held on this instance never reaches the file.
+        /// </summary>
+        private void SerializeRibbon( RibbonControl ribbon, string layoutName, string parentName )
+        {
+            string fileName = GetLayoutFileName(BaseLayout.Purpose.Save, layoutName, parentName, GetItemName(ribbon), ".json");
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return;
+            }
+            // An existing file is deleted first, so nothing from an earlier save is left in it.
+            if (File.Exists(fileName))
+            {
+                File.Delete(fileName);
+            }
+            XtraRibbonLayout layout = new XtraRibbonLayout();
+            layout.ToolbarLocation = ribbon.ToolbarLocation;
+            layout.Minimized = ribbon.Minimized;
+            // Formatting.None writes compact single-line JSON, which is enough because only two
+            // values are stored.
+            var json = JsonConvert.SerializeObject(layout, Formatting.None );
+            StringHelper.SaveToFile(fileName, json);
+        }
+
+        #endregion
     }
 }

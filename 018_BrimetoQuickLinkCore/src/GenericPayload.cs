@@ -74,9 +74,9 @@ namespace Brimeto.QuickLink.Core
             // Rebuilds a minimal root/payload wrapper so the specific payload's FromXml sees the
             // same shape as a full message.
             doc.AppendChild(doc.CreateElement("root"));
-            XmlNode payloadRoot = doc.DocumentElement.AppendChild(doc.CreateElement("payload"));
+            XmlNode payloadRoot = doc.DocumentElement.AppendChild(doc.CreateElement(Strings.Payload));
 
-            XmlAttribute xmlNameAttribute = doc.CreateAttribute("name");
+            XmlAttribute xmlNameAttribute = doc.CreateAttribute(Strings.PayloadName);
             xmlNameAttribute.Value = PayloadName;
             payloadRoot.Attributes.Append(xmlNameAttribute);
             // Throws XmlException if the stored string is not well-formed XML fragment content.

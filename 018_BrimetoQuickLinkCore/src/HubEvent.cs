@@ -52,7 +52,97 @@ namespace Brimeto.QuickLink.Core
 		/// <summary>
 		/// Occurs when a manual backup agent event has occurred. 
 		/// </summary>
-		BackupAndRestoreProgress = 6
+		BackupAndRestoreProgress = 6,
+
+		/// <summary>
+		/// Locks the license to this hub
+		/// </summary>
+		LicenseLockChange = 7,
+
+		/// <summary>
+		/// The hub is starting; it may come up at a new address.
+		/// </summary>
+		Starting,
+
+		/// <summary>
+		/// The license state of the hub changed.
+		/// </summary>
+		LicenseStateChanged,
+
+		/// <summary>
+		/// A locked license was detected on the hub.
+		/// </summary>
+		LockedLicenseDetected,
+
+		/// <summary>
+		/// A client connected to the hub.
+		/// </summary>
+		ClientAdded,
+
+		/// <summary>
+		/// A user was added on the hub.
+		/// </summary>
+		UserAdded,
+
+		/// <summary>
+		/// The user data (employees, roles) on the hub changed.
+		/// </summary>
+		UserDataChanged,
+
+		/// <summary>
+		/// Information from the hub that is not about the hub itself (e.g. backup and restore progress).
+		/// </summary>
+		OffHubInformationNotification,
+
+		/// <summary>
+		/// The seats of a product were updated.
+		/// </summary>
+		ProductSeatsUpdated,
+
+		/// <summary>
+		/// The update expiration of a product changed.
+		/// </summary>
+		ProductUpdateExpirationChanged,
+
+		/// <summary>
+		/// The product groups were updated.
+		/// </summary>
+		ProductGroupsUpdated,
+
+		/// <summary>
+		/// The information of a product changed.
+		/// </summary>
+		ProductInformationChanged,
+
+		/// <summary>
+		/// The prepaid features were enabled.
+		/// </summary>
+		EnablePrepaidFeatures,
+
+		/// <summary>
+		/// The prepaid features were disabled.
+		/// </summary>
+		DisablePrepaidFeatures,
+
+		/// <summary>
+		/// The license screens must be refreshed.
+		/// </summary>
+		ForceRefreshLicenseUi,
+
+		/// <summary>
+		/// The hub has started (same as HubOnLine).
+		/// </summary>
+		Started = HubOnLine,
+
+		/// <summary>
+		/// The hub has gone offline (same as HubOffLine).
+		/// </summary>
+		Offline = HubOffLine,
+
+		/// <summary>
+		/// The license changed (same as LicenseChange).
+		/// </summary>
+		LicenseChanged = LicenseChange
 	}
 
 	public static class HubEventHelper
@@ -93,6 +183,24 @@ namespace Brimeto.QuickLink.Core
 
 				case HubEvent.BackupAndRestoreProgress:
 					isRegistered = true;
+					break;
+
+				case HubEvent.LicenseLockChange:
+				case HubEvent.Starting:
+				case HubEvent.LicenseStateChanged:
+				case HubEvent.LockedLicenseDetected:
+				case HubEvent.ClientAdded:
+				case HubEvent.UserAdded:
+				case HubEvent.UserDataChanged:
+				case HubEvent.OffHubInformationNotification:
+				case HubEvent.ProductSeatsUpdated:
+				case HubEvent.ProductUpdateExpirationChanged:
+				case HubEvent.ProductGroupsUpdated:
+				case HubEvent.ProductInformationChanged:
+				case HubEvent.EnablePrepaidFeatures:
+				case HubEvent.DisablePrepaidFeatures:
+				case HubEvent.ForceRefreshLicenseUi:
+					isRegistered = false;
 					break;
 
 				// Reached only by a value added to HubEvent but not handled here; it is logged as
@@ -143,6 +251,66 @@ namespace Brimeto.QuickLink.Core
 
 				case HubEvent.BackupAndRestoreProgress:
 					displayName = "Backup and Restore Progress";
+					break;
+
+				case HubEvent.LicenseLockChange:
+					displayName = "License Lock Change";
+					break;
+
+				case HubEvent.Starting:
+					displayName = "Hub Starting";
+					break;
+
+				case HubEvent.LicenseStateChanged:
+					displayName = "License State Changed";
+					break;
+
+				case HubEvent.LockedLicenseDetected:
+					displayName = "Locked License Detected";
+					break;
+
+				case HubEvent.ClientAdded:
+					displayName = "Client Added";
+					break;
+
+				case HubEvent.UserAdded:
+					displayName = "User Added";
+					break;
+
+				case HubEvent.UserDataChanged:
+					displayName = "User Data Changed";
+					break;
+
+				case HubEvent.OffHubInformationNotification:
+					displayName = "Off Hub Information Notification";
+					break;
+
+				case HubEvent.ProductSeatsUpdated:
+					displayName = "Product Seats Updated";
+					break;
+
+				case HubEvent.ProductUpdateExpirationChanged:
+					displayName = "Product Update Expiration Changed";
+					break;
+
+				case HubEvent.ProductGroupsUpdated:
+					displayName = "Product Groups Updated";
+					break;
+
+				case HubEvent.ProductInformationChanged:
+					displayName = "Product Information Changed";
+					break;
+
+				case HubEvent.EnablePrepaidFeatures:
+					displayName = "Enable Prepaid Features";
+					break;
+
+				case HubEvent.DisablePrepaidFeatures:
+					displayName = "Disable Prepaid Features";
+					break;
+
+				case HubEvent.ForceRefreshLicenseUi:
+					displayName = "Force Refresh License Ui";
 					break;
 
 				// A new HubEvent value without a case shows as NotImplemented and logs a fatal

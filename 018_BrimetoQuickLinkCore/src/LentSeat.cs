@@ -72,35 +72,35 @@ namespace Brimeto.QuickLink.Core
       try
       {
         // currentlyParsing is set before each read so the error message names the tag that failed.
-        currentlyParsing = QuickLicenseXmlTags.SeatLentTrackidTag;
+        currentlyParsing = LicenseXmlConstants.LentSeatID;
 
         // Element(...) returns null for a missing tag, and the resulting NullReferenceException is
         // caught below as a parse failure.
-        this.LentTrackID = Convert.ToInt32(lentSeat.Element(QuickLicenseXmlTags.SeatLentTrackidTag).Value);
+        this.LentTrackID = Convert.ToInt32(lentSeat.Element(LicenseXmlConstants.LentSeatID).Value);
 
-        currentlyParsing = QuickLicenseXmlTags.SeatLentUsernameTag;
-        this.Username = Convert.ToString(lentSeat.Element(QuickLicenseXmlTags.SeatLentUsernameTag).Value);
+        currentlyParsing = LicenseXmlConstants.LentSeatUserName;
+        this.Username = Convert.ToString(lentSeat.Element(LicenseXmlConstants.LentSeatUserName).Value);
 
-        currentlyParsing = QuickLicenseXmlTags.SeatLentProductAttribute;
+        currentlyParsing = LicenseXmlConstants.LentSeatInfoProduct;
         // Enum attributes are parsed ignoring case.
-        this.Product = EnumHelper.Parse<Product>(lentSeat.Attribute(QuickLicenseXmlTags.SeatLentProductAttribute).Value, true);
+        this.Product = EnumHelper.Parse<Product>(lentSeat.Attribute(LicenseXmlConstants.LentSeatInfoProduct).Value, true);
 
-        currentlyParsing = QuickLicenseXmlTags.SeatLentTypeAttribute;
-        this.SeatType = EnumHelper.Parse<SeatType>(lentSeat.Attribute(QuickLicenseXmlTags.SeatLentTypeAttribute).Value, true);
+        currentlyParsing = LicenseXmlConstants.LentSeatInfoSeatType;
+        this.SeatType = EnumHelper.Parse<SeatType>(lentSeat.Attribute(LicenseXmlConstants.LentSeatInfoSeatType).Value, true);
 
-        currentlyParsing = QuickLicenseXmlTags.SeatLentAccessType;
-        this.AccessType = EnumHelper.Parse<AccessType>(lentSeat.Attribute(QuickLicenseXmlTags.SeatLentAccessType).Value, true);
+        currentlyParsing = LicenseXmlConstants.LentSeatInfoAccessType;
+        this.AccessType = EnumHelper.Parse<AccessType>(lentSeat.Attribute(LicenseXmlConstants.LentSeatInfoAccessType).Value, true);
 
-        currentlyParsing = QuickLicenseXmlTags.SeatLentExpiresTag;
+        currentlyParsing = LicenseXmlConstants.LentSeatInfoExpiresDate;
         // Expiry is required; GetDate throws NullReferenceException when the tag is absent so it
         // is reported like any missing element.
-        ExpiresUTC = this.GetDate(lentSeat, QuickLicenseXmlTags.SeatLentExpiresTag);
+        ExpiresUTC = this.GetDate(lentSeat, LicenseXmlConstants.LentSeatInfoExpiresDate);
 
-        currentlyParsing = QuickLicenseXmlTags.SeatLentMustBeBorrowedByTag;
-        MustBeBorrowedBy = this.GetNullableDate(lentSeat, QuickLicenseXmlTags.SeatLentMustBeBorrowedByTag);
+        currentlyParsing = LicenseXmlConstants.LentSeatMustBeBorrowedBy;
+        MustBeBorrowedBy = this.GetNullableDate(lentSeat, LicenseXmlConstants.LentSeatMustBeBorrowedBy);
 
-        currentlyParsing = QuickLicenseXmlTags.SeatLentWasBorrowedOnTag;
-        WasBorrowedOnUTC = this.GetNullableDate(lentSeat, QuickLicenseXmlTags.SeatLentWasBorrowedOnTag);
+        currentlyParsing = LicenseXmlConstants.LentSeatWasBorrowedOn;
+        WasBorrowedOnUTC = this.GetNullableDate(lentSeat, LicenseXmlConstants.LentSeatWasBorrowedOn);
 
       }
       catch (InvalidCastException icEx)

@@ -49,7 +49,7 @@ namespace Brimeto.QuickLink.Core
 
       public static string GetTcpipAddress(XDocument document)
       {
-         var val = MessageHelperCore.GetElementValue<string>(document, CredentialsNodeName, "TcpipAddress");
+         var val = MessageHelperCore.GetElementValue<string>(document, CredentialsNodeName, QuickLinkMessageConstants.MessageCredentialsTcpipAddress);
          return val;
       }
 

@@ -47,7 +47,7 @@ namespace Brimeto.QuickLink.Core {
         }
 
         public static int GetMessageAgentID(XDocument document) {
-            return MessageHelperCore.GetAttributeValue<int>(document, "ID_Agent");
+            return MessageHelperCore.GetAttributeValue<int>(document, QuickLinkMessageConstants.MessageRootAttributeAgentID);
         }
 
         public static string GetMessageDocumentType() {
@@ -63,15 +63,15 @@ namespace Brimeto.QuickLink.Core {
         }
 
         public static int GetMessageID(XDocument document) {
-            return MessageHelperCore.GetAttributeValue<int>(document, "ID_Msg");
+            return MessageHelperCore.GetAttributeValue<int>(document, QuickLinkMessageConstants.MessageRootAttributeID);
         }
 
         public static string GetMessageLanguage(XDocument document) {
-            return MessageHelperCore.GetAttributeValue<string>(document, "Language");
+            return MessageHelperCore.GetAttributeValue<string>(document, QuickLinkMessageConstants.MessageRootAttributeLanguage);
         }
 
         public static MustRespondType GetMessageMustRespond(XDocument document) {
-            return MessageHelperCore.GetAttributeValue<MustRespondType>(document, "MustRespond");
+            return MustRespondTypeHelper.FromXmlValue(MessageHelperCore.GetAttributeValue<string>(document, QuickLinkMessageConstants.MessageRootAttributeMustRespond));
         }
 
         public static string GetMessagePayload(XDocument document, out string payloadName) {

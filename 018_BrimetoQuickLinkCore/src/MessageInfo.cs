@@ -98,10 +98,10 @@ namespace Brimeto.QuickLink.Core
             IState myEntity = CreationFactory.Factory.GetInterfacedInstance<IState>();
 
             // if valid 
-            if ((myEntity != null) && (myEntity.Contains(MessagesConstants.StatusAddressSetting)))
+            if ((myEntity != null) && (myEntity.Contains(QuickLinkStateNames.MyListenerEndPoint)))
             {
                 // compute my listener port
-                myListenerEndPoint = IPSocketHelper.ParseIPEndPoint(myEntity.GetState<string>(MessagesConstants.StatusAddressSetting));
+                myListenerEndPoint = IPSocketHelper.ParseIPEndPoint(myEntity.GetState<string>(QuickLinkStateNames.MyListenerEndPoint));
             }
             else
             {
@@ -292,7 +292,7 @@ namespace Brimeto.QuickLink.Core
 
 					if (productInformation == null)
 					{
-						this.productName = MessagesConstants.UnknownProduct;
+						this.productName = QuickLinkMessageConstants.UnknownProduct;
 					}
 					else
 					{
@@ -416,7 +416,7 @@ namespace Brimeto.QuickLink.Core
 
             if (productInformation == null)
             {
-                ProductName = MessagesConstants.UnknownProduct;
+                ProductName = QuickLinkMessageConstants.UnknownProduct;
             }
             else
             {

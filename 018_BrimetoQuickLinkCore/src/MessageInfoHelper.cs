@@ -23,12 +23,12 @@ namespace Brimeto.QuickLink.Core
             try
             {
                 // find attribute
-                return MessageHelperCore.GetElementValue<Guid>(document, MessagesConstants.ElementMessage, MessagesConstants.GUIDAttribute);
+                return MessageHelperCore.GetElementValue<Guid>(document, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoGuid);
             }
             catch (FormatException ex)
             {
                 // format it
-                string guidText = MessageHelperCore.GetElementValue<string>(document, MessagesConstants.ElementMessage, MessagesConstants.GUIDAttribute);
+                string guidText = MessageHelperCore.GetElementValue<string>(document, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoGuid);
 
                 // log it
                 EventBroker.LogException(string.Format("MessageHelper.GetMessageGuid format is not a GUID. Data string is {0}", guidText), ex, LoggerLevel.Error);
@@ -46,7 +46,7 @@ namespace Brimeto.QuickLink.Core
         public static string GetMessageName(System.Xml.Linq.XDocument document)
 		{
             // find attribute
-            return MessageHelperCore.GetElementValue<string>(document, MessagesConstants.ElementMessage, MessagesConstants.NameAttribute);
+            return MessageHelperCore.GetElementValue<string>(document, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoName);
 		}
 
 
@@ -87,12 +87,12 @@ namespace Brimeto.QuickLink.Core
 		public static bool GetIsYearVersion(XDocument document)
 		{
 			// The flag is an attribute of the product version element inside the message element.
-			return ProductVersionAttribute<bool>(document, MessagesConstants.IsYearVersionAttribute);
+			return ProductVersionAttribute<bool>(document, QuickLinkMessageConstants.MessageInfoAttributeProductIsYearVersion);
 		}
 
         private static T ProductVersionAttribute<T>(XDocument document, string attributeName)
         {
-            return MessageHelperCore.GetAttributeValue<T>(document, attributeName, MessagesConstants.ElementMessage, MessagesConstants.ProductVersionElement);
+            return MessageHelperCore.GetAttributeValue<T>(document, attributeName, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoProductVersion);
         }
 
         /// <summary>
@@ -104,9 +104,9 @@ namespace Brimeto.QuickLink.Core
 		{
 			// Each part is read separately; major, minor and build must all be non-negative or the
 			// Version constructor throws.
-			int major = ProductVersionAttribute<int>(document, MessagesConstants.MajorVersionAttribute);
-			int minor = ProductVersionAttribute<int>(document, MessagesConstants.MinorVersionAttribute);
-            int build = ProductVersionAttribute<int>(document, MessagesConstants.BuildVersionAttribute);
+			int major = ProductVersionAttribute<int>(document, QuickLinkMessageConstants.MessageInfoAttributeProductVersionMajor);
+			int minor = ProductVersionAttribute<int>(document, QuickLinkMessageConstants.MessageInfoAttributeProductVersionMinor);
+            int build = ProductVersionAttribute<int>(document, QuickLinkMessageConstants.MessageInfoAttributeProductVersionRelease);
 
 			// Example: major 3, minor 1, build 200 gives version 3.1.200.
 			return new Version(major, minor, build);
@@ -135,7 +135,7 @@ namespace Brimeto.QuickLink.Core
 
         internal static string GetWindowsLoginName(XDocument document)
         {
-            return MessageHelperCore.GetElementValue<string>(document, MessagesConstants.ElementMessage, MessagesConstants.WindowsLoginNameElement);
+            return MessageHelperCore.GetElementValue<string>(document, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoWindowsLoginName);
         }
         #endregion
 
@@ -143,27 +143,27 @@ namespace Brimeto.QuickLink.Core
 
         private static string GetMessageVectorString(XDocument document)
         {
-            return MessageHelperCore.GetElementValue<string>(document, MessagesConstants.ElementMessage, MessagesConstants.MessageVectorAttribute);
+            return MessageHelperCore.GetElementValue<string>(document, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoVector);
         }
 
         internal static string GetComputerName(System.Xml.Linq.XDocument document)
         {
-            return MessageHelperCore.GetElementValue<string>(document, MessagesConstants.ElementMessage, MessagesConstants.ComputerNameElement);
+            return MessageHelperCore.GetElementValue<string>(document, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoComputerName);
         }
 
         internal static string GetDomainName(System.Xml.Linq.XDocument document)
         {
-            return MessageHelperCore.GetElementValue<string>(document, MessagesConstants.ElementMessage, MessagesConstants.DomainNameElement);
+            return MessageHelperCore.GetElementValue<string>(document, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoDomainName);
         }
 
         internal static IPAddress GetIPAddress(System.Xml.Linq.XDocument document)
         {
-            return MessageHelperCore.GetElementValue<IPAddress>(document, MessagesConstants.ElementMessage, MessagesConstants.IPAddressElement);
+            return MessageHelperCore.GetElementValue<IPAddress>(document, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoIPAddress);
         }
 
         internal static int GetIPPort(System.Xml.Linq.XDocument document)
         {
-            return MessageHelperCore.GetElementValue<int>(document, MessagesConstants.ElementMessage, MessagesConstants.IPPortElement);
+            return MessageHelperCore.GetElementValue<int>(document, QuickLinkMessageConstants.MessageInfoElement, QuickLinkMessageConstants.MessageInfoIPPort);
         }
         #endregion
 	}

@@ -96,7 +96,7 @@ namespace Brimeto.QuickLink.Core
       private void AddMessage(ShowMessageEventArgs showMessageEventArgs)
       {
          this.Add(showMessageEventArgs);
-         EventBroker.Fire(this, EventTopics.DataSetChanged, new EventBrokerArgs());
+         EventBroker.Fire(this, QuickLinkEventTopicNames.MessageStoreChange, new EventBrokerArgs());
 
       }
 

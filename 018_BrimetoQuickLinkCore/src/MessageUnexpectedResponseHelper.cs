@@ -30,7 +30,7 @@ namespace Brimeto.QuickLink.Core
 
         public static string GetTextEnUS(XDocument document)
         {
-            var val = MessageHelperCore.GetElementValue<string>(document, UnexpectedResponseNodeName, "TextEnUS");
+            var val = MessageHelperCore.GetElementValue<string>(document, UnexpectedResponseNodeName, QuickLinkMessageConstants.MessageUnexpectedResponseTextEnUS);
             return val;
         }
 
@@ -44,7 +44,7 @@ namespace Brimeto.QuickLink.Core
         {
             var val = MessageHelperCore.GetAttributeValue<UnexpectedResponseSpecialType>(
                 document, 
-                "SpecialInstruction", 
+                QuickLinkMessageConstants.MessageUnexpectedResponseSpecialInstruction, 
                 UnexpectedResponseNodeName);
             return val;
         }

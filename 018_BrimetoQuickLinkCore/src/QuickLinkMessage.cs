@@ -342,7 +342,7 @@ namespace Brimeto.QuickLink.Core
             // The payload element is always written, empty when there is no payload, so readers
             // always find it.
             XmlOutput xmlDoc = new XmlOutput().StandardMessageHeader(this).DebugNode(this);
-            XmlNode root = xmlDoc.GetXmlDocument().CreateElement("payload");
+            XmlNode root = xmlDoc.GetXmlDocument().CreateElement(Strings.Payload);
             if (Payload != null)
             {
                 Payload.ToXmlNode(root);

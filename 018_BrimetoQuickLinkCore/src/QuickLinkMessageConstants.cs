@@ -77,6 +77,11 @@ namespace Brimeto.QuickLink.Core
         public const string MessageInfoIPPort = "ListenerPort";
 
         /// <summary>
+        /// The product name of a message from a process that has no product information registered.
+        /// </summary>
+        public const string UnknownProduct = "UnknownProduct";
+
+        /// <summary>
         /// MessageCredentials information - licensing.
         /// </summary>
         public const string MessageCredentialsElement = "Credentials";
@@ -107,10 +112,7 @@ namespace Brimeto.QuickLink.Core
 
         public const string MessageCredentialsLicenseType = "LicenseType";
 
-        /// <summary>
-        /// The header writes the hub name under a HubName element, not under this name.
-        /// </summary>
-        public const string MessageCredentialsHubName = "ServerName";
+        public const string MessageCredentialsHubName = "HubName";
 
         /// <summary>
         /// UnexpectedResponse - or crash response information

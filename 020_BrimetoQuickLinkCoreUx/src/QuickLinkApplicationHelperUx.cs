@@ -1,7 +1,7 @@
 using System.Reflection;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Interface.Ux;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 using DorsaVo.Common.Tools;
 using DorsaVo.Common.Ux;
 using Brimeto.QuickLink.Core.Properties;

@@ -1,7 +1,7 @@
 using Ninject.Modules;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Interface.Ux;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 using DorsaVo.Common.Services.Ux;
 
 namespace Brimeto.QuickLink.Core.Ux

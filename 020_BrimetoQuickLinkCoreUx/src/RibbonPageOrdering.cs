@@ -1,6 +1,6 @@
 using DorsaVo.Common.Interface.Ux;
 using DorsaVo.Common.Resources;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 using DorsaVo.Common.Ux.Resources;
 
 namespace Brimeto.QuickLink.Core.Ux

@@ -4,7 +4,7 @@ using System.Reflection;
 using DevExpress.XtraBars.Ribbon;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Interface.Ux;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 
 namespace Brimeto.QuickLink.Core.Ux
 {

@@ -2,7 +2,7 @@ using System;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Interface.Ux;
 using DorsaVo.Common.Resources;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 using DorsaVo.Common.Tools;
 using Brimeto.QuickLink.Core.Properties;
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DorsaVo.Common.Services;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 using Brimeto.QuickLink.Core.Ux;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Ux;

@@ -280,7 +280,7 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore {
     using System;
 
     using DorsaVo.Common.Interface;
-    using DorsaVo.Common.Services.CreationFactory;
+    using static DorsaVo.Common.Services.CreationFactory;
     using DorsaVo.Common.Tools;
 
     public class BackupCoreHelper {

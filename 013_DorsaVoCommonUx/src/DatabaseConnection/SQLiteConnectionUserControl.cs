@@ -5,7 +5,6 @@ namespace DorsaVo.Common.Ux.DatabaseConnection
     using DorsaVo.Common;
     using DorsaVo.Common.Interface;
     using DorsaVo.Common.Services;
-    using DorsaVo.Common.Services.Data;
     using DorsaVo.Common.Xpo;
     using System;
 

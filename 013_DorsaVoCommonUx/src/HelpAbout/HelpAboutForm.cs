@@ -1,5 +1,5 @@
 using DorsaVo.Common.Interface;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 
 namespace DorsaVo.Common.Ux.HelpAbout {
    public partial class HelpAboutForm : QpXtraForm {

@@ -7,7 +7,7 @@ using DevExpress.Xpo;
 using DorsaVo.Common;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Services;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 using DorsaVo.Common.Services.Data;
 using DorsaVo.Common.Services.External;
 using DorsaVo.Common.Tools;

@@ -5,7 +5,7 @@ using System.Reflection;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DorsaVo.Common.Interface;
-using DorsaVo.Common.Services.CreationFactory;
+using static DorsaVo.Common.Services.CreationFactory;
 using DorsaVo.Common.Tools;
 using DorsaVo.Common.Ux;
 using System.Linq;

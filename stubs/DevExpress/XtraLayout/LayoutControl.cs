@@ -1,0 +1,432 @@
+// Stand-in for the DevExpress.XtraLayout.LayoutControl: places the controls of its items (labels, group frames and tab headers are painted).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using Padding = DevExpress.XtraLayout.Utils.Padding;
+
+namespace DevExpress.XtraLayout
+{
+    public class LayoutAppearanceCollection
+    {
+        internal LayoutAppearanceCollection()
+        {
+            DisabledLayoutGroupCaption = new AppearanceObject();
+            DisabledLayoutItem = new AppearanceObject();
+            Control = new AppearanceObject();
+        }
+
+        public AppearanceObject DisabledLayoutGroupCaption { get; private set; }
+        public AppearanceObject DisabledLayoutItem { get; private set; }
+        public AppearanceObject Control { get; private set; }
+    }
+
+    public class OptionsCustomizationForm
+    {
+        public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+    }
+
+    public class LayoutControlFocusHelper
+    {
+        private readonly LayoutControl owner;
+        internal LayoutControlFocusHelper(LayoutControl owner) { this.owner = owner; }
+
+        /// <summary>Shows the tab page holding the item and focuses its control.</summary>
+        public bool FocusElement(BaseLayoutItem item, bool ensureVisible)
+        {
+            BaseLayoutItem current = item;
+            while (current != null)
+            {
+                if (current.parentTabbedGroup != null)
+                {
+                    current.parentTabbedGroup.SelectedTabPage = (LayoutGroup)current;
+                    current = current.parentTabbedGroup;
+                }
+                else current = current.parent;
+            }
+            owner.PerformLayout();
+            LayoutControlItem controlItem = item as LayoutControlItem;
+            return controlItem != null && controlItem.Control != null && controlItem.Control.Focus();
+        }
+    }
+
+    /// <summary>Every item of a layout control (its root, groups, tab pages and items).</summary>
+    public class ReadOnlyItemCollection : IEnumerable
+    {
+        private readonly LayoutControl owner;
+        internal ReadOnlyItemCollection(LayoutControl owner) { this.owner = owner; }
+
+        private List<BaseLayoutItem> All()
+        {
+            List<BaseLayoutItem> list = new List<BaseLayoutItem>();
+            if (owner.Root != null) Collect(owner.Root, list);
+            return list;
+        }
+
+        private static void Collect(BaseLayoutItem item, List<BaseLayoutItem> list)
+        {
+            list.Add(item);
+            LayoutGroup group = item as LayoutGroup;
+            if (group != null) foreach (BaseLayoutItem child in group.Items) Collect(child, list);
+            TabbedGroup tabbed = item as TabbedGroup;
+            if (tabbed != null) foreach (BaseLayoutItem page in tabbed.TabPages) Collect(page, list);
+        }
+
+        public int Count { get { return All().Count; } }
+        public BaseLayoutItem this[int index] { get { return All()[index]; } }
+        public BaseLayoutItem FindByName(string name) { return All().Find(i => i.Name == name); }
+        public IEnumerator GetEnumerator() { return All().GetEnumerator(); }
+    }
+
+    /// <summary>
+    /// Places the controls of the items of Root. Items keep their designed order: an item sits below the items
+    /// designed above it, hidden items give their room up, widths stretch to the control's width.
+    /// </summary>
+    public class LayoutControl : ScrollableControl, ISupportInitialize
+    {
+        private const int GroupCaptionHeight = 31, GroupBorder = 12, TabHeaderHeight = 27, TabBorder = 5, RootIndent = 10;
+        private LayoutControlGroup root;
+        private int lockCount, layoutDepth;
+        private readonly Dictionary<Control, bool> shownControls = new Dictionary<Control, bool>();
+        private readonly List<KeyValuePair<Rectangle, BaseLayoutItem>> captions = new List<KeyValuePair<Rectangle, BaseLayoutItem>>();
+        private readonly List<KeyValuePair<Rectangle, LayoutGroup>> frames = new List<KeyValuePair<Rectangle, LayoutGroup>>();
+        private readonly List<KeyValuePair<Rectangle, LayoutGroup>> tabs = new List<KeyValuePair<Rectangle, LayoutGroup>>();
+
+        public LayoutControl()
+        {
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            AutoScroll = true;
+            Items = new ReadOnlyItemCollection(this);
+            Appearance = new LayoutAppearanceCollection();
+            OptionsCustomizationForm = new OptionsCustomizationForm();
+            FocusHelper = new LayoutControlFocusHelper(this);
+            Root = new LayoutControlGroup { GroupBordersVisible = false, TextVisible = false, Name = "Root" };
+        }
+
+        public ReadOnlyItemCollection Items { get; private set; }
+        public LayoutAppearanceCollection Appearance { get; private set; }
+        public OptionsCustomizationForm OptionsCustomizationForm { get; private set; }
+        public LayoutControlFocusHelper FocusHelper { get; private set; }
+        public bool AllowCustomizationMenu { get; set; }
+        public bool IsUpdateLocked { get { return lockCount > 0; } }
+
+        public LayoutControlGroup Root
+        {
+            get { return root; }
+            set
+            {
+                if (root == value) return;
+                if (root != null) { HideItemControls(root); root.rootOwner = null; }
+                root = value;
+                if (root != null) root.rootOwner = this;
+                RequestLayout();
+            }
+        }
+
+        public LayoutControlItem AddItem(string text, Control control) { return Root.AddItem(text, control); }
+        public LayoutControlItem AddItem() { return Root.AddItem(); }
+
+        /// <summary>The item showing the control, or null.</summary>
+        public LayoutControlItem GetItemByControl(Control control)
+        {
+            if (control == null) return null;
+            foreach (BaseLayoutItem item in Items)
+            {
+                LayoutControlItem controlItem = item as LayoutControlItem;
+                if (controlItem != null && controlItem.Control == control) return controlItem;
+            }
+            return null;
+        }
+
+        public void BeginUpdate() { lockCount++; }
+        public void EndUpdate() { if (lockCount > 0) lockCount--; RequestLayout(); }
+        public void BeginInit() { BeginUpdate(); }
+        public void EndInit() { EndUpdate(); }
+        public void ForceInitialize() { RequestLayout(); }
+        public void BestFit() { RequestLayout(); }
+
+        internal void RequestLayout()
+        {
+            if (lockCount > 0 || layoutDepth > 0 || IsDisposed) return;
+            PerformLayout();
+        }
+
+        internal void ForgetControl(Control control)
+        {
+            shownControls.Remove(control);
+        }
+
+        /// <summary>Hides the controls of an item (and of the items inside it) that left the layout.</summary>
+        internal void HideItemControls(BaseLayoutItem item)
+        {
+            LayoutControlItem controlItem = item as LayoutControlItem;
+            if (controlItem != null && controlItem.Control != null && !controlItem.Control.IsDisposed)
+            {
+                controlItem.Control.Visible = false;
+                shownControls[controlItem.Control] = false;
+            }
+            item.LaidOut = Rectangle.Empty;
+            LayoutGroup group = item as LayoutGroup;
+            if (group != null) foreach (BaseLayoutItem child in group.Items) HideItemControls(child);
+            TabbedGroup tabbed = item as TabbedGroup;
+            if (tabbed != null) foreach (BaseLayoutItem page in tabbed.TabPages) HideItemControls(page);
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            if (lockCount > 0 || layoutDepth > 0 || root == null) return;
+            layoutDepth++;
+            SuspendLayout();
+            try
+            {
+                captions.Clear();
+                frames.Clear();
+                tabs.Clear();
+                Point origin = AutoScrollPosition;
+                int indentX = root.paddingSet ? root.Padding.Left : RootIndent;
+                int indentRight = root.paddingSet ? root.Padding.Right : RootIndent;
+                int indentY = root.paddingSet ? root.Padding.Top : RootIndent;
+                int indentBottom = root.paddingSet ? root.Padding.Bottom : RootIndent;
+                int width = Math.Max(0, ClientSize.Width - indentX - indentRight);
+                int height = ArrangeGroup(root, origin.X + indentX, origin.Y + indentY, width, true) + indentY + indentBottom;
+                root.LaidOut = new Rectangle(origin.X, origin.Y, ClientSize.Width, height);
+                AutoScrollMinSize = new Size(0, height);
+            }
+            finally
+            {
+                ResumeLayout(false);
+                layoutDepth--;
+            }
+            Invalidate();
+        }
+
+        /// <summary>Lays out the items of a group inside the given content area; returns the content height.</summary>
+        private int ArrangeGroup(LayoutGroup group, int x0, int y0, int width, bool shown)
+        {
+            BaseLayoutItem[] items = group.Items.ToArray();
+            int designWidth = 0;
+            foreach (BaseLayoutItem item in items) designWidth = Math.Max(designWidth, item.DesignRect.Right);
+            double scale = designWidth > 0 ? (double)width / designWidth : 1;
+            int alignedText = 0;
+            foreach (BaseLayoutItem item in items)
+            {
+                LayoutControlItem controlItem = item as LayoutControlItem;
+                if (controlItem != null && !(item is EmptySpaceItem) && item.TextVisible && item.TextSize.Width <= 0 && IsLeftText(item))
+                    alignedText = Math.Max(alignedText, MeasureCaption(item).Width);
+            }
+            List<BaseLayoutItem> order = new List<BaseLayoutItem>(items);
+            order.Sort((a, b) => a.DesignRect.Y != b.DesignRect.Y ? a.DesignRect.Y.CompareTo(b.DesignRect.Y) : Array.IndexOf(items, a).CompareTo(Array.IndexOf(items, b)));
+            Dictionary<BaseLayoutItem, int> bottoms = new Dictionary<BaseLayoutItem, int>();
+            int contentHeight = 0;
+            foreach (BaseLayoutItem item in order)
+            {
+                int top = 0;
+                foreach (KeyValuePair<BaseLayoutItem, int> placed in bottoms)
+                    if (placed.Key.DesignRect.Bottom <= item.DesignRect.Y) top = Math.Max(top, placed.Value);
+                int left = (int)Math.Round(item.DesignRect.X * scale);
+                int itemWidth = (int)Math.Round(item.DesignRect.Right * scale) - left;
+                if (item.MaxSize.Width > 0) itemWidth = Math.Min(itemWidth, item.MaxSize.Width);
+                bool itemShown = shown && item.ShownByVisibility;
+                int height = ArrangeItem(item, x0 + left, y0 + top, Math.Max(0, itemWidth), itemShown, alignedText);
+                bottoms[item] = top + height;
+                contentHeight = Math.Max(contentHeight, top + height);
+            }
+            return contentHeight;
+        }
+
+        /// <summary>Places one item at the given spot; returns the height it takes (0 when hidden).</summary>
+        private int ArrangeItem(BaseLayoutItem item, int x, int y, int width, bool shown, int alignedText)
+        {
+            LayoutGroup group = item as LayoutGroup;
+            TabbedGroup tabbed = item as TabbedGroup;
+            int height;
+            if (group != null)
+            {
+                bool frame = group.GroupBordersVisible;
+                Padding pad = frame ? new Padding(GroupBorder, GroupBorder, group.TextVisible ? GroupCaptionHeight : GroupBorder, GroupBorder)
+                    : group.paddingSet ? group.Padding : new Padding(0);
+                int content = ArrangeGroup(group, x + pad.Left, y + pad.Top, Math.Max(0, width - pad.Width), shown);
+                if (group.Items.Count == 0 && !frame && group.hasDesignSize) content = group.DesignRect.Height;
+                height = shown ? content + pad.Height : 0;
+                if (shown && frame) frames.Add(new KeyValuePair<Rectangle, LayoutGroup>(new Rectangle(x, y, width, height), group));
+            }
+            else if (tabbed != null)
+            {
+                LayoutGroup selected = tabbed.SelectedTabPage;
+                int content = 0, tabX = x + TabBorder;
+                foreach (LayoutGroup page in tabbed.TabPages)
+                {
+                    bool pageShown = shown && page == selected;
+                    Padding pad = page.paddingSet ? page.Padding : new Padding(0);
+                    int pageHeight = ArrangeGroup(page, x + TabBorder + pad.Left, y + TabHeaderHeight + pad.Top, Math.Max(0, width - 2 * TabBorder - pad.Width), pageShown);
+                    if (pageShown) { content = pageHeight + pad.Height; page.LaidOut = new Rectangle(x + TabBorder, y + TabHeaderHeight, width - 2 * TabBorder, content); }
+                    else page.LaidOut = Rectangle.Empty;
+                    if (shown && page.ShownByVisibility)
+                    {
+                        int tabWidth = TextRenderer.MeasureText(page.Text ?? string.Empty, Font).Width + 16;
+                        tabs.Add(new KeyValuePair<Rectangle, LayoutGroup>(new Rectangle(tabX, y + 4, tabWidth, TabHeaderHeight - 6), page));
+                        tabX += tabWidth + 2;
+                    }
+                }
+                height = shown ? TabHeaderHeight + content + TabBorder : 0;
+                if (shown) frames.Add(new KeyValuePair<Rectangle, LayoutGroup>(new Rectangle(x, y + TabHeaderHeight - 2, width, height - TabHeaderHeight + 2), null));
+            }
+            else
+            {
+                height = shown ? ItemHeight(item) : 0;
+                PlaceControl(item as LayoutControlItem, new Rectangle(x, y, width, height), shown, alignedText);
+            }
+            item.LaidOut = shown ? new Rectangle(x, y, width, height) : Rectangle.Empty;
+            return height;
+        }
+
+        private static int ItemHeight(BaseLayoutItem item)
+        {
+            int height = item.hasDesignSize && item.DesignRect.Height > 0 ? item.DesignRect.Height : item.PreferredHeight();
+            if (item.MaxSize.Height > 0) height = Math.Min(height, item.MaxSize.Height);
+            return height;
+        }
+
+        private static bool IsLeftText(BaseLayoutItem item)
+        {
+            return item.TextLocation == Locations.Default || item.TextLocation == Locations.Left || item.TextLocation == Locations.Right;
+        }
+
+        /// <summary>Puts the item's control in the item's area beside (or below) its caption.</summary>
+        private void PlaceControl(LayoutControlItem item, Rectangle area, bool shown, int alignedText)
+        {
+            if (item == null) return;
+            Rectangle content = new Rectangle(area.X + item.Padding.Left, area.Y + item.Padding.Top,
+                Math.Max(0, area.Width - item.Padding.Width), Math.Max(0, area.Height - item.Padding.Height));
+            Rectangle controlArea = content;
+            if (shown && item is SimpleLabelItem)
+            {
+                captions.Add(new KeyValuePair<Rectangle, BaseLayoutItem>(content, item));
+            }
+            else if (shown && item.TextVisible && !(item is EmptySpaceItem))
+            {
+                Size text = MeasureCaption(item);
+                if (IsLeftText(item))
+                {
+                    int textWidth = item.TextSize.Width > 0 ? item.TextSize.Width : alignedText;
+                    if (item.Image != null) textWidth = Math.Max(textWidth, item.Image.Width + item.ImageToTextDistance + text.Width);
+                    int distance = textWidth > 0 ? item.TextToControlDistance : 0;
+                    Rectangle caption = new Rectangle(content.X, content.Y, textWidth, content.Height);
+                    controlArea = new Rectangle(content.X + textWidth + distance, content.Y, Math.Max(0, content.Width - textWidth - distance), content.Height);
+                    if (item.TextLocation == Locations.Right)
+                    {
+                        caption.X = content.Right - textWidth;
+                        controlArea.X = content.X;
+                    }
+                    captions.Add(new KeyValuePair<Rectangle, BaseLayoutItem>(caption, item));
+                }
+                else
+                {
+                    int textHeight = item.TextHeight();
+                    int distance = item.TextToControlDistance;
+                    Rectangle caption = new Rectangle(content.X, item.TextLocation == Locations.Bottom ? content.Bottom - textHeight : content.Y, content.Width, textHeight);
+                    controlArea = new Rectangle(content.X, item.TextLocation == Locations.Bottom ? content.Y : content.Y + textHeight + distance, content.Width, Math.Max(0, content.Height - textHeight - distance));
+                    captions.Add(new KeyValuePair<Rectangle, BaseLayoutItem>(caption, item));
+                }
+            }
+            Control control = item.Control;
+            if (control == null || control.IsDisposed) return;
+            if (shown)
+            {
+                if (control.Parent != this) Controls.Add(control);
+                if (item.ControlMaxSize.Width > 0 && controlArea.Width > item.ControlMaxSize.Width) controlArea.Width = item.ControlMaxSize.Width;
+                if (item.ControlMaxSize.Height > 0 && controlArea.Height > item.ControlMaxSize.Height) controlArea.Height = item.ControlMaxSize.Height;
+                control.Bounds = controlArea;
+            }
+            bool last;
+            if (!shownControls.TryGetValue(control, out last) || last != shown)
+            {
+                shownControls[control] = shown;
+                control.Visible = shown;
+            }
+        }
+
+        private Size MeasureCaption(BaseLayoutItem item)
+        {
+            string text = CaptionText(item);
+            return string.IsNullOrEmpty(text) ? Size.Empty : TextRenderer.MeasureText(text, CaptionFont(item));
+        }
+
+        private static string CaptionText(BaseLayoutItem item)
+        {
+            string text = item.Text ?? string.Empty;
+            return item.AllowHtmlStringInCaption ? Regex.Replace(text, "<[^>]*>", string.Empty) : text;
+        }
+
+        private Font CaptionFont(BaseLayoutItem item)
+        {
+            return item.AppearanceItemCaption.Options.UseFont ? item.AppearanceItemCaption.Font : Font;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            foreach (KeyValuePair<Rectangle, LayoutGroup> frame in frames)
+            {
+                Rectangle r = frame.Key;
+                ControlPaint.DrawBorder(e.Graphics, r, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+                if (frame.Value != null && frame.Value.TextVisible)
+                    TextRenderer.DrawText(e.Graphics, CaptionText(frame.Value), new Font(Font, FontStyle.Bold),
+                        new Rectangle(r.X + 6, r.Y + 4, r.Width - 12, GroupCaptionHeight - 10), ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            }
+            foreach (KeyValuePair<Rectangle, LayoutGroup> tab in tabs)
+            {
+                bool selected = tab.Value.ParentTabbedGroup != null && tab.Value.ParentTabbedGroup.SelectedTabPage == tab.Value;
+                Rectangle r = tab.Key;
+                using (Brush brush = new SolidBrush(selected ? SystemColors.Window : SystemColors.Control)) e.Graphics.FillRectangle(brush, r);
+                ControlPaint.DrawBorder(e.Graphics, r, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+                TextRenderer.DrawText(e.Graphics, CaptionText(tab.Value), selected ? new Font(Font, FontStyle.Bold) : Font, r, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            }
+            foreach (KeyValuePair<Rectangle, BaseLayoutItem> caption in captions)
+            {
+                BaseLayoutItem item = caption.Value;
+                Rectangle r = caption.Key;
+                LayoutControlItem controlItem = item as LayoutControlItem;
+                if (controlItem != null && controlItem.Image != null)
+                {
+                    e.Graphics.DrawImage(controlItem.Image, r.X, r.Y + Math.Max(0, (r.Height - controlItem.Image.Height) / 2));
+                    r = new Rectangle(r.X + controlItem.Image.Width + controlItem.ImageToTextDistance, r.Y, Math.Max(0, r.Width - controlItem.Image.Width - controlItem.ImageToTextDistance), r.Height);
+                }
+                AppearanceObject look = item.AppearanceItemCaption;
+                TextFormatFlags flags = TextFormatFlags.EndEllipsis | (look.TextOptions.WordWrap == WordWrap.Wrap || item is SimpleLabelItem ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine);
+                flags |= look.TextOptions.HAlignment == HorzAlignment.Far ? TextFormatFlags.Right : look.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+                flags |= look.TextOptions.VAlignment == VertAlignment.Top ? TextFormatFlags.Top : look.TextOptions.VAlignment == VertAlignment.Bottom ? TextFormatFlags.Bottom : TextFormatFlags.VerticalCenter;
+                Color color = look.Options.UseForeColor && look.ForeColor != Color.Empty ? look.ForeColor : ForeColor;
+                TextRenderer.DrawText(e.Graphics, CaptionText(item), CaptionFont(item), r, color, flags);
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            foreach (KeyValuePair<Rectangle, LayoutGroup> tab in tabs)
+                if (tab.Key.Contains(e.Location) && tab.Value.ParentTabbedGroup != null)
+                {
+                    tab.Value.ParentTabbedGroup.SelectedTabPage = tab.Value;
+                    return;
+                }
+        }
+
+        protected override void OnScroll(ScrollEventArgs se)
+        {
+            base.OnScroll(se);
+            PerformLayout();
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            RequestLayout();
+        }
+    }
+}
