@@ -1,7 +1,7 @@
 using System.Linq;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Xpo;
-using DorsaVo.Common.Services.DataAccess;
+using static DorsaVo.Common.Services.DataAccess;
 
 namespace DorsaVo.Common.Data
 {

@@ -6,7 +6,7 @@ namespace DorsaVo.Common.Interface
 		/// Options that are not listed, including the test settings, return their raw name
 		/// unchanged. Localization is used only for the formatted cases and must be non-null there.
 		/// </summary>
-		public static string DisplayName(string option, ILocalization localization)
+		public static string DisplayName(this string option, ILocalization localization)
 		{
 			switch ( option )
 			{
@@ -56,7 +56,7 @@ namespace DorsaVo.Common.Interface
 		/// <summary>
 		/// Gives a fixed ordering, from 1 for AutoBidProductionMultipliers to 16 for TestSetting9.
 		/// </summary>
-		public static int GetDefaultOrd(string option)
+		public static int GetDefaultOrd(this string option)
 		{
 			switch ( option )
 			{

@@ -5,6 +5,9 @@ namespace DorsaVo.Common.Interface {
 	/// Payload set only by the constructor; subscribers cannot replace it.
 	/// </summary>
 	public class EventBrokerArgs : EventArgs {
+		public EventBrokerArgs ( ) : this ( null ) {
+		}
+
 		public EventBrokerArgs ( object data ) {
 			Data = data;
 		}

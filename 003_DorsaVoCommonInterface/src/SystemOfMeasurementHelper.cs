@@ -9,7 +9,7 @@ namespace DorsaVo.Common.Interface
             return GetString(value, "Description", logger, localization);
         }
 
-        public static string DisplayString(SystemOfMeasurement value, ILogger logger, ILocalization localization)
+        public static string DisplayString(this SystemOfMeasurement value, ILogger logger, ILocalization localization)
         {
             return GetString(value, "DisplayString", logger, localization);
         }

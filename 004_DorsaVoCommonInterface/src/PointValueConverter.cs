@@ -17,14 +17,14 @@ namespace DorsaVo.Common.Interface {
     public override object ConvertFromStorageType(object value) {
       // Reads back text written by PointToString below, so the two formats must stay in step. A
       // null stored value throws here.
-      return PointHelper.StringToPoint(value.ToString());
+      return value.ToString().StringToPoint();
     }
     /// <summary>
     /// Convert to storage type
     /// </summary>
     public override object ConvertToStorageType(object value) {
       // The cast throws if the value is not a System.Drawing.Point, including null.
-      return PointHelper.PointToString((System.Drawing.Point)value);
+      return ((System.Drawing.Point)value).PointToString();
     }
   }
 }

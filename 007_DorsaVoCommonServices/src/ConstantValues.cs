@@ -5,7 +5,7 @@ namespace DorsaVo.Common.Services
 	/// Names shared by the services: the wildcard attribute values of an interop script and the
 	/// default configuration category.
 	/// </summary>
-	public static class ConstantValues
+	internal static class ConstantValues
 	{
 		/// <summary>
 		/// The InteropScript version attribute that matches every version.

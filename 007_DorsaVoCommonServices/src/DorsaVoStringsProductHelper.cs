@@ -4,7 +4,7 @@ namespace DorsaVo.Common.Services
 	/// <summary>
 	/// Format strings for product texts. The digit in a name is the placeholder its caller fills.
 	/// </summary>
-	public static class DorsaVoStringsProductHelper
+	internal static class DorsaVoStringsProductHelper
 	{
 		/// <summary>
 		/// {0} is the year or range of years.

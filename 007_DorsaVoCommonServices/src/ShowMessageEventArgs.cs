@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using DorsaVo.Common.Interface;
-using DorsaVo.Resources;
 
 namespace DorsaVo.Common.Services
 {

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace DorsaVo.Common.Services
 {
-	public static class StreamHelper
+	internal static class StreamHelper
 	{
 		/// <summary>
 		/// Copies from the current position of input to its end; neither stream is closed.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using DorsaVo.Common.Interface;
+using DorsaVo.Common.Services.Data;
 using DorsaVo.Common.Tools;
 
 namespace DorsaVo.Common.Services

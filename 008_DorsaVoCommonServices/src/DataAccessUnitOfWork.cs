@@ -1,6 +1,7 @@
 using System;
 using DevExpress.Xpo;
 using DorsaVo.Common.Interface;
+using DorsaVo.Common.Services.Data;
 
 namespace DorsaVo.Common.Services
 {

@@ -90,11 +90,11 @@ namespace DorsaVo.Common.Services
                     
                 var state = CreationFactory.Factory.GetInterfacedInstance<IState>();
 
-                var currentUserString = state.GetState<string>(EmployeeBase.ApplicationUserKey);
+                var currentUserString = state.GetState<string>(CommonStateNames.CurrentUserLoginName);
 
-                // Matches the "Login" column exactly against the login saved in application state
-                // under EmployeeBase.ApplicationUserKey.
-                var criteria = new BinaryOperator("Login", currentUserString);
+                // Matches the "LoginName" property exactly against the login saved in application state
+                // under CommonStateNames.CurrentUserLoginName.
+                var criteria = new BinaryOperator("LoginName", currentUserString);
                 var employee = (IEmployee)session.FindObject(employeeType, criteria);
 
                 if (employee == null) throw new InvalidOperationException(string.Format("Employee {0} is not a valid user", currentUserString));

@@ -39,7 +39,7 @@ namespace DorsaVo.Common.Tools
         /// On failure this returns default(T), and successful tells that apart from a real default
         /// value.
         /// </summary>
-        public static T Convert<F, T>(object fromValue, out bool successful)
+        public static T Convert<F, T>(this object fromValue, out bool successful)
         {
             object toValue;
             successful = ConverterHelper.Convert(typeof(F), fromValue, typeof(T), out toValue);

@@ -5,7 +5,7 @@ namespace DorsaVo.Common.Tools
 {
 	public static class DataColumnSpecialInstructionHelper
 	{
-		public static void ApplySpecialInstructions (DataColumn dataColumn, params DataColumnSpecialInstruction[] specialInstructions)
+		public static void ApplySpecialInstructions (this DataColumn dataColumn, params DataColumnSpecialInstruction[] specialInstructions)
 		{
 			DataColumnSpecialInstructionList specialInstructionList = new DataColumnSpecialInstructionList (specialInstructions);
 

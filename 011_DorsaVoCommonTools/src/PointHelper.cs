@@ -8,7 +8,7 @@ namespace DorsaVo.Common.Tools
         /// Returns Point.Empty when the conversion fails, which cannot be told apart from a real
         /// (0,0).
         /// </summary>
-        public static Point StringToPoint(string value)
+        public static Point StringToPoint(this string value)
         {
             bool done;
             Point result = ConverterHelper.Convert<string, Point>(value, out done);
@@ -21,7 +21,7 @@ namespace DorsaVo.Common.Tools
             return Point.Empty;
         }
 
-        public static string PointToString(Point value)
+        public static string PointToString(this Point value)
         {
             bool done;
             string result = ConverterHelper.Convert<Point, string>(value, out done);

@@ -396,7 +396,7 @@ namespace DorsaVo.Common.Tools
             return ListHelper.SaveToFile(fileName, stringList, createDirectory);
         }
 
-        public static string SentenceFromCamelCapped(string camelCapped)
+        public static string SentenceFromCamelCapped(this string camelCapped)
         {
             return SentenceFromCamelCapped(camelCapped, " ");
         }

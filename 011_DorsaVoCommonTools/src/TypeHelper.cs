@@ -62,7 +62,7 @@ namespace DorsaVo.Common.Tools
         /// <summary>
         /// Only the eight integral types count; char and bool do not.
         /// </summary>
-        public static bool IsInteger(Type type)
+        public static bool IsInteger(this Type type)
         {
             var underlyingType = TypeHelper.GetUnderlyingType(type);
             if (underlyingType == typeof(sbyte)
@@ -98,7 +98,7 @@ namespace DorsaVo.Common.Tools
             return false;
         }
 
-        public static bool IsNumeric(Type type)
+        public static bool IsNumeric(this Type type)
         {
             if (TypeHelper.IsInteger(type))
             {

@@ -304,7 +304,7 @@ namespace DorsaVo.Common.Tools
             }
         }
 
-        public static bool IsValidXml(string xmlText)
+        public static bool IsValidXml(this string xmlText)
         {
             string errorMessage;
             return IsValidXml(xmlText, out errorMessage);
@@ -486,7 +486,7 @@ namespace DorsaVo.Common.Tools
             return XmlHelper.GetAttributeValue<T>(document.Root, attributeName);
         }
 
-        public static T GetRootAttributeValue<T>(XElement rootElement, string attributeName)
+        public static T GetRootAttributeValue<T>(this XElement rootElement, string attributeName)
         {
             return XmlHelper.GetAttributeValue<T>(rootElement, attributeName);
         }
@@ -570,7 +570,7 @@ namespace DorsaVo.Common.Tools
         /// <summary>
         /// value must not be null. Append replaces an attribute of the same name.
         /// </summary>
-        public static void AppendAttribute(XmlNode parentNode, string attributeName, object value)
+        public static void AppendAttribute(this XmlNode parentNode, string attributeName, object value)
         {
             var attribute = parentNode.OwnerDocument.CreateAttribute(attributeName);
             attribute.Value = value.ToString();

@@ -3,7 +3,6 @@ namespace Brimeto.QuickLink.Core
 	using System;
 	using System.Linq;
 	using DorsaVo.Common.Tools;
-	using Strings = Brimeto.QuickLink.Core.QuickLinkStrings;
     using DorsaVo.Common.Interface;
 
 	/// <summary>

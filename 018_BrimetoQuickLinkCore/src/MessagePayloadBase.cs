@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Linq;
 using DorsaVo.Common.Tools;
 using DorsaVo.Common.Services;
-using DorsaVo.Common.Services.Data;
 using DorsaVo.Common.Interface;
 using System.IO.Compression;
 using System.Xml.Serialization;

@@ -1,4 +1,5 @@
 // Stands in for the missing half of QuickLinkCommunicationsManager: its localization (L) and the IBroadcastMessage members.
+using System;
 using System.Net;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Services;
@@ -8,11 +9,16 @@ namespace Brimeto.QuickLink.Core
   public abstract partial class QuickLinkCommunicationsManager
   {
     /// <summary>
-    /// The localization texts of the communications manager are looked up through.
+    /// Looks up the texts of the communications manager; without a localization the key itself is
+    /// the text.
     /// </summary>
-    protected static ILocalization L
+    protected static class L
     {
-      get { return CreationFactory.Factory.GetInterfacedInstance<ILocalization>(); }
+      public static string Get(string key, Type type)
+      {
+        var localization = CreationFactory.Factory.GetInterfacedInstance<ILocalization>();
+        return localization == null ? key : localization.Get<string>(key, type);
+      }
     }
 
     /// <summary>

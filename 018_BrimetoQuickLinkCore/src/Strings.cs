@@ -1,4 +1,4 @@
-// Stands in for the missing Strings of the QuickLink core: message wire names and formats, agent names, keys and log texts.
+// Stands in for the missing Strings of the QuickLink core (also the alias targets QuickLinkStrings and StringsUniLicense): wire names and formats, agent names, keys and texts.
 namespace Brimeto.QuickLink.Core
 {
     public static class Strings
@@ -97,6 +97,48 @@ namespace Brimeto.QuickLink.Core
         public const string Messages_QuickLinkException = "An exception occurred while writing a QuickLink message.";
 
         public const string Messages_OptionalProductStateNull = "The state or the QuickLink server database access is not available.";
+
+        #endregion
+
+        #region Error messages (ErrorMessage)
+
+        /// <summary>
+        /// {0} the incoming message, {1} a new line, {2} the response.
+        /// </summary>
+        public const string Message_ErrorDataWithResponse = "{0}{1}{2}";
+
+        #endregion
+
+        #region UniLicense: localization keys, each its own name
+
+        public const string License = "License";
+        public const string BasicInformation = "BasicInformation";
+        public const string CompanyName = "CompanyName";
+        public const string CustomerNumber = "CustomerNumber";
+        public const string LicenseType = "LicenseType";
+        public const string UniLicenseNumber = "UniLicenseNumber";
+        public const string ComputerName = "ComputerName";
+        public const string DomainName = "DomainName";
+        public const string OwnerID = "OwnerID";
+        public const string IPAddress = "IPAddress";
+        public const string LicenseCreationMethod = "LicenseCreationMethod";
+        public const string DorsaVoUniVersion = "DorsaVoUniVersion";
+        public const string CompanyOptions = "CompanyOptions";
+        public const string DeviceInformations = "DeviceInformations";
+        public const string LicenseCouldNotVerifyComputerName = "LicenseCouldNotVerifyComputerName";
+        public const string LicenseCouldNotVerifyDomainName = "LicenseCouldNotVerifyDomainName";
+        public const string LicenseCouldNotVerifyIPAddress = "LicenseCouldNotVerifyIPAddress";
+        public const string LicenseCouldNotVerifyOwnerID = "LicenseCouldNotVerifyOwnerID";
+        public const string Exception_InvalidCastLoadingBasicInformation = "Exception_InvalidCastLoadingBasicInformation";
+        public const string Exception_NullReferenceLoadingBasicInformation = "Exception_NullReferenceLoadingBasicInformation";
+        public const string Exception_InvalidCastLoadingCompanyInformation = "Exception_InvalidCastLoadingCompanyInformation";
+        public const string Exception_NullReferenceLoadingCompanyInformation = "Exception_NullReferenceLoadingCompanyInformation";
+        public const string CompanyInformationWithheldFromLicenseFileDueToVersionConflict = "CompanyInformationWithheldFromLicenseFileDueToVersionConflict";
+
+        /// <summary>
+        /// Logged as it is (not looked up).
+        /// </summary>
+        public const string Error_LicenseFileNotFormedCorrectlyCallCustomerCare = "The license file is not formed correctly. Please call customer care.";
 
         #endregion
     }

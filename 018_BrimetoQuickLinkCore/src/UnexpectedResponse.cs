@@ -4,7 +4,6 @@ namespace Brimeto.QuickLink.Core
     using System.Xml.Linq;
     using DorsaVo.Common.Interface;
     using DorsaVo.Common.Tools;
-    using Strings = Brimeto.QuickLink.Core.QuickLinkStrings;
 
     /// <summary>
     /// Unexpected response for QuickLink message.

@@ -10,7 +10,6 @@ namespace Brimeto.QuickLink.Core
 	using DorsaVo.Common.Security;
 	using DorsaVo.Common.Services;
 	using DorsaVo.Common.Tools;
-	using Strings = Brimeto.QuickLink.Core.StringsUniLicense;
 
 	/// <summary>
 	/// This class holds the information from the unified license file.

@@ -1,4 +1,5 @@
 using DorsaVo.Common.Interface;
+using DorsaVo.Common.Tools;
 using Brimeto.QuickLink.Core;
 
 namespace Brimeto.QuickLink.Messages.Licensing

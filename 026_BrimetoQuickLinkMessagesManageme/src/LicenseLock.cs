@@ -1,5 +1,4 @@
 using DorsaVo.Common.Interface;
-using DorsaVo.Common.Messages.Payloads;
 using DorsaVo.Common.Tools;
 using Brimeto.QuickLink.Core;
 

@@ -541,5 +541,23 @@ namespace Brimeto.QuickLink.Core.Properties {
                 return ResourceManager.GetString("VulcanControllersDisplayString", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to DorsaVo.
+        /// </summary>
+        internal static string Xml_DorsaVo {
+            get {
+                return ResourceManager.GetString("Xml_DorsaVo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SeatInformation.
+        /// </summary>
+        internal static string Xml_SeatInformation {
+            get {
+                return ResourceManager.GetString("Xml_SeatInformation", resourceCulture);
+            }
+        }
     }
 }

@@ -128,6 +128,12 @@ namespace DevExpress.XtraBars
         {
             foreach (ToolStripItem old in new ArrayList(target)) old.Dispose();
             target.Clear();
+            Append(target, mode);
+        }
+
+        /// <summary>Adds the ToolStrip items of the links after those already in the list.</summary>
+        internal void Append(ToolStripItemCollection target, BarItemRenderMode mode)
+        {
             foreach (BarItemLink link in links)
             {
                 if (link.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());

@@ -229,13 +229,19 @@ namespace DevExpress.XtraGrid
         public void EndInit() { if (initCount > 0) initCount--; OnDataSourceChanged(); }
         public void BeginUpdate() { initCount++; }
         public void EndUpdate() { EndInit(); }
-        public void ForceInitialize() { if (initCount == 0 && mainView != null) mainView.OnDataSourceChanged(); }
+        public void ForceInitialize()
+        {
+            GridView view = mainView as GridView;
+            if (initCount == 0 && view != null && view.DataController.ListSource != List) view.OnDataSourceChanged();
+        }
         public void RefreshDataSource() { if (mainView != null) mainView.RefreshData(); }
 
         internal bool IsLocked { get { return initCount > 0; } }
 
-        /// <summary>The list the rows come from: DataSource resolved through DataMember.</summary>
-        internal IList ResolveList()
+        /// <summary>The list the rows come from: DataSource resolved through DataMember (one list per source, so the view reads the list it watches).</summary>
+        internal IList List { get; private set; }
+
+        private IList ResolveList()
         {
             if (dataSource == null) return null;
             object list;
@@ -253,8 +259,9 @@ namespace DevExpress.XtraGrid
 
         private void OnDataSourceChanged()
         {
+            List = ResolveList();
             if (initCount > 0) return;
-            IBindingList list = ResolveList() as IBindingList;
+            IBindingList list = List as IBindingList;
             if (watched != list)
             {
                 if (watched != null) watched.ListChanged -= ListChanged;

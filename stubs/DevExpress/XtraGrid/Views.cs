@@ -548,7 +548,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void OnDataSourceChanged()
         {
             if (!IsActive || GridControl.IsLocked) return;
-            IList list = GridControl.ResolveList();
+            IList list = GridControl.List;
             DataController.SetListSource(list);
             DataController.Helper.ResetProperties();
             if (Columns.Count == 0 && list != null) PopulateColumns();
@@ -798,7 +798,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = hooked.Columns[e.ColumnIndex].Tag as GridColumn;
             if (column == null) return;
             object value = GetRowCellValue(e.RowIndex, column);
-            if (hooked.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) e.Value = value is bool ? value : false;
+            if (hooked.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+            {
+                RepositoryItemCheckEdit check = column.ColumnEdit as RepositoryItemCheckEdit;
+                e.Value = check != null ? check.GetStateByValue(value) == CheckState.Checked : value is bool && (bool)value;
+            }
             else if (hooked.Columns[e.ColumnIndex] is DataGridViewImageColumn) e.Value = value as Image;
             else e.Value = DisplayText(column, value);
         }

@@ -318,7 +318,7 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (ToolStripItem old in new ArrayList(header.Items)) if (old != applicationButton) old.Dispose();
             header.Items.Clear();
             applicationButton.Image = ApplicationIcon;
-            applicationButton.Text = string.IsNullOrEmpty(ApplicationButtonText) ? "File" : ApplicationButtonText;
+            applicationButton.Text = string.IsNullOrEmpty(ApplicationButtonText) ? "Menu" : ApplicationButtonText;
             applicationButton.DisplayStyle = ApplicationIcon != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
             applicationButton.Visible = applicationMenu != null;
             header.Items.Add(applicationButton);
@@ -331,10 +331,9 @@ namespace DevExpress.XtraBars.Ribbon
                 tab.DoubleClick += delegate { Minimized = !Minimized; };
                 header.Items.Add(tab);
             }
-            ToolStrip scratch = new ToolStrip();
-            PageHeaderItemLinks.Render(scratch.Items, BarItemRenderMode.Toolbar);
-            foreach (ToolStripItem item in new ArrayList(scratch.Items)) { item.Alignment = ToolStripItemAlignment.Right; header.Items.Add(item); }
-            scratch.Dispose();
+            int first = header.Items.Count;
+            PageHeaderItemLinks.Append(header.Items, BarItemRenderMode.Toolbar);
+            for (int i = first; i < header.Items.Count; i++) header.Items[i].Alignment = ToolStripItemAlignment.Right;
             header.ResumeLayout();
             RefreshBody();
         }
@@ -350,10 +349,7 @@ namespace DevExpress.XtraBars.Ribbon
                 {
                     if (!group.Visible) continue;
                     if (body.Items.Count > 0) body.Items.Add(new ToolStripSeparator());
-                    ToolStrip scratch = new ToolStrip();
-                    group.ItemLinks.Render(scratch.Items, BarItemRenderMode.Ribbon);
-                    foreach (ToolStripItem item in new ArrayList(scratch.Items)) body.Items.Add(item);
-                    scratch.Dispose();
+                    group.ItemLinks.Append(body.Items, BarItemRenderMode.Ribbon);
                 }
             }
             body.ResumeLayout();
@@ -414,7 +410,7 @@ namespace DevExpress.XtraBars.Ribbon
             strip.SizingGrip = false;
             Controls.Add(strip);
             Dock = DockStyle.Bottom;
-            Height = strip.PreferredSize.Height;
+            Height = 24;
         }
 
         public BarItemLinkCollection ItemLinks { get; private set; }
