@@ -17,6 +17,25 @@ namespace Brimeto.QuickLink.Core
         HubToClient = 3,
         AgentToClient = 4,
         AgentToQuickLinkCentral = 5,
-        QuickLinkCentralToAgent = 6
+        QuickLinkCentralToAgent = 6,
+
+        // Other names the studio's callers use for the messages it sends to the hub (and its
+        // replies to the hub's messages).
+        ToServer = ClientToHub,
+        Server = ClientToHub,
+        Client = ClientToHub,
+        ClientRequest = ClientToHub,
+        ClientToService = ClientToHub,
+        e_clientToServer = ClientToHub,
+        ToQuickLink = ClientToHub,
+        HubLocal = ClientToHub,
+        Local = ClientToHub,
+        Remote = ClientToHub,
+        TCPIP = ClientToHub,
+        FireForget = ClientToHub,
+        Control = ClientToHub,
+        Next = ClientToHub,
+        PcvToSdm = ClientToHub,
+        Response = ClientToHub
     }
 }

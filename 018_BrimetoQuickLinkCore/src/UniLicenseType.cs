@@ -30,6 +30,22 @@ namespace Brimeto.QuickLink.Core
         /// <summary>
         /// A new QuickLink on demand license. At 2am each morning the hub must sync up with the central license server. This provides a means to do license management on demand.
         /// </summary>
-        Delta =4
+        Delta =4,
+        /// <summary>
+        /// A license the customer had before; its seat is active again (see NotifyPastUserTheirPriorLicenseSeatIsNowActive).
+        /// </summary>
+        Prior = 5,
+        /// <summary>
+        /// A license for several products.
+        /// </summary>
+        Multi = 6,
+        /// <summary>
+        /// A site license.
+        /// </summary>
+        Site = 7,
+        /// <summary>
+        /// No license type has been given yet (same as Invalid).
+        /// </summary>
+        Uninitialized = Invalid
      }
 }

@@ -24,6 +24,18 @@ namespace Brimeto.QuickLink.Core
         /// <summary>
         /// Current registration is expired and computer is not connected to a network.
         /// </summary>
-        Disconnected = 4
+        Disconnected = 4,
+        /// <summary>
+        /// A web service inside the hub; the studio shows no web service label for it.
+        /// </summary>
+        Internal = 5,
+        /// <summary>
+        /// Not known (e.g. the hub did not answer).
+        /// </summary>
+        Unknown = -1,
+        /// <summary>
+        /// The product's web service (same as Production).
+        /// </summary>
+        Product = Production
     }
 }

@@ -5,6 +5,12 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
     /// </summary>
     public enum BackupDeleteMode
     {
-        SetupItem, BackupLog, RestoreLog
+        SetupItem, BackupLog, RestoreLog,
+
+        // Other names the studio's pages use: the backup setup page deletes by ID, the restore
+        // database page (backup logs) leaves one, the restore log page deletes a specific item.
+        ByID = SetupItem,
+        LeaveOne = BackupLog,
+        SpecificItem = RestoreLog
     }
 }

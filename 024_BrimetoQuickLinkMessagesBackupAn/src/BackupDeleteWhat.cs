@@ -6,6 +6,15 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
     /// </summary>
     public enum BackupDeleteWhat
     {
-        SelectedId, OldLogs, NonExistingFileLogs
+        SelectedId, OldLogs, NonExistingFileLogs,
+
+        // Other names the studio's pages use for the same three picks (delete selected, delete
+        // old, delete those whose files are gone).
+        All = SelectedId,
+        SelectedLogAndIfAllFilesDeleted = SelectedId,
+        LogsAndDeletedFilesOnly = OldLogs,
+        IfLogBeforeDate = OldLogs,
+        LogsOnly = NonExistingFileLogs,
+        IfLogNotOnDisk = NonExistingFileLogs
     }
 }

@@ -13,7 +13,8 @@ namespace Brimeto.QuickLink.Messages.Management
         /// </summary>
         Lock,
         Unlock,
-        ForceUnlock
+        ForceUnlock,
+        UnlockForce = ForceUnlock
     } // end LicenseLock
     #endregion
 } // end Brimeto.QuickLink.Messages.Management

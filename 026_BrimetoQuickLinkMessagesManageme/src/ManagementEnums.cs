@@ -26,7 +26,12 @@ namespace Brimeto.QuickLink.Messages.Management
         /// </summary>
         All,
         Connection,
-        Product
+        Product,
+        /// <summary>
+        /// The client at the given listener is closed because its product's license was locked;
+        /// the message tells the user why.
+        /// </summary>
+        ProductLockMessage
     } // end ForceCloseType
     #endregion
 } // end Brimeto.QuickLink.Messages.Management

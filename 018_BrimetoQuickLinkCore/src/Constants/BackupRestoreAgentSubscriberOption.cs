@@ -16,6 +16,10 @@ namespace Brimeto.QuickLink.Core.Constants
         /// <summary>
         /// Subscribe to backup/restore requests for a specific product from a specific source (typically a script).
         /// </summary>
-        SpecificProductSource
+        SpecificProductSource,
+        /// <summary>
+        /// Subscribe to the listed products, replacing any earlier subscription from the same client.
+        /// </summary>
+        SubscribeOrReplace
     }
 }

@@ -29,6 +29,12 @@ namespace DevExpress.XtraBars.Alerter
         public void Show(Form owner, AlertInfo info)
         {
             if (info == null) return;
+            Control ui = owner ?? (Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null);
+            if (ui != null && ui.IsHandleCreated && ui.InvokeRequired)
+            {
+                ui.BeginInvoke(new MethodInvoker(() => Show(owner, info)));
+                return;
+            }
             Form alert = new Form
             {
                 FormBorderStyle = FormBorderStyle.FixedToolWindow,
