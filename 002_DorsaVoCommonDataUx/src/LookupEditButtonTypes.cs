@@ -5,6 +5,8 @@ namespace DorsaVo.Common.Data.Ux
 	/// </summary>
 	public enum LookupEditButtonTypes
 	{
-		AddNew, Delete, Edit
+		AddNew, Delete, Edit,
+		// Another name callers use.
+		Add = AddNew
 	}
 }

@@ -30,7 +30,20 @@ namespace DorsaVo.Common.Interface.Ux
         /// <summary>
         /// Defines what the default state of the column should be (defaults to show and shown on grid at all times)
         /// </summary>
-        Default = Show
+        Default = Show,
+        /// <summary>
+        /// Shown in the grid only while debug columns are turned on; otherwise only offered in the column chooser.
+        /// </summary>
+        Debug = Never + 1,
+        /// <summary>
+        /// Other names callers use: shown in the grid at all times.
+        /// </summary>
+        Always = Show,
+        Shown = Show,
+        /// <summary>
+        /// Another name callers use: never shown nor offered.
+        /// </summary>
+        SecureHidden = Never
     };
 
     /// <summary>
@@ -81,7 +94,17 @@ namespace DorsaVo.Common.Interface.Ux
         /// <summary>
         /// Display as a color editor
         /// </summary>
-        ColorEdit
+        ColorEdit,
+        /// <summary>
+        /// Other names callers use for the same editors.
+        /// </summary>
+        Default = Native,
+        Normal = Native,
+        TextEdit = Text,
+        ButtonEdit = Button,
+        Readonly = Label,
+        Browse = BrowseFile,
+        Color = ColorEdit
     }
 
     /// <summary>
@@ -96,7 +119,15 @@ namespace DorsaVo.Common.Interface.Ux
         /// <summary>
         /// Will enable the validatation routine to edit layout controls
         /// </summary>
-        Layout
+        Layout,
+        /// <summary>
+        /// Describes the data property only; not applied to grid cells or layout controls.
+        /// </summary>
+        DataPropertyInfo,
+        /// <summary>
+        /// Another name callers use for the grid column rules.
+        /// </summary>
+        Column = Grid
     };
 
     /// <summary>

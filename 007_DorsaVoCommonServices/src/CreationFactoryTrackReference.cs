@@ -13,6 +13,11 @@ namespace DorsaVo.Common.Services
 		/// <summary>
 		/// Track items.
 		/// </summary>
-		True
+		True,
+
+		/// <summary>
+		/// Another name callers use: do not track items.
+		/// </summary>
+		None = False
 	}
 }

@@ -15,7 +15,7 @@ namespace DorsaVo.Common.Tools
         /// Writes every property marked with XmlPayloadAttribute into rootNode; unmarked properties
         /// are ignored. Later properties can add to elements that earlier ones created.
         /// </summary>
-        public static void ConvertPayloadToXmlNode(XmlNode rootNode, object item)
+        public static void ConvertPayloadToXmlNode(this XmlNode rootNode, object item)
         {
             XmlDocument doc = rootNode.OwnerDocument;
             var itemProperties = item.GetType().GetProperties();

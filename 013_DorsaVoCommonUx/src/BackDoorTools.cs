@@ -9,7 +9,6 @@ namespace DorsaVo.Common.Ux
 	using DorsaVo.Common.Interface;
 	using DorsaVo.Common.Services;
 
-	using QpMessageBox = DorsaVo.Common.Ux.QpMessageBox;
 
 			public static class BackDoorTools
 			{

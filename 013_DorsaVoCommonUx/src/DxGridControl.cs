@@ -34,6 +34,11 @@ namespace DorsaVo.Common.Ux
 
     public class NotBlankValidationRule : BaseStandardValidationRule
     {
+        /// <summary>
+        /// Resource key, under this type, of the message for a blank value.
+        /// </summary>
+        public const string BlankNotAllowedCaptionKey = OxMessages.ThisFieldIsNotBlank;
+
         public NotBlankValidationRule()
         {
         }

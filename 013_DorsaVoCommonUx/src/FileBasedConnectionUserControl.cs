@@ -8,7 +8,6 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Services;
-using DorsaVo.Common.Services.Ux;
 
 namespace DorsaVo.Common.Ux
 {

@@ -25,7 +25,7 @@ namespace DorsaVo.Common.Ux
 		/// </summary>
 		public static void AccessOnLineSupport()
 		{
-			Execute(CustomerInteropType.XtremeSiteUrl);
+			Execute(CustomerInteropType.OnlineSupport);
 		}
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace DorsaVo.Common.Ux
 		/// </summary>
 		public static void ContactTechSupport()
 		{
-			Execute(CustomerInteropType.MailTo);
+			Execute(CustomerInteropType.EmailTechSupport);
 		}
 
 		/// <summary>
@@ -41,7 +41,7 @@ namespace DorsaVo.Common.Ux
 		/// </summary>
 		public static void GoToCompanyWebSite()
 		{
-			Execute(CustomerInteropType.WebSiteUrl);
+			Execute(CustomerInteropType.CompanyWebSite);
 		}
 
 		/// <summary>

@@ -71,8 +71,8 @@ namespace DorsaVo.Common.Ux
                 // delete, matching the switch in LayoutManagerComboBox_ButtonPressed.
                 layoutManagerComboBox.Buttons.AddRange(new EditorButton[] {
                         new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo),
-                        new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, buttonImages.GetImage("LayoutSave", ButtonImageSize.x32), superTip.GetButtonSuperTip("LayoutSave", localization.Get<string>("DashboardButtonLayoutSaveText", GetType()), localization.Get<string>("DashboardButtonLayoutSaveDescription", GetType()))),
-                        new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, buttonImages.GetImage("Delete", ButtonImageSize.x32), superTip.GetButtonSuperTip("Delete", localization.Get<string>("DashboardButtonLayoutDeleteText", GetType()), localization.Get<string>("DashboardButtonLayoutDeleteDescription", GetType())))
+                        new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, buttonImages.GetImage("LayoutSave", ButtonImageSize.x32), superTip.GetButtonSuperTip("LayoutSave", localization.Get<string>("DashboardButtonLayoutSaveText", GetType()), localization.Get<string>("DashboardButtonLayoutSaveDescription", GetType()), SuperTipCommonFooter.None)),
+                        new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, buttonImages.GetImage("Delete", ButtonImageSize.x32), superTip.GetButtonSuperTip("Delete", localization.Get<string>("DashboardButtonLayoutDeleteText", GetType()), localization.Get<string>("DashboardButtonLayoutDeleteDescription", GetType()), SuperTipCommonFooter.None))
                 });
                 layoutManagerComboBox.Name = "layoutManagerComboBox";
                 // The text box is hidden, so names can only be picked from the list; new names

@@ -16,7 +16,6 @@ using DorsaVo.Common.Interface.Ux;
 using DorsaVo.Common.Security;
 using DorsaVo.Common.Services;
 using DorsaVo.Common.Tools.Ux;
-using DorsaVo.Common.Ux.Resources;
 using DorsaVo.Common.Xpo;
 using DorsaVo.Common.Tools;
 

@@ -1,5 +1,5 @@
 // Stands in for the missing LoginResourceManager: the prefixes of the login form's resource keys and state names.
-namespace DorsaVo.Common.Ux.Resources
+namespace DorsaVo.Common.Ux
 {
     /// <summary>
     /// Prefixes of the login form's keys. BaseName starts its localized resource keys and layout

@@ -297,7 +297,7 @@ namespace DorsaVo.Common.Ux {
 					continue;
 				}
 				var memoFieldName = memoTabPage.Tag.ToString();
-				var memoEdit = memoTabPage.FirstOrDefaultOfType<MemoEdit>();
+				var memoEdit = ControlHelper.FirstOrDefaultOfType<MemoEdit>(memoTabPage);
 				memoEdit.Clear();
 				var cellValue = this.techSupportGridView.GetRowCellValue(e.FocusedRowHandle, memoFieldName);
 				if(cellValue != null) {

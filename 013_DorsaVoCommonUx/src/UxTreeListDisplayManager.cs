@@ -135,13 +135,13 @@ namespace DorsaVo.Common.Ux
                 {
                     column.Format.FormatType = DevExpress.Utils.FormatType.DateTime;
                 }
-                else if (column.ColumnType.IsDouble())
+                else if (TypeHelper.IsDouble(column.ColumnType))
                 {
                     column.Format.FormatType = DevExpress.Utils.FormatType.Numeric;
                 }
                 column.Format.FormatString = info.DisplayFormat;
             }
-            else if (column.ColumnType.IsDouble())
+            else if (TypeHelper.IsDouble(column.ColumnType))
             {
                 column.Format.FormatType = DevExpress.Utils.FormatType.Numeric;
                 // Builds the fixed-point format from DisplayPrecision. For example, precision 2

@@ -14,7 +14,7 @@ namespace Brimeto.QuickLink.Client.Ux
     /// A user control that displays a list of received messages.
 	/// </summary>
 	[StudioUxFeature("MessageReceived", "MessageReceivedText", "Image.Common.InBox", "RibbonPageView", "RibbonPageGroupMessages", 298)]
-    public class MessageReceivedUserControl : StudioUxUserControlBase, IUserControl
+    public partial class MessageReceivedUserControl : StudioUxUserControlBase, IUserControl
     {
         private readonly IQuickLinkClientCommunicationsManager communicationsManager;
 

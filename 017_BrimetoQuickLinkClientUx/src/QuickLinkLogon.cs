@@ -15,8 +15,9 @@ using DorsaVo.Common.Services;
 using System.Net;
 
 using Brimeto.QuickLink.Core;
+using Brimeto.QuickLink.Messages.Management;
 
-namespace Brimeto.QuickLink.Client.Ux
+namespace Brimeto.QuickLink.Client
     {
     /// <summary>
     /// Settings control for the hub address and port. Values are read from the local "Logon"
@@ -243,7 +244,7 @@ namespace Brimeto.QuickLink.Client.Ux
       QuickLinkMessage<EmptyPayload> loadEmployeeObject = 
             new QuickLinkMessage<EmptyPayload>(
                     new EmptyPayload(),
-                    (int)MessageType.RequestEmployeeList,
+                    ManagementMessageIds.GetEmployeesDatasetID,
                     (int)MessageReceiver.ForwardToHub,
                     MustRespondType.Respond,
                     new MessageVector(MessageVectorEnum.ClientRequest));
@@ -298,7 +299,7 @@ namespace Brimeto.QuickLink.Client.Ux
       QuickLinkMessage<EmptyPayload> loadEmployeeObject = 
             new QuickLinkMessage<EmptyPayload>(
                     new EmptyPayload(),
-                    (int)MessageType.RequestUserRolesList,
+                    ManagementMessageIds.GetUserRolesDatasetID,
                     (int)MessageReceiver.ForwardToHub,
                     MustRespondType.Respond,
                     new MessageVector(MessageVectorEnum.ClientRequest));

@@ -367,7 +367,7 @@ namespace Brimeto.QuickLink.Client.Ux
                 if (employeeRow.Table.Columns.Contains(roleColumnName))
                 {
                     bool userHasRole = Convert.ToBoolean(employeeRow[roleColumnName]);
-                    var resultList = unitOfWork.FindObject<UserRole>(new GroupOperator(new BinaryOperator(QuickLinkDatabaseConstants.UserRoleTableRoleProduct, productValueConverter.ConvertToStorageType(product)), new BinaryOperator(QuickLinkDatabaseConstants.UserRoleTableRoleName, roleName)));
+                    var resultList = unitOfWork.FindObject<UserRole>(new GroupOperator(new BinaryOperator("Product", productValueConverter.ConvertToStorageType(product)), new BinaryOperator("Role", roleName)));
 
                     UserRole role = resultList;
                     // A role record is created in the unit of work only when the user holds it and

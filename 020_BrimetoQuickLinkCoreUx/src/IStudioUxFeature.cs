@@ -79,6 +79,11 @@ namespace Brimeto.QuickLink.Core.Ux
         NearBeginning,
         Middle,
         NearEnd,
-        AtEnd
+        AtEnd,
+
+        // Other names callers use for places on the same scale.
+        First = AtBeginning,
+        Seventy = NearEnd,
+        RibbonPageGroupItemOrder4 = AtEnd
     }
 }

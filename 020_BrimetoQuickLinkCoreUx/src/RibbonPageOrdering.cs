@@ -1,7 +1,5 @@
 using DorsaVo.Common.Interface.Ux;
-using DorsaVo.Common.Resources;
 using static DorsaVo.Common.Services.CreationFactory;
-using DorsaVo.Common.Ux.Resources;
 
 namespace Brimeto.QuickLink.Core.Ux
 {

@@ -1,7 +1,6 @@
 using System;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Interface.Ux;
-using DorsaVo.Common.Resources;
 using static DorsaVo.Common.Services.CreationFactory;
 using DorsaVo.Common.Tools;
 using Brimeto.QuickLink.Core.Properties;

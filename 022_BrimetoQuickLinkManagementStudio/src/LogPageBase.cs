@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using DorsaVo.Common.Data;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Ux;
+using Ux = DorsaVo.Common.Ux;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

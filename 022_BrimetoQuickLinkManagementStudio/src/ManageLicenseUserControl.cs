@@ -38,6 +38,12 @@ namespace Brimeto.QuickLink.Management.StudioUx
 
     public partial class ManageLicenseUserControl : StudioUxUserControlBase
     {
+        /// <summary>
+        /// Fired when a seat was returned, with a LicenseSeatChangedSources; the licensing ribbon
+        /// is then rebuilt.
+        /// </summary>
+        public const string SeatChangedEventName = Brimeto.QuickLink.Core.QuickLinkEventTopicNames.RefreshLicenseUx;
+
         public ManageLicenseUserControl()
         {
             InitializeComponent();

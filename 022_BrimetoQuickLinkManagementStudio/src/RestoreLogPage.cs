@@ -3,6 +3,7 @@ using DevExpress.XtraEditors;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Services;
 using DorsaVo.Common.Ux;
+using Ux = DorsaVo.Common.Ux;
 using System;
 using System.Windows.Forms;
 using Brimeto.QuickLink.Client;

@@ -117,7 +117,7 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
             bool useHTML,
             bool fullInformation)
         {
-            var break_line = useHTML ? "<br />" : "\r\n";
+            var break_line = useHTML ? Constants.HTMLStringFormat : Constants.NormalStringFormat;
 
             builder.AppendLineFormat(break_line, Strings.ProductStringLbl, backupInformation.Product.DisplayName());
             builder.AppendLineFormat(break_line, Helper.Common("BackupNameLoadInfoLbl"), backupInformation.BackupName);

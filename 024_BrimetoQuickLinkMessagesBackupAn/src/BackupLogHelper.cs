@@ -1,7 +1,6 @@
 using System;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Services;
-using DorsaVo.Common.Services.Data;
 using DorsaVo.Common.Tools;
 using DevExpress.Xpo;
 using DorsaVo.Common.Tools.Extensions;
@@ -10,6 +9,11 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
 {
     public static class BackupLogHelper
     {
+        /// <summary>
+        /// The entry of a backup archive that holds its log (a BackupLogItem as JSON).
+        /// </summary>
+        public const string LogFileName = "BackupLog.json";
+
         /// <summary>
         /// Returns a whole-number percentage worked out by ZipFileHelper from the compressed and
         /// uncompressed byte counts.

@@ -2,7 +2,6 @@ using System;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Security;
 using DorsaVo.Common.Services;
-using DorsaVo.Common.Services.Data;
 using DorsaVo.Common.Tools;
 using Newtonsoft.Json;
 

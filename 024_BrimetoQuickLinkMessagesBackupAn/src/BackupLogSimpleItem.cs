@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using DorsaVo.Common.Services.Data;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Security;
 using DorsaVo.Common.Tools;

@@ -384,6 +384,12 @@ namespace Brimeto.QuickLink.Management.StudioUx.Properties {
             }
         }
         
+        internal static string LicenseStateNotAllowed {
+            get {
+                return ResourceManager.GetString("LicenseStateNotAllowed", resourceCulture);
+            }
+        }
+        
         internal static string LicenseViewerText {
             get {
                 return ResourceManager.GetString(ProtectedStrings.Get(30446), resourceCulture);

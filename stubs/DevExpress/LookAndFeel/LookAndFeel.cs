@@ -7,7 +7,7 @@ namespace DevExpress.LookAndFeel
     public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
 
     /// <summary>Skin settings of a form or of the whole program; the stand-in keeps them and draws plain WinForms.</summary>
-    public class UserLookAndFeel
+    public class UserLookAndFeel : IDisposable
     {
         private static readonly UserLookAndFeel defaultLookAndFeel = new UserLookAndFeel(null);
         private string skinName;
@@ -48,6 +48,12 @@ namespace DevExpress.LookAndFeel
         internal void OnStyleChanged()
         {
             if (StyleChanged != null) StyleChanged(this, EventArgs.Empty);
+        }
+
+        /// <summary>Lets go of the handlers of StyleChanged; the look and feel holds nothing else.</summary>
+        public void Dispose()
+        {
+            StyleChanged = null;
         }
     }
 

@@ -86,7 +86,7 @@ namespace DevExpress.XtraLayout
     /// Places the controls of the items of Root. Items keep their designed order: an item sits below the items
     /// designed above it, hidden items give their room up, widths stretch to the control's width.
     /// </summary>
-    public class LayoutControl : ScrollableControl, ISupportInitialize
+    public class LayoutControl : ContainerControl, ISupportInitialize
     {
         private const int GroupCaptionHeight = 31, GroupBorder = 12, TabHeaderHeight = 27, TabBorder = 5, RootIndent = 10;
         private LayoutControlGroup root;
@@ -193,7 +193,20 @@ namespace DevExpress.XtraLayout
                 int indentY = root.paddingSet ? root.Padding.Top : RootIndent;
                 int indentBottom = root.paddingSet ? root.Padding.Bottom : RootIndent;
                 int width = Math.Max(0, ClientSize.Width - indentX - indentRight);
+                stretchItem = null;
+                stretchCandidate = null;
                 int height = ArrangeGroup(root, origin.X + indentX, origin.Y + indentY, width, true) + indentY + indentBottom;
+                int spare = ClientSize.Height - height;
+                if (spare > 0 && stretchCandidate != null)
+                {
+                    // The spare height goes to the tallest control that can grow (a grid, list, tree or user control), as the real layout would.
+                    stretchItem = stretchCandidate;
+                    stretchExtra = spare;
+                    captions.Clear();
+                    frames.Clear();
+                    tabs.Clear();
+                    height = ArrangeGroup(root, origin.X + indentX, origin.Y + indentY, width, true) + indentY + indentBottom;
+                }
                 root.LaidOut = new Rectangle(origin.X, origin.Y, ClientSize.Width, height);
                 AutoScrollMinSize = new Size(0, height);
             }
@@ -279,10 +292,25 @@ namespace DevExpress.XtraLayout
             else
             {
                 height = shown ? ItemHeight(item) : 0;
+                if (shown && item == stretchItem) height += stretchExtra;
+                if (shown && stretchItem == null && CanStretch(item as LayoutControlItem) && (stretchCandidate == null || height > stretchCandidate.LaidOut.Height)) stretchCandidate = item;
                 PlaceControl(item as LayoutControlItem, new Rectangle(x, y, width, height), shown, alignedText);
             }
             item.LaidOut = shown ? new Rectangle(x, y, width, height) : Rectangle.Empty;
             return height;
+        }
+
+        private BaseLayoutItem stretchItem, stretchCandidate;
+        private int stretchExtra;
+
+        /// <summary>True for an item whose control can usefully grow taller (not a one-line editor, button or label, not size-capped).</summary>
+        private static bool CanStretch(LayoutControlItem item)
+        {
+            if (item == null || item is EmptySpaceItem || item.Control == null) return false;
+            if (item.MaxSize.Height > 0 || item.ControlMaxSize.Height > 0) return false;
+            Control control = item.Control;
+            if (control is DevExpress.XtraEditors.BaseEdit) return control is DevExpress.XtraEditors.MemoEdit || control is DevExpress.XtraEditors.PictureEdit;
+            return !(control is ButtonBase || control is Label || control is DevExpress.XtraEditors.LabelControl || control is DevExpress.XtraEditors.SimpleButton || control is TextBoxBase || control is ComboBox);
         }
 
         private static int ItemHeight(BaseLayoutItem item)
@@ -344,7 +372,7 @@ namespace DevExpress.XtraLayout
                 control.Bounds = controlArea;
             }
             bool last;
-            if (!shownControls.TryGetValue(control, out last) || last != shown)
+            if (!shownControls.TryGetValue(control, out last) || last != shown || (!shown && control.Visible))
             {
                 shownControls[control] = shown;
                 control.Visible = shown;

@@ -48,7 +48,12 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
    {
       Temporary,
       Normal,
-      BorrowedHub
+      BorrowedHub,
+      Unlicensed,
+      Licensed,
+      BorrowedSeats,
+      SKU,
+      AlreadyAccepted
    }
 
    /// <summary>
@@ -60,7 +65,12 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
    {
       Successful,
       Failed,
-      Handled
+      Handled,
+      SeatAlreadyReplaced,
+
+      // Other names callers use for the same results.
+      Success = Successful,
+      Failure = Failed
    }
 
    public class QuickLinkManagementStudioCommunicationsManager : QuickLinkClientCommunicationsManager, IQuickLinkClientCommunicationsManager
@@ -87,7 +97,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
 
 
          QuickLinkMessage<RegisterHubEventPayload> registerForEventMessage =
-            new QuickLinkMessage<RegisterHubEventPayload>(registerHubEventPayload, (int)ManagementMessageIds.RegisterHubEvent, (int)QuickLinkManagerTypes.Management, MustRespondType.Yes, new MessageVector(MessageVectorEnum.Remote));
+            new QuickLinkMessage<RegisterHubEventPayload>(registerHubEventPayload, ManagementMessageIds.RegisterForHubEventID, (int)QuickLinkManagerTypes.Management, MustRespondType.Yes, new MessageVector(MessageVectorEnum.Remote));
 
          string responseMessage;
          // Initialization succeeds only when the message is sent and the server's reply reports
@@ -123,11 +133,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
          return base.GetBasicLicenseInformationPayload();
       }
 
-      /// <summary>
-      /// The caller's value of e is ignored, because the base call treats it as an out parameter
-      /// and always overwrites it.
-      /// </summary>
-      string IQuickLinkClientCommunicationsManager.GetHubName(ref bool e)
+      string IQuickLinkClientCommunicationsManager.GetHubName(out bool e)
       {
          return base.GetHubName(out e);
       }

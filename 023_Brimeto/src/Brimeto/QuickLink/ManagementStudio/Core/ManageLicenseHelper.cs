@@ -156,7 +156,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
 
             // send request for taken seats
             QuickLinkMessage<RequestUsedSeatDataSetPayload> request =
-                new QuickLinkMessage<RequestUsedSeatDataSetPayload>(new RequestUsedSeatDataSetPayload(Product.All, true), ManagementMessageType.RequestUsedSeatDataSet, WebService.Product, MustRespondType.Always, new MessageVector(MessageVectorEnum.Server));
+                new QuickLinkMessage<RequestUsedSeatDataSetPayload>(new RequestUsedSeatDataSetPayload(Product.All, true), ManagementMessageType.RequestUsedSeatDataSet, AgentIdentification.Management, MustRespondType.Always, new MessageVector(MessageVectorEnum.Server));
 
             string response;
             if (clientCommunications.SendMessage(request, out response))

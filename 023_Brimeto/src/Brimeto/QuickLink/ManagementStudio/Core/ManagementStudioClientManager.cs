@@ -50,7 +50,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
             InitializeCommunications();
             // The hub never replies to this message, so only a failed send is logged.
             QuickLinkMessage<UniqueConnectionIDPayload> requestNotifications =
-                new QuickLinkMessage<UniqueConnectionIDPayload>(new UniqueConnectionIDPayload(), ManagementMessageType.RequestAllNotifications, WebService.Product, MustRespondType.Never, new MessageVector(MessageVectorEnum.Server));
+                new QuickLinkMessage<UniqueConnectionIDPayload>(new UniqueConnectionIDPayload(), ManagementMessageType.RequestAllNotifications, AgentIdentification.Management, MustRespondType.Never, new MessageVector(MessageVectorEnum.Server));
 
             string response;
             if (!clientCommunications.SendMessage(requestNotifications, out response))
@@ -70,7 +70,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
             // A Login message with an empty payload; the hub answers it with web service
             // information.
             QuickLinkMessage<EmptyPayload> message =
-                new QuickLinkMessage<EmptyPayload>(new EmptyPayload(), CoreMessageType.Login, WebService.Product, MustRespondType.Always, new MessageVector(MessageVectorEnum.Server));
+                new QuickLinkMessage<EmptyPayload>(new EmptyPayload(), CoreMessageType.Login, AgentIdentification.Management, MustRespondType.Always, new MessageVector(MessageVectorEnum.Server));
 
             string response;
             if (clientCommunications.SendMessage(message, out response))

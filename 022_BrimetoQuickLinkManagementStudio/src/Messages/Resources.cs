@@ -1,0 +1,8 @@
+// Stands in for the missing keys this part reads through the name Messages.Resources.
+namespace Brimeto.QuickLink.Management.Messages
+{
+    internal static class Resources
+    {
+        public const string ManageLicenseUserControl__LicenseNotAvailable = "ManageLicenseUserControl__LicenseNotAvailable";
+    }
+}

@@ -1,0 +1,15 @@
+// Stands in for the missing reader of this part's hidden string table (ProtectedStrings.Get), which is not shipped.
+namespace Brimeto.QuickLink.Management.StudioUx
+{
+    /// <summary>
+    /// The string table this reader reads by offset is hidden and not shipped with the source, so
+    /// every lookup gives an empty string. It is not decoded here.
+    /// </summary>
+    internal static class ProtectedStrings
+    {
+        public static string Get(int offset)
+        {
+            return string.Empty;
+        }
+    }
+}
