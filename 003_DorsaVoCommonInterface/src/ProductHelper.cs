@@ -61,7 +61,7 @@ namespace DorsaVo.Common.Interface
         /// Only these four products accept borrowed seats; every other value, including None,
         /// returns false.
         /// </summary>
-        public static bool BorrowedSeatsAllowed(Product product)
+        public static bool BorrowedSeatsAllowed(this Product product)
         {
             if ((product == Product.AutoBidMechanical) || (product == Product.AutoBidSheetMetal) || (product == Product.PipeDesigner3D) || (product == Product.DesignLink))
             {
@@ -368,7 +368,7 @@ namespace DorsaVo.Common.Interface
         /// <summary>
         /// True only for AutoBidMechanical and AutoBidCombo.
         /// </summary>
-        public static bool ForceUniqueLoginName(Product product)
+        public static bool ForceUniqueLoginName(this Product product)
         {
             if ((product == Product.AutoBidMechanical) || (product == Product.AutoBidCombo))
             {

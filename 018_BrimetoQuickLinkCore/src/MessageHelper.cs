@@ -170,7 +170,8 @@ namespace Brimeto.QuickLink.Core {
             }
 
             // Must replace message size place holder from xml only so ..
-            results.Root.Attribute(Strings.MessageWrapperSizeAttribute).Value = GetMessageSizeString(results.ToString().Length + messageType.Length);
+            // The size is in bytes (UTF-8), as the sender and the listener count what they receive.
+            results.Root.Attribute(Strings.MessageWrapperSizeAttribute).Value = GetMessageSizeString(System.Text.Encoding.UTF8.GetByteCount(results.ToString()) + messageType.Length);
 
             return string.Format("{0}{1}", messageType, results);
         }

@@ -22,12 +22,12 @@ namespace Brimeto.QuickLink.Core
     }
 
     /// <summary>
-    /// The core knows no list of clients: the message goes to the one end point this manager
-    /// connected to; false when it has not connected.
+    /// The core knows no list of clients: the message goes where this manager sends its messages.
     /// </summary>
     public virtual bool BroadcastMessage(IMessage message)
     {
-      return IPEndPoint != null && BroadcastMessage(message, IPEndPoint);
+      string responseMessageXml;
+      return SendMessage(message, out responseMessageXml);
     }
 
     /// <summary>

@@ -167,7 +167,7 @@ namespace Brimeto.QuickLink.DatabaseAccess
           employee.LastName = string.Empty;
           employee.LoginName = string.Empty;
           employee.SavePassword(string.Empty);
-          var role = UserRole.GetUserRole(unitOfWork, UniversalRoles.Admin);
+          var role = UserRole.GetUserRole(unitOfWork, UserRoleStrings.Administrator);
           // If no admin role is stored yet, the employee is still created but holds no role.
           if (role != null)
             employee.UserRoles.Add(role);

@@ -67,9 +67,9 @@ namespace Brimeto.QuickLink.DatabaseAccess
             {
                 // Null or negative parts become 0, so a row with no stored version reads as 0.0.0
                 // rather than failing; e.g. Major 3, Minor null, Build -1 gives 3.0.0.
-                int majorValue = Math.Max(MajorVersion.HasValue ? MajorVersion.GetValueOrDefault() : 0, 0);
-                int minorValue = Math.Max(MinorVersion.HasValue ? MinorVersion.GetValueOrDefault() : 0, 0);
-                int buildValue = Math.Max(BuildVersion.HasValue ? BuildVersion.GetValueOrDefault() : 0, 0);
+                int majorValue = System.Math.Max(MajorVersion.HasValue ? MajorVersion.GetValueOrDefault() : 0, 0);
+                int minorValue = System.Math.Max(MinorVersion.HasValue ? MinorVersion.GetValueOrDefault() : 0, 0);
+                int buildValue = System.Math.Max(BuildVersion.HasValue ? BuildVersion.GetValueOrDefault() : 0, 0);
 
                 return new Version(majorValue, minorValue, buildValue);
             }
@@ -112,7 +112,7 @@ namespace Brimeto.QuickLink.DatabaseAccess
                 IState state = DorsaVo.Common.Services.CreationFactory.Factory.GetInterfacedInstance<IState>();
                 // The loaded list is also cached in application state;
                 // UpdateProductSettingsInDatabase clears this entry after it writes.
-                state.SetState(QuickLinkState.QuickLinkProductListState.ToString(), list);
+                state.SetState(QuickLinkStateNames.QuickLinkProductSettings, list);
 
                 productSettings = list;
             }
@@ -156,7 +156,7 @@ namespace Brimeto.QuickLink.DatabaseAccess
                 IState appState = DorsaVo.Common.Services.CreationFactory.Factory.GetInterfacedInstance<IState>();
                 // Clears the cached product list so the next GetQuickLinkProductSettingsList call
                 // reloads it from the database.
-                appState.SetState(QuickLinkState.QuickLinkProductListState.ToString(), null);
+                appState.SetState(QuickLinkStateNames.QuickLinkProductSettings, null);
             }
         }
 

@@ -40,7 +40,7 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
             {
                 var returnValue = new BackupLogItem();
 
-                var databaseRecord = GetBackupLogRecord(backupLog);
+                var databaseRecord = (IBackupLog)unitOfWork.FindObject(DataAccess.Singleton.PersistenceLayer().FindType(typeof(IBackupLog)), new DevExpress.Data.Filtering.BinaryOperator("LogID", backupLog.LogID));
                 returnValue.Clone(databaseRecord);
 
                 return returnValue;

@@ -8,6 +8,7 @@ using System.Net;
 using System.Reflection;
 using System.Threading;
 using DorsaVo.Common.Interface;
+using DorsaVo.Common.Interface.Security;
 using DorsaVo.Common.Services;
 using DorsaVo.Common.Tools;
 using Brimeto.QuickLink.Core;

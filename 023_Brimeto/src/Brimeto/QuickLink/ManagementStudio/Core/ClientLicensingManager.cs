@@ -77,7 +77,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
             // date already past.
             message.Payload.MaxDaysOut = (expirationDate - DateTime.Today).Days;
             // Math.Max makes 89 a floor, not a cap. 30 days out gives 89; 120 days out gives 120.
-            message.Payload.MustBorrowWithinDays = Math.Max(message.Payload.MaxDaysOut, 89);
+            message.Payload.MustBorrowWithinDays = System.Math.Max(message.Payload.MaxDaysOut, 89);
 
             string errorMessage;
 
@@ -594,7 +594,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
 
             if (success)
             {
-                state.SetState(UniLicenseType.Key, response.UniLicenseType);
+                state.SetState("Legacy.Launch.LicenseType", response.UniLicenseType);
             }
 
             EventBroker.Fire(this, QuickLinkProgram.EventNames.ClientLicenseChanged, new EventBrokerArgs(null));
@@ -629,7 +629,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
                 {
                     // The stored licence type is taken from the reply credentials, and only when
                     // the reply reports success.
-                    state.SetState(UniLicenseType.Key, response.Credentials.LicenseType);
+                    state.SetState("Legacy.Launch.LicenseType", response.Credentials.LicenseType);
                 }
 
                 EventBroker.Fire(this, QuickLinkProgram.EventNames.ClientLicenseChanged, new EventBrokerArgs(null));
@@ -650,7 +650,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
                     // show.
                     if (response.UnexpectedResponse.SpecialInstruction == UnexpectedResponseSpecialType.NotifyPastUserTheirPriorLicenseSeatIsNowActive)
                     {
-                        state.SetState(UniLicenseType.Key, UniLicenseType.Prior);
+                        state.SetState("Legacy.Launch.LicenseType", UniLicenseType.Prior);
                         EventBroker.Fire(this, QuickLinkProgram.EventNames.ClientLicenseChanged, new EventBrokerArgs(null));
 
                         errorMessage = string.Format("License successfully activated!\n\nNOTE: {0}", response.UnexpectedResponse.Text);
