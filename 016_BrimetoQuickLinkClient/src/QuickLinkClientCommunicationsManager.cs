@@ -193,7 +193,7 @@ namespace Brimeto.QuickLink.Client
                 {
                     // If the reply is an unexpected response rather than an agent list, the
                     // connection fails. Control then moves to the incompatibility branch below.
-                    if (HandleUnexpectedResponse(responseInitializationMessage))
+                    if (!HandleUnexpectedResponse(responseInitializationMessage))
                     {
                         success = false;
                     }

@@ -12,7 +12,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Embedded;
 using DorsaVo.Common.Interface;
-using DorsaVo.Common.Interface.Data;
 using DorsaVo.Common.Interface.Ux;
 using DorsaVo.Common.Services;
 using DorsaVo.Common.Tools;
@@ -266,7 +265,7 @@ namespace Brimeto.QuickLink.Client.Ux
             barButton.SuperTip = this.superTip.GetSuperTip(
                     this.localization.Get<string>(superTipCaptionKey, this.GetType()),
                     this.buttonImages.GetImage(glyphName, overlayName, ButtonImageSize.Normal),
-                    this.localization.Get<string>(superTipContentKey, this.GetType()));
+                    this.localization.Get<string>(superTipContentKey, this.GetType()), null, SuperTipCommonFooter.None);
 
             barButton.Glyph = this.buttonImages.GetImage(glyphName, overlayName, ButtonImageSize.Large);
             barButton.ItemClick += onClick;
@@ -305,7 +304,7 @@ namespace Brimeto.QuickLink.Client.Ux
             barButton.SuperTip = this.superTip.GetSuperTip(
                 this.localization.Get<string>(StringTable.ReadString(1502), this.GetType()),
                 this.buttonImages.GetImage(productImageName, overlayName, OverlayPosition.BottomLeft, ButtonImageSize.Normal),
-                superTipContent);
+                superTipContent, null, SuperTipCommonFooter.None);
 
             barButton.Glyph = this.buttonImages.GetImage(productImageName, overlayName, OverlayPosition.BottomLeft, ButtonImageSize.Large);
 

@@ -7,7 +7,6 @@ using DorsaVo.Common.Services;
 using DorsaVo.Common.Tools;
 using DorsaVo.Common.Ux;
 using Brimeto.QuickLink.Messages.BackupAndRestore;
-using Brimeto.QuickLink.Messages.Core;
 using Brimeto.QuickLink.Messages.Management;
 using Brimeto.QuickLink.Core.Ux;
 using System.Net;

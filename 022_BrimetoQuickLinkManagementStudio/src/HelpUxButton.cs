@@ -1,7 +1,6 @@
 using Brimeto.QuickLink.Core.Ux;
 using DorsaVo.Common.Services;
 using DorsaVo.Common.Ux;
-using DorsaVo.Common.Ux.Helpers;
 
 namespace Brimeto.QuickLink.Management.StudioUx
 {

@@ -8,7 +8,6 @@ namespace Brimeto.QuickLink.Management.StudioUx
     using DorsaVo.Common.Interface;
     using Brimeto.QuickLink.Client;
     using Brimeto.QuickLink.Core.Ux;
-    using DorsaVo.Common.Services.Enumerator;
     using Brimeto.QuickLink.ManagementStudio.Core;
     using DorsaVo.Common.Tools;
 

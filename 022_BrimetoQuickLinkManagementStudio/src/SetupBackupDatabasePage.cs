@@ -9,7 +9,6 @@ using Brimeto.QuickLink.Client;
 using Brimeto.QuickLink.Client.Ux;
 using Brimeto.QuickLink.Core;
 using Brimeto.QuickLink.Core.Ux;
-using Brimeto.QuickLink.Localization;
 using Brimeto.QuickLink.Messages.BackupAndRestore;
 
 namespace Brimeto.QuickLink.Management.StudioUx

@@ -9,7 +9,6 @@ using DorsaVo.Common.Interface;
 using DorsaVo.Common.Services;
 using static DorsaVo.Common.Services.CreationFactory;
 using DorsaVo.Common.Services.Data;
-using DorsaVo.Common.Services.External;
 using DorsaVo.Common.Tools;
 using DorsaVo.Common.Tools.Ux;
 using DorsaVo.Common.Ux;

@@ -6,8 +6,6 @@ using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using Common;
-using Common.Ux;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
@@ -24,7 +22,6 @@ using DorsaVo.Common.Services;
 using DorsaVo.Common.Services.Data;
 using DorsaVo.Common.Tools;
 using DorsaVo.Common.Ux;
-using DorsaVo.Common.Ux.Forms;
 using Brimeto.QuickLink.Client;
 using Brimeto.QuickLink.Core;
 using Brimeto.QuickLink.Core.Constants;
@@ -738,12 +735,10 @@ namespace Brimeto.Exe.QuickLink.ManagementStudio
         /// </summary>
         private void SetRibbonForLicenseState()
         {
-            // The License feature must be registered with the navigation, since its ribbon group
-            // name is read without a null check.
+            // No plug-in may register a License feature; then there is no License group to set.
             IStudioUxFeature licenseFeature = navigation.GetFeature("License");
-            string groupName = licenseFeature.GetRibbonGroupName();
             LicenseState licenseState = ManageLicenseHelper.LicenseState;
-            var group = ribbon.GetGroupByName(groupName);
+            var group = licenseFeature == null ? null : ribbon.GetGroupByName(licenseFeature.GetRibbonGroupName());
             if (group != null)
             {
                 group.Visible = licenseState == LicenseState.Licensed;
