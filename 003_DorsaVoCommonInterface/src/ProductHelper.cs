@@ -431,7 +431,7 @@ namespace DorsaVo.Common.Interface
         /// Matches case-insensitively against the enum name and every display form, and returns the
         /// first enum value that matches. Unmatched input returns Product.None.
         /// </summary>
-        public static Product GetProductFromString(string productName)
+        public static Product GetProductFromString(this string productName)
         {
             foreach (Product p in Enum.GetValues(typeof(Product)))
             {

@@ -35,8 +35,9 @@ namespace DorsaVo.Common.Services
             ILocalization localization = CreationFactory.Factory.GetInterfacedInstance<ILocalization>();
 
             // DisplayString is fixed here, so later changes to Interval or EventTopicName do not
-            // show in ToString.
-            DisplayString = string.Format(")T!t%Ι‚%Εiϋ< @↑εsϙϒϣϻиϑвϛΩϑ ¯Z~2ðÍÈæâÐÊ°Þ×/×Z×¼}¥k1} @↑ˋδ(@interval: ^{1} %ξ%Л,δD{2}ω),-\"΄%tΞμ%Dισ)", EventTopicName, Interval, DorsaVo.Common.Tools.TimeSpanHelper.TimeSpanDisplay(DorsaVo.Common.Tools.TimeSpanHelper.FromMilliseconds(Interval), localization));
+            // show in ToString. The format text is garbled (hidden) in the source; only its two lone
+            // closing braces are doubled, so formatting does not throw.
+            DisplayString = string.Format(")T!t%Ι‚%Εiϋ< @↑εsϙϒϣϻиϑвϛΩϑ ¯Z~2ðÍÈæâÐÊ°Þ×/×Z×¼}}¥k1}} @↑ˋδ(@interval: ^{1} %ξ%Л,δD{2}ω),-\"΄%tΞμ%Dισ)", EventTopicName, Interval, DorsaVo.Common.Tools.TimeSpanHelper.TimeSpanDisplay(DorsaVo.Common.Tools.TimeSpanHelper.FromMilliseconds(Interval), localization));
         }
 
         public string EventTopicName { get; set; }

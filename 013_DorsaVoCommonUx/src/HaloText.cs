@@ -16,6 +16,9 @@ namespace DorsaVo.Common.Ux
 			        var logoWidth = baseImage.Width / 4;
 			        var logoHeight = baseImage.Height / 4;
 			
+			        // A status without text (a resource that reads as nothing) draws nothing.
+			        if (text == null)
+			            return;
 			        if (logoWidth <= 0)
 			            return;
 			        if (logoHeight <= 0)

@@ -57,7 +57,7 @@ namespace DorsaVo.Common.Ux
             return gridRowHandle;
         }
 
-        public static T GetMainGridViewFocusedRowObject<T>(DevExpress.XtraGrid.Views.Base.BaseView gridView)
+        public static T GetMainGridViewFocusedRowObject<T>(this DevExpress.XtraGrid.Views.Base.BaseView gridView)
         {
             T rvalue = default(T);
             // Important! Only use the first selected row regardless if it is multi-select enabled.
@@ -205,7 +205,7 @@ namespace DorsaVo.Common.Ux
         /// Each call adds another condition. Unlike ApplySpecialInstructions, it does not check for
         /// an existing expression.
         /// </summary>
-        public static void SetRowStyle(GridView gridView, string expression, Color backColor, Color foreColor)
+        public static void SetRowStyle(this GridView gridView, string expression, Color backColor, Color foreColor)
         {
             var formatCondition = new StyleFormatCondition();
             formatCondition.Appearance.BackColor = backColor;
@@ -217,7 +217,7 @@ namespace DorsaVo.Common.Ux
             gridView.FormatConditions.Add(formatCondition);
         }
 
-        public static void SetMainGridViewFocusedRowObject(GridView gridView, string fieldName, object value)
+        public static void SetMainGridViewFocusedRowObject(this GridView gridView, string fieldName, object value)
         {
             // LocateByValue returns int.MinValue when nothing matches. The code then falls back to
             // the first row if any rows exist.

@@ -32,6 +32,8 @@ namespace Brimeto.QuickLink.DatabaseAccess
     public static string CountsTableName = "Employee";
     public static string CountsTableProduct = "RoleProduct";
     public static string CountsTableProductName = "RoleProduct";
+
+    public static string ManagementStudioUserGroup = "ManagementStudioUserGroup";
   }
 
   /// <summary>

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Security.Principal;
 
-using Brimeto.QuickLink.Management.Messages;
 using Brimeto.QuickLink.Messages.Management;
 using Brimeto.QuickLink.Core;
 using Brimeto.QuickLink.Core.Ux;

@@ -27,7 +27,7 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
         /// Spaces are removed before a case-insensitive parse, so "SQL Anywhere" and "sqlanywhere"
         /// both parse. Unparsable text yields FolderBased. A null argument throws on Replace.
         /// </summary>
-        public static BackupTypes ParseBackupType(string stringvalue)
+        public static BackupTypes ParseBackupType(this string stringvalue)
         {
             BackupTypes backupTypes;
             if (EnumHelper.TryParse(stringvalue.Replace(" ", string.Empty), true, out backupTypes)) return backupTypes;

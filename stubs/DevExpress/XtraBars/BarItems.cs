@@ -251,8 +251,17 @@ namespace DevExpress.XtraBars
         {
             ToolStripItem stripItem = mode == BarItemRenderMode.Menu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
             Track(stripItem, link, mode);
-            stripItem.Click += delegate { OnClick(link); };
+            stripItem.Click += delegate { ClickLater(stripItem, link); };
             return stripItem;
+        }
+
+        /// <summary>Raises the click once the ToolStrip has finished its own click handling, since handlers may rebuild the strip.</summary>
+        internal void ClickLater(ToolStripItem stripItem, BarItemLink link)
+        {
+            Control ui = stripItem.Owner;
+            while (ui is ToolStripDropDown && ((ToolStripDropDown)ui).OwnerItem != null) ui = ((ToolStripDropDown)ui).OwnerItem.Owner;
+            if (ui != null && ui.IsHandleCreated && !ui.IsDisposed) ui.BeginInvoke(new MethodInvoker(() => OnClick(link)));
+            else OnClick(link);
         }
 
         protected void Track(ToolStripItem stripItem, BarItemLink link, object mode)
@@ -432,7 +441,7 @@ namespace DevExpress.XtraBars
             label.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             label.TextAlign = TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
             Track(label, link, mode);
-            label.Click += delegate { OnClick(link); };
+            label.Click += delegate { ClickLater(label, link); };
             return label;
         }
     }

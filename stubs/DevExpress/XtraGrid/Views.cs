@@ -84,7 +84,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
 
-        public string Name { get; set; }
+        private string name = string.Empty;
+
+        public string Name { get { return name; } set { name = value ?? string.Empty; } }
         public object Tag { get; set; }
         internal bool IsDefaultView { get; set; }
 
@@ -507,6 +509,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool HasColumnErrors { get { return columnErrors.Count > 0; } }
 
         public void ClearColumnErrors() { columnErrors.Clear(); InvalidateGrid(); }
+
+        /// <summary>Clears the cell and row errors (the name the validation provider looks up).</summary>
+        public void ClearErrors() { ClearColumnErrors(); }
 
         private static readonly GridColumn RowErrorKey = new GridColumn();
 

@@ -187,6 +187,7 @@ namespace DevExpress.XtraLayout
                 captions.Clear();
                 frames.Clear();
                 tabs.Clear();
+                foreach (Control gone in new List<Control>(shownControls.Keys)) if (gone.IsDisposed) shownControls.Remove(gone);
                 Point origin = AutoScrollPosition;
                 int indentX = root.paddingSet ? root.Padding.Left : RootIndent;
                 int indentRight = root.paddingSet ? root.Padding.Right : RootIndent;

@@ -165,10 +165,25 @@ namespace DevExpress.XtraTreeList
         public RepositoryItemCollection RepositoryItems { get; private set; }
         public TreeListState State { get { return TreeListState.Regular; } }
 
+        /// <summary>The tree's data; a changed row of a bound list shows its new values.</summary>
         public object DataSource
         {
             get { return dataSource; }
-            set { dataSource = value; RefreshDataSource(); }
+            set
+            {
+                IBindingList old = dataSource as IBindingList, list = value as IBindingList;
+                if (old != null) old.ListChanged -= OnListChanged;
+                dataSource = value;
+                if (list != null) list.ListChanged += OnListChanged;
+                RefreshDataSource();
+            }
+        }
+
+        private void OnListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.ItemChanged || IsDisposed) return;
+            if (InvokeRequired) { if (IsHandleCreated) BeginInvoke(new MethodInvoker(RefreshView)); }
+            else RefreshView();
         }
 
         public string DataMember { get { return dataMember; } set { dataMember = value ?? string.Empty; RefreshDataSource(); } }

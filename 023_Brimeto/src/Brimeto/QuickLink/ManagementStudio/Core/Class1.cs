@@ -53,7 +53,9 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
       Licensed,
       BorrowedSeats,
       SKU,
-      AlreadyAccepted
+      AlreadyAccepted,
+      CompleteTrial,
+      ExpiredTrial
    }
 
    /// <summary>

@@ -1,5 +1,5 @@
 // Stands in for the missing keys this part reads through the name Messages.Resources.
-namespace Brimeto.QuickLink.Management.Messages
+namespace Brimeto.QuickLink.Messages
 {
     internal static class Resources
     {
