@@ -271,8 +271,9 @@ namespace Brimeto.QuickLink.Client
             {
                 // This always runs, even when an exception is thrown. The connect flag and
                 // hasConnected therefore always match the final outcome, and a failed connect
-                // blocks later SendMessage calls.
+                // blocks later SendMessage calls. The logon reads the outcome as "Connected".
                 state.SetState("State.Quicklink.Connect", success);
+                state.SetState("Connected", success);
                 hasConnected = success;
             }
 

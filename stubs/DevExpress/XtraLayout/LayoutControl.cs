@@ -92,6 +92,7 @@ namespace DevExpress.XtraLayout
         private LayoutControlGroup root;
         private int lockCount, layoutDepth;
         private readonly Dictionary<Control, bool> shownControls = new Dictionary<Control, bool>();
+        private readonly Dictionary<Control, Rectangle> assignedBounds = new Dictionary<Control, Rectangle>();
         private readonly List<KeyValuePair<Rectangle, BaseLayoutItem>> captions = new List<KeyValuePair<Rectangle, BaseLayoutItem>>();
         private readonly List<KeyValuePair<Rectangle, LayoutGroup>> frames = new List<KeyValuePair<Rectangle, LayoutGroup>>();
         private readonly List<KeyValuePair<Rectangle, LayoutGroup>> tabs = new List<KeyValuePair<Rectangle, LayoutGroup>>();
@@ -142,7 +143,7 @@ namespace DevExpress.XtraLayout
             return null;
         }
 
-        public void BeginUpdate() { lockCount++; }
+        public void BeginUpdate() { lockCount++; version++; }
         public void EndUpdate() { if (lockCount > 0) lockCount--; RequestLayout(); }
         public void BeginInit() { BeginUpdate(); }
         public void EndInit() { EndUpdate(); }
@@ -151,13 +152,18 @@ namespace DevExpress.XtraLayout
 
         internal void RequestLayout()
         {
+            version++;
             if (lockCount > 0 || layoutDepth > 0 || IsDisposed) return;
             PerformLayout();
         }
 
+        protected override void OnControlAdded(ControlEventArgs e) { version++; base.OnControlAdded(e); }
+        protected override void OnControlRemoved(ControlEventArgs e) { version++; base.OnControlRemoved(e); }
+
         internal void ForgetControl(Control control)
         {
             shownControls.Remove(control);
+            assignedBounds.Remove(control);
         }
 
         /// <summary>Hides the controls of an item (and of the items inside it) that left the layout.</summary>
@@ -180,6 +186,10 @@ namespace DevExpress.XtraLayout
         {
             base.OnLayout(levent);
             if (lockCount > 0 || layoutDepth > 0 || root == null) return;
+            // Nothing the layout depends on changed since the last pass (the framework asks again after moving the controls).
+            string signature = version + "|" + ClientSize + "|" + AutoScrollPosition + "|" + VerticalScroll.Visible;
+            if (signature == laidOutSignature) return;
+            laidOutSignature = signature;
             layoutDepth++;
             SuspendLayout();
             try
@@ -187,16 +197,23 @@ namespace DevExpress.XtraLayout
                 captions.Clear();
                 frames.Clear();
                 tabs.Clear();
-                foreach (Control gone in new List<Control>(shownControls.Keys)) if (gone.IsDisposed) shownControls.Remove(gone);
+                foreach (Control gone in new List<Control>(shownControls.Keys)) if (gone.IsDisposed) { shownControls.Remove(gone); assignedBounds.Remove(gone); }
                 Point origin = AutoScrollPosition;
-                int indentX = root.paddingSet ? root.Padding.Left : RootIndent;
-                int indentRight = root.paddingSet ? root.Padding.Right : RootIndent;
-                int indentY = root.paddingSet ? root.Padding.Top : RootIndent;
-                int indentBottom = root.paddingSet ? root.Padding.Bottom : RootIndent;
+                Padding rootPad = root.paddingSet ? root.Padding : DesignedInsets(root, new Padding(RootIndent), false);
+                int indentX = rootPad.Left, indentRight = rootPad.Right, indentY = rootPad.Top, indentBottom = rootPad.Bottom;
                 int width = Math.Max(0, ClientSize.Width - indentX - indentRight);
                 stretchItem = null;
                 stretchCandidate = null;
                 int height = ArrangeGroup(root, origin.X + indentX, origin.Y + indentY, width, true) + indentY + indentBottom;
+                if (height > ClientSize.Height && (!VerticalScroll.Visible || ScrollBarOverlaysClient) && width > SystemInformation.VerticalScrollBarWidth)
+                {
+                    // The vertical scroll bar is (about to be) shown over the right edge: leave room for it.
+                    width -= SystemInformation.VerticalScrollBarWidth;
+                    captions.Clear();
+                    frames.Clear();
+                    tabs.Clear();
+                    height = ArrangeGroup(root, origin.X + indentX, origin.Y + indentY, width, true) + indentY + indentBottom;
+                }
                 int spare = ClientSize.Height - height;
                 if (spare > 0 && stretchCandidate != null)
                 {
@@ -209,7 +226,8 @@ namespace DevExpress.XtraLayout
                     height = ArrangeGroup(root, origin.X + indentX, origin.Y + indentY, width, true) + indentY + indentBottom;
                 }
                 root.LaidOut = new Rectangle(origin.X, origin.Y, ClientSize.Width, height);
-                AutoScrollMinSize = new Size(0, height);
+                if (AutoScrollMinSize != new Size(0, height)) AutoScrollMinSize = new Size(0, height);
+                laidOutOrigin = origin == AutoScrollPosition ? origin : new Point(int.MinValue, int.MinValue);
             }
             finally
             {
@@ -226,12 +244,16 @@ namespace DevExpress.XtraLayout
             int designWidth = 0;
             foreach (BaseLayoutItem item in items) designWidth = Math.Max(designWidth, item.DesignRect.Right);
             double scale = designWidth > 0 ? (double)width / designWidth : 1;
-            int alignedText = 0;
+            // Caption widths: items sharing a designed width (or none) line up at the widest caption among them.
+            Dictionary<int, int> textWidths = new Dictionary<int, int>();
             foreach (BaseLayoutItem item in items)
             {
                 LayoutControlItem controlItem = item as LayoutControlItem;
-                if (controlItem != null && !(item is EmptySpaceItem) && item.TextVisible && item.TextSize.Width <= 0 && IsLeftText(item))
-                    alignedText = Math.Max(alignedText, MeasureCaption(item).Width);
+                if (controlItem == null || item is EmptySpaceItem || !item.TextVisible || !IsLeftText(item)) continue;
+                int designed = Math.Max(0, item.TextSize.Width), known;
+                int measured = controlItem.TextAlignMode == TextAlignModeItem.CustomSize && designed > 0 ? designed : MeasureCaption(item).Width;
+                textWidths.TryGetValue(designed, out known);
+                textWidths[designed] = Math.Max(known, Math.Max(designed, measured));
             }
             List<BaseLayoutItem> order = new List<BaseLayoutItem>(items);
             order.Sort((a, b) => a.DesignRect.Y != b.DesignRect.Y ? a.DesignRect.Y.CompareTo(b.DesignRect.Y) : Array.IndexOf(items, a).CompareTo(Array.IndexOf(items, b)));
@@ -246,7 +268,7 @@ namespace DevExpress.XtraLayout
                 int itemWidth = (int)Math.Round(item.DesignRect.Right * scale) - left;
                 if (item.MaxSize.Width > 0) itemWidth = Math.Min(itemWidth, item.MaxSize.Width);
                 bool itemShown = shown && item.ShownByVisibility;
-                int height = ArrangeItem(item, x0 + left, y0 + top, Math.Max(0, itemWidth), itemShown, alignedText);
+                int height = ArrangeItem(item, x0 + left, y0 + top, Math.Max(0, itemWidth), itemShown, textWidths);
                 bottoms[item] = top + height;
                 contentHeight = Math.Max(contentHeight, top + height);
             }
@@ -254,7 +276,7 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>Places one item at the given spot; returns the height it takes (0 when hidden).</summary>
-        private int ArrangeItem(BaseLayoutItem item, int x, int y, int width, bool shown, int alignedText)
+        private int ArrangeItem(BaseLayoutItem item, int x, int y, int width, bool shown, Dictionary<int, int> textWidths)
         {
             LayoutGroup group = item as LayoutGroup;
             TabbedGroup tabbed = item as TabbedGroup;
@@ -262,7 +284,7 @@ namespace DevExpress.XtraLayout
             if (group != null)
             {
                 bool frame = group.GroupBordersVisible;
-                Padding pad = frame ? new Padding(GroupBorder, GroupBorder, group.TextVisible ? GroupCaptionHeight : GroupBorder, GroupBorder)
+                Padding pad = frame ? DesignedInsets(group, new Padding(GroupBorder, GroupBorder, group.TextVisible ? GroupCaptionHeight : GroupBorder, GroupBorder), group.TextVisible)
                     : group.paddingSet ? group.Padding : new Padding(0);
                 int content = ArrangeGroup(group, x + pad.Left, y + pad.Top, Math.Max(0, width - pad.Width), shown);
                 if (group.Items.Count == 0 && !frame && group.hasDesignSize) content = group.DesignRect.Height;
@@ -295,13 +317,18 @@ namespace DevExpress.XtraLayout
                 height = shown ? ItemHeight(item) : 0;
                 if (shown && item == stretchItem) height += stretchExtra;
                 if (shown && stretchItem == null && CanStretch(item as LayoutControlItem) && (stretchCandidate == null || height > stretchCandidate.LaidOut.Height)) stretchCandidate = item;
-                PlaceControl(item as LayoutControlItem, new Rectangle(x, y, width, height), shown, alignedText);
+                PlaceControl(item as LayoutControlItem, new Rectangle(x, y, width, height), shown, textWidths);
             }
             item.LaidOut = shown ? new Rectangle(x, y, width, height) : Rectangle.Empty;
             return height;
         }
 
         private BaseLayoutItem stretchItem, stretchCandidate;
+        private Point laidOutOrigin;
+        private string laidOutSignature;
+        private int version;
+        private static readonly bool ScrollBarOverlaysClient = Type.GetType("Mono.Runtime") != null;
+        private bool relayoutQueued;
         private int stretchExtra;
 
         /// <summary>True for an item whose control can usefully grow taller (not a one-line editor, button or label, not size-capped).</summary>
@@ -312,6 +339,26 @@ namespace DevExpress.XtraLayout
             Control control = item.Control;
             if (control is DevExpress.XtraEditors.BaseEdit) return control is DevExpress.XtraEditors.MemoEdit || control is DevExpress.XtraEditors.PictureEdit;
             return !(control is ButtonBase || control is Label || control is DevExpress.XtraEditors.LabelControl || control is DevExpress.XtraEditors.SimpleButton || control is TextBoxBase || control is ComboBox);
+        }
+
+        /// <summary>
+        /// The room between a group's edge and its items as designed (the group's size less the extent of its items);
+        /// the given defaults when the group was not sized in the designer.
+        /// </summary>
+        private static Padding DesignedInsets(LayoutGroup group, Padding defaults, bool caption)
+        {
+            if (!group.hasDesignSize || group.Items.Count == 0) return defaults;
+            int right = 0, bottom = 0;
+            foreach (BaseLayoutItem item in group.Items)
+            {
+                if (!item.hasDesignLocation || !item.hasDesignSize) return defaults;
+                right = Math.Max(right, item.DesignRect.Right);
+                bottom = Math.Max(bottom, item.DesignRect.Bottom);
+            }
+            int width = group.DesignRect.Width - right, height = group.DesignRect.Height - bottom;
+            if (width < 0 || height < 0 || width > 60 || height > 80) return defaults;
+            int bottomInset = caption ? Math.Min(GroupBorder, Math.Max(0, height - 20)) : height / 2;
+            return new Padding(width / 2, width - width / 2, height - bottomInset, bottomInset);
         }
 
         private static int ItemHeight(BaseLayoutItem item)
@@ -327,7 +374,7 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>Puts the item's control in the item's area beside (or below) its caption.</summary>
-        private void PlaceControl(LayoutControlItem item, Rectangle area, bool shown, int alignedText)
+        private void PlaceControl(LayoutControlItem item, Rectangle area, bool shown, Dictionary<int, int> textWidths)
         {
             if (item == null) return;
             Rectangle content = new Rectangle(area.X + item.Padding.Left, area.Y + item.Padding.Top,
@@ -342,7 +389,8 @@ namespace DevExpress.XtraLayout
                 Size text = MeasureCaption(item);
                 if (IsLeftText(item))
                 {
-                    int textWidth = item.TextSize.Width > 0 ? item.TextSize.Width : alignedText;
+                    int textWidth;
+                    if (!textWidths.TryGetValue(Math.Max(0, item.TextSize.Width), out textWidth)) textWidth = Math.Max(0, item.TextSize.Width);
                     if (item.Image != null) textWidth = Math.Max(textWidth, item.Image.Width + item.ImageToTextDistance + text.Width);
                     int distance = textWidth > 0 ? item.TextToControlDistance : 0;
                     Rectangle caption = new Rectangle(content.X, content.Y, textWidth, content.Height);
@@ -370,7 +418,21 @@ namespace DevExpress.XtraLayout
                 if (control.Parent != this) Controls.Add(control);
                 if (item.ControlMaxSize.Width > 0 && controlArea.Width > item.ControlMaxSize.Width) controlArea.Width = item.ControlMaxSize.Width;
                 if (item.ControlMaxSize.Height > 0 && controlArea.Height > item.ControlMaxSize.Height) controlArea.Height = item.ControlMaxSize.Height;
-                control.Bounds = controlArea;
+                // A control that sizes itself (an auto-size label) keeps the size it chose for the same place.
+                Rectangle assigned;
+                if (!assignedBounds.TryGetValue(control, out assigned) || assigned != controlArea || control.Location != controlArea.Location)
+                {
+                    assignedBounds[control] = controlArea;
+                    control.Bounds = controlArea;
+                }
+                int lastCaption = captions.Count - 1;
+                if (lastCaption >= 0 && captions[lastCaption].Value == item && IsLeftText(item) && control.Height < controlArea.Height
+                    && item.AppearanceItemCaption.TextOptions.VAlignment != VertAlignment.Top && item.AppearanceItemCaption.TextOptions.VAlignment != VertAlignment.Bottom)
+                {
+                    // A control that keeps its own height (a one-line editor) sits at the top; its caption lines up with it.
+                    Rectangle caption = captions[lastCaption].Key;
+                    captions[lastCaption] = new KeyValuePair<Rectangle, BaseLayoutItem>(new Rectangle(caption.X, control.Top, caption.Width, control.Height), item);
+                }
             }
             bool last;
             if (!shownControls.TryGetValue(control, out last) || last != shown || (!shown && control.Visible))
@@ -400,6 +462,12 @@ namespace DevExpress.XtraLayout
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (AutoScrollPosition != laidOutOrigin && layoutDepth == 0 && IsHandleCreated && !relayoutQueued)
+            {
+                // Scrolled by the framework (a focused control brought into view): place the captions again.
+                relayoutQueued = true;
+                BeginInvoke(new MethodInvoker(() => { relayoutQueued = false; version++; PerformLayout(); }));
+            }
             foreach (KeyValuePair<Rectangle, LayoutGroup> frame in frames)
             {
                 Rectangle r = frame.Key;
@@ -449,6 +517,7 @@ namespace DevExpress.XtraLayout
         protected override void OnScroll(ScrollEventArgs se)
         {
             base.OnScroll(se);
+            version++;
             PerformLayout();
         }
 
