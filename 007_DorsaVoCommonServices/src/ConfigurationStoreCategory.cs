@@ -27,7 +27,7 @@ namespace DorsaVo.Common.Services
         {
             name = new ConfigurationProperty("name", typeof(System.String), null, ConfigurationPropertyOptions.IsRequired);
             description = new ConfigurationProperty("description", typeof(System.String), null, ConfigurationPropertyOptions.None);
-            encrypted = new ConfigurationProperty("encrypted", typeof(System.Boolean), null, ConfigurationPropertyOptions.None);
+            encrypted = new ConfigurationProperty("encrypted", typeof(System.Boolean), false, ConfigurationPropertyOptions.None);
             // The empty name with IsDefaultCollection lets value elements sit directly inside the
             // category element, with no wrapper.
             values = new ConfigurationProperty(string.Empty, typeof(ConfigurationStoreValues), null, ConfigurationPropertyOptions.IsDefaultCollection); //values are default collection

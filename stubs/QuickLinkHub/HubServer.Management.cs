@@ -47,7 +47,7 @@ namespace Brimeto.QuickLink.HubStandIn
                 case ManagementMessageIds.ListenerDoneID:
                     {
                         var done = Parse<ListenerDonePayload>(messageXml);
-                        answer = RemoveConnection(IPSocketHelper.ParseIPEndPoint(done.ListenerAddress, done.ListenerPort)) ? "studio closed; connection dropped" : "studio closed; no such connection";
+                        answer = RemoveConnection(IPSocketHelper.ParseIPEndPoint(done.ListenerAddress, done.ListenerPort), done) ? "studio closed; connection dropped" : "studio closed; no such connection";
                         return Success(request);
                     }
 
@@ -134,8 +134,14 @@ namespace Brimeto.QuickLink.HubStandIn
 
                 case ManagementMessageIds.RegisterForHubEventID:
                     {
-                        HubConnection connection = RegisterHubEvents(Parse<RegisterHubEventPayload>(messageXml));
-                        answer = "hub events registered for " + connection.Listener;
+                        HubConnection connection = RegisterHubEvents(Parse<RegisterHubEventPayload>(messageXml), request);
+                        if (connection == null)
+                        {
+                            answer = "refused: hub events without a logon";
+                            return Refusal(request, "Log on to the QuickLink Hub (254/100) before registering for its events.");
+                        }
+
+                        answer = "hub events registered for " + connection;
                         return Success(request);
                     }
 
@@ -242,7 +248,7 @@ namespace Brimeto.QuickLink.HubStandIn
             IPEndPoint listenerEndPoint = IPSocketHelper.ParseIPEndPoint(logon.ListenerAddress, logon.ListenerPort);
             lock (sync)
             {
-                HubConnection connection = FindConnection(listenerEndPoint);
+                HubConnection connection = FindConnection(listenerEndPoint, logon);
                 if (connection == null)
                 {
                     connection = new HubConnection { SeatId = Guid.NewGuid(), Listener = listenerEndPoint, Connected = DateTime.Now };
@@ -265,40 +271,57 @@ namespace Brimeto.QuickLink.HubStandIn
             }
         }
 
-        private HubConnection RegisterHubEvents(RegisterHubEventPayload registration)
+        /// <summary>
+        /// The connection of the listener named; a registration that names none (port 0) counts
+        /// for the connection of its computer seen last. Null without a logon.
+        /// </summary>
+        private HubConnection RegisterHubEvents(RegisterHubEventPayload registration, IMessage request)
         {
             IPEndPoint listenerEndPoint = registration.EndPoint();
+            HubConnection connection;
             lock (sync)
             {
-                HubConnection connection = FindConnection(listenerEndPoint);
-                if (connection == null)
-                {
-                    connection = new HubConnection { SeatId = Guid.NewGuid(), Listener = listenerEndPoint, Connected = DateTime.Now };
-                    connections.Add(connection);
-                    WarnIfNotLoopback(connection);
-                }
+                connection = FindConnection(listenerEndPoint, null);
+            }
 
+            connection = connection ?? TouchConnection(request);
+            if (connection == null)
+            {
+                return null;
+            }
+
+            lock (sync)
+            {
                 connection.HubEvents = registration.RegisterType == HubEventRegisterType.Register ? registration.HubEvents.ToString() : string.Empty;
                 connection.LastSeen = DateTime.Now;
                 return connection;
             }
         }
 
-        private bool RemoveConnection(IPEndPoint listenerEndPoint)
+        private bool RemoveConnection(IPEndPoint listenerEndPoint, IUniqueConnectionID uniqueConnection)
         {
             lock (sync)
             {
-                HubConnection connection = FindConnection(listenerEndPoint);
+                HubConnection connection = FindConnection(listenerEndPoint, uniqueConnection);
                 return connection != null && connections.Remove(connection);
             }
         }
 
         /// <summary>
-        /// Call under the lock.
+        /// By the listener the studio gave; when it gave none (port 0), by the project's unique
+        /// connection id (domain, computer and product), the one seen last. Call under the lock.
         /// </summary>
-        private HubConnection FindConnection(IPEndPoint listenerEndPoint)
+        private HubConnection FindConnection(IPEndPoint listenerEndPoint, IUniqueConnectionID uniqueConnection)
         {
-            return listenerEndPoint == null ? null : connections.FirstOrDefault(c => IPSocketHelper.EndPointsAreEqual(c.Listener, listenerEndPoint));
+            if (listenerEndPoint != null)
+            {
+                return connections.FirstOrDefault(c => c.Listener != null && IPSocketHelper.EndPointsAreEqual(c.Listener, listenerEndPoint));
+            }
+
+            return uniqueConnection == null ? null : connections
+                .Where(c => c.Listener == null && UniqueConnectionIdHelper.Compare(c, uniqueConnection))
+                .OrderByDescending(c => c.LastSeen)
+                .FirstOrDefault();
         }
 
         /// <summary>
@@ -324,7 +347,11 @@ namespace Brimeto.QuickLink.HubStandIn
 
         private void WarnIfNotLoopback(HubConnection connection)
         {
-            if (connection.Listener == null || !IPAddress.IsLoopback(connection.Listener.Address))
+            if (connection.Listener == null)
+            {
+                Report("The studio gave no listener (port 0): the hub cannot send it anything.");
+            }
+            else if (!IPAddress.IsLoopback(connection.Listener.Address))
             {
                 Report("The studio's listener {0} is not on 127.0.0.1: the hub will send it nothing (it reaches no address but 127.0.0.1).", connection.Listener);
             }

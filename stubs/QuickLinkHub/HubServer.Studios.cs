@@ -35,7 +35,6 @@ namespace Brimeto.QuickLink.HubStandIn
         /// </summary>
         public int SendHubEvent(HubEvent hubEvent, string notes)
         {
-            online = hubEvent != HubEvent.Offline;
             return Connections().Count(connection =>
             {
                 var payload = new SendHubEventPayload { HubEvent = hubEvent, Product = Product.Management, Notes = notes };
@@ -85,8 +84,8 @@ namespace Brimeto.QuickLink.HubStandIn
                 var payload = new RequestForceClientClosedPayload
                 {
                     ForceCloseType = closeType,
-                    ListenerAddress = connection.Listener.Address.ToString(),
-                    ListenerPort = connection.Listener.Port,
+                    ListenerAddress = connection.Listener == null ? string.Empty : connection.Listener.Address.ToString(),
+                    ListenerPort = connection.Listener == null ? 0 : connection.Listener.Port,
                     Product = connection.Product,
                     Message = message
                 };
@@ -103,11 +102,6 @@ namespace Brimeto.QuickLink.HubStandIn
             }
 
             return sent;
-        }
-
-        public bool IsOnline
-        {
-            get { return online; }
         }
 
         private static bool IPSocketHelperEquals(IPEndPoint first, IPEndPoint second)

@@ -54,7 +54,6 @@ namespace Brimeto.QuickLink.HubStandIn
         private Thread listenerThread;
         private Timer scheduleTimer;
         private DateTime lastScheduleCheck;
-        private bool online = true;
 
         /// <param name="dataDirectory">Where HubData.xml is read and HubState.json kept.</param>
         /// <param name="report">Receives each line the hub reports (its console).</param>
@@ -100,11 +99,11 @@ namespace Brimeto.QuickLink.HubStandIn
                 scheduleTimer = null;
             }
 
-            if (listener != null)
+            if (listenerThread != null)
             {
                 listener.Stop();
                 listenerThread.Join(5000);
-                listener = null;
+                listenerThread = null;
             }
         }
 
@@ -374,7 +373,7 @@ namespace Brimeto.QuickLink.HubStandIn
     /// <summary>
     /// A studio logged on to the hub (254/100), with the listener it gave for the hub's messages.
     /// </summary>
-    public class HubConnection
+    public class HubConnection : IUniqueConnectionID
     {
         public Guid SeatId { get; set; }
 
@@ -406,9 +405,19 @@ namespace Brimeto.QuickLink.HubStandIn
 
         public string HubEvents { get; set; }
 
+        public bool IsUniqueConnectionIDEqualTo(IUniqueConnectionID compareTo)
+        {
+            return UniqueConnectionIdHelper.Compare(this, compareTo);
+        }
+
+        public void CloneUniqueConnectionID(IUniqueConnectionID cloneFrom)
+        {
+            UniqueConnectionIdHelper.Clone(this, cloneFrom);
+        }
+
         public override string ToString()
         {
-            return string.Format("{0} {1} on {2} (listener {3})", Product, ProductLoginName, ComputerName, Listener);
+            return string.Format("{0} {1} on {2} (listener {3})", Product, ProductLoginName, ComputerName, Listener == null ? "none" : Listener.ToString());
         }
     }
 

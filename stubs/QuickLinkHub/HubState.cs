@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 using DorsaVo.Common.Interface;
 using Brimeto.QuickLink.Core;
 using Brimeto.QuickLink.Messages.BackupAndRestore;
@@ -33,6 +34,7 @@ namespace Brimeto.QuickLink.HubStandIn
         /// </summary>
         public string HubName { get; set; }
 
+        [JsonConverter(typeof(StringEnumConverter))]
         public WebService WebService { get; set; }
 
         public string WebServiceText { get; set; }
