@@ -34,16 +34,17 @@ namespace DorsaVo.Common.Services
         public string ToXmlEntry()
         {
             XmlOutput xmlOutput = new XmlOutput();
-            // The "entry" node holds a "timeUtc" node, and the actual time and all other fields
-            // are children of that node.
+            // The "entry" root is dropped by GetRootNodeInnerXml, so each entry is one "item"
+            // element with the names that EnterpriseLibraryLogger reads back. A missing line is
+            // written as 0, which the reader turns back into null.
             xmlOutput
                 .Node("entry")
                 .Within()
-                    .Node("timeUtc")
+                    .Node("item")
                     .Within()
-                        .Node("timeUtc")
+                        .Node("dateTime")
                         .InnerText(TimeUtc.ToIso8601())
-                        .Node("level")
+                        .Node("prefix")
                         .InnerText(this.Level.ToString())
                         .Node("message")
                         .InnerText(this.Message)
@@ -58,7 +59,7 @@ namespace DorsaVo.Common.Services
                         .Node("fileName")
                         .InnerText(this.FileName)
                         .Node("line")
-                        .InnerText(this.Line)
+                        .InnerText(this.Line ?? 0)
                     .EndWithin()
                 .EndWithin();
             var xml = xmlOutput.GetRootNodeInnerXml();

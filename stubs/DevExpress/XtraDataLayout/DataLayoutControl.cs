@@ -70,7 +70,7 @@ namespace DevExpress.XtraDataLayout
             string displayable = null;
             System.Reflection.PropertyInfo info = source.GetType().GetProperty("DisplayableProperties");
             if (info != null && info.PropertyType == typeof(string)) displayable = info.GetValue(source, null) as string;
-            List<string> allowed = string.IsNullOrEmpty(displayable) ? null : new List<string>(displayable.Split(';'));
+            List<string> allowed = string.IsNullOrEmpty(displayable) ? null : new List<string>(Array.ConvertAll(displayable.Split(';', ','), name => name.Trim()));
             foreach (PropertyDescriptor property in properties)
             {
                 if (!property.IsBrowsable || !IsSimple(property.PropertyType)) continue;

@@ -416,6 +416,8 @@ namespace DevExpress.XtraLayout
             if (shown)
             {
                 if (control.Parent != this) Controls.Add(control);
+                // The layout places the control; a dock of its own would override the place.
+                if (control.Dock != DockStyle.None) control.Dock = DockStyle.None;
                 if (item.ControlMaxSize.Width > 0 && controlArea.Width > item.ControlMaxSize.Width) controlArea.Width = item.ControlMaxSize.Width;
                 if (item.ControlMaxSize.Height > 0 && controlArea.Height > item.ControlMaxSize.Height) controlArea.Height = item.ControlMaxSize.Height;
                 // A control that sizes itself (an auto-size label) keeps the size it chose for the same place.
@@ -525,6 +527,14 @@ namespace DevExpress.XtraLayout
         {
             base.OnFontChanged(e);
             RequestLayout();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            // Mono's scroll bars fail to recalculate at some small sizes (a value out of their range);
+            // the next layout sets them again.
+            try { base.OnSizeChanged(e); }
+            catch (ArgumentOutOfRangeException) { }
         }
     }
 }

@@ -14,6 +14,8 @@ namespace DevExpress.XtraWaitForm
 
         public ProgressPanel()
         {
+            // The panel lies over other controls with a transparent back colour.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Appearance = new AppearanceObject();
             AppearanceCaption = new AppearanceObject();
             AppearanceDescription = new AppearanceObject();

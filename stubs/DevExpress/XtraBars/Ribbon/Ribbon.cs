@@ -221,12 +221,6 @@ namespace DevExpress.XtraBars.Ribbon
 
         public event RibbonPageChangingEventHandler SelectedPageChanging;
         public event EventHandler SelectedPageChanged;
-        public event EventHandler MinimizedChanged;
-        public event ItemClickEventHandler ItemClick
-        {
-            add { Manager.ItemClick += value; }
-            remove { Manager.ItemClick -= value; }
-        }
 
         public RibbonBarManager Manager { get; private set; }
         public BarManagerItems Items { get { return Manager.Items; } }
@@ -260,7 +254,6 @@ namespace DevExpress.XtraBars.Ribbon
                 minimized = value;
                 body.Visible = !value;
                 UpdateHeight();
-                if (MinimizedChanged != null) MinimizedChanged(this, EventArgs.Empty);
             }
         }
 
@@ -285,12 +278,6 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (RibbonPage page in Pages)
                 foreach (RibbonPageGroup group in page.Groups)
                     if (group.Name == name) return group;
-            return null;
-        }
-
-        public RibbonPage GetPageByName(string name)
-        {
-            foreach (RibbonPage page in Pages) if (page.Name == name) return page;
             return null;
         }
 

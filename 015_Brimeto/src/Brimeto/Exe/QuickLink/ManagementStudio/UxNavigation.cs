@@ -525,12 +525,13 @@ namespace Brimeto.Exe.QuickLink.ManagementStudio
                 Assembly.GetAssembly(typeof(BroadcastMessageUserControl)).Location));
 
             // search all the assemblies for all the types that are contained within 
-            // them and locate the UX entries
-            foreach (FileInfo file in assemblies)
+            // them and locate the UX entries; the client library also lies beside the EXE, so
+            // each path is scanned once
+            foreach (string fileName in assemblies.Select(file => file.FullName).Distinct())
             {
                 // LoadFile throws on a file that is not a valid managed assembly, and GetTypes can
                 // also throw, so one bad DLL stops the whole scan.
-                Assembly assem = Assembly.LoadFile(file.FullName);
+                Assembly assem = Assembly.LoadFile(fileName);
                 if (assem != null)
                 {
                     GatherUxData(assem);
