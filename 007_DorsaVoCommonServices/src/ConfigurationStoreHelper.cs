@@ -41,8 +41,9 @@ namespace DorsaVo.Common.Services
         }
 
         /// <summary>
-        /// Categories that cannot be found add nothing. Every value element must carry name, value
-        /// and type attributes, and a missing one throws a NullReferenceException.
+        /// Categories that cannot be found add nothing. Every value element must carry name,
+        /// genericValue and genericType attributes (as ConfigurationStoreValue writes them), and a
+        /// missing one throws a NullReferenceException.
         /// </summary>
         private static void AddCategoryEntries(XDocument document, ConfigurationStoreType configurationType, string storeName, string categoryName, List<ConfigurationItem> configurationItems)
         {
@@ -58,8 +59,8 @@ namespace DorsaVo.Common.Services
                                                     Category = categoryName,
 
                                                     Name = e.Attribute("name").Value,
-                                                    Value = e.Attribute("value").Value,
-                                                    Type = e.Attribute("type").Value
+                                                    Value = e.Attribute("genericValue").Value,
+                                                    Type = e.Attribute("genericType").Value
                                               }
                             select o;
 
@@ -98,15 +99,16 @@ namespace DorsaVo.Common.Services
         }
 
         /// <summary>
-        /// Requires a configuration element under the root. The "DorsaVo" prefix match is
-        /// case-sensitive, and a store without a name attribute throws.
+        /// The stores are the sections declared under configSections whose section type is the
+        /// store's own (its name starts with "DorsaVo", case-sensitive); a section without a name
+        /// or type attribute throws.
         /// </summary>
         private static List<string> GetStoreNameList(XDocument document)
         {
-            XElement root = document.Root.Element("configuration");
+            XElement root = document.Root.Element("configSections");
 
-            var items = from e in root.Elements("store")
-                        where e.Attribute("name").Value.StartsWith("DorsaVo")
+            var items = from e in root.Elements("section")
+                        where e.Attribute("type").Value.StartsWith("DorsaVo")
                         select e.Attribute("name").Value;
 
             List<string> results = items.ToList();

@@ -28,7 +28,7 @@ namespace DorsaVo.Common.Services
                 EventBroker.LogException(string.Format("MailToHelper.SendMessage -- failed to send eMail via default mail client, mail client probably not Outlook compatible: Sent eMail data to {0}", toEmailAddress), ex, LoggerLevel.Info); // keep going
                 // "SendingFailure" receives the address as {0} and the exception message as {1}.
                 string messageToReport = string.Format(CreationFactory.Factory.GetInterfacedInstance<ILocalization>().Get<string>("SendingFailure", typeof(MailToHelper)), toEmailAddress, ex.Message);
-                EventBroker.Fire(null, EventTopicNames.ShowMessage, new EventBrokerArgs(new ShowMessageEventArgs(null, messageToReport, MessageType.ErrorMessage)));
+                EventBroker.Fire(null, EventTopicNames.ShowMessage, new EventBrokerArgs(new ShowMessageEventArgs((object)null, messageToReport, MessageType.ErrorMessage)));
             }//keep going
         }
 

@@ -152,7 +152,7 @@ namespace DorsaVo.Common.Tools
       }
       else
       {
-        pattern = string.Format(@"{0}\.[a-z]{{1}}[a-z]{{1}}$", pattern);
+        pattern = string.Format(@"{0}\.[a-z]{{1}}[a-z]{{1,}}$", pattern);
       }
 
       // IgnoreCase lets the lower-case classes accept upper-case input. IgnorePatternWhitespace

@@ -12,9 +12,10 @@ namespace Brimeto.QuickLink.Client
         public const string HubInformation = QuickLinkEventTopicNames.HubEventNotification;
 
         /// <summary>
-        /// A message (ShowMessageEventArgs) to show to the user.
+        /// A message (ShowMessageEventArgs) to show to the user as an alert; the main form shows it
+        /// and keeps it in the message store (Messages Received).
         /// </summary>
-        public const string ShowMessage = EventTopicNames.ShowMessage;
+        public const string ShowMessage = EventTopicNames.ShowAlertMessage;
 
         /// <summary>
         /// Whether the hub is online (bool).

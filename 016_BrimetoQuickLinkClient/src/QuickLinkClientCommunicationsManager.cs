@@ -153,7 +153,7 @@ namespace Brimeto.QuickLink.Client
             }
 
             // The listener's endpoint is read here, so the listener must already exist. The
-            // constructor waits for the background worker to create it before it returns.
+            // constructor creates it before it returns.
             state.SetState("State.Quicklink.ClientEndPoint", Listener.ListenerEndPoint.ToString());
             // The target is replaced before sending because SendMessage always goes to
             // serverEndPoint. Every later request, such as licence, hub name or products, goes to
@@ -752,13 +752,17 @@ namespace Brimeto.QuickLink.Client
         /// </summary>
         private void InitializeListener()
         {
+            // The listener is made on this thread: the factory is still building this manager, so
+            // a Get on the worker thread would wait until the constructor ended.
+            Listener = GetListener();
             using (ManualResetEvent managedResetEvent = new ManualResetEvent(false))
             {
                 listenerThread = new BackgroundWorker();
                 listenerThread.DoWork += ListenerDoWork;
                 listenerThread.RunWorkerAsync(managedResetEvent);
-                // The constructor waits at most 5000 ms for the listener to be created. If the
-                // time runs out, construction continues whether or not Listener has been assigned.
+                // The constructor waits at most 5000 ms for the worker to start. If the time runs
+                // out, construction continues and the worker's Set then throws, so listening never
+                // starts.
                 bool waitResult = managedResetEvent.WaitOne(5000);
             }
         }
@@ -777,9 +781,8 @@ namespace Brimeto.QuickLink.Client
             // The constructor passes the reset event as the worker's argument. It is disposed when
             // the constructor's using block ends.
             ManualResetEvent managedResetEvent = e.Argument as ManualResetEvent;
-            Listener = GetListener();
-            // The event is set once Listener is assigned but before StartListening is called. The
-            // constructor therefore waits only for creation, not for listening.
+            // The event is set just before StartListening is called. The constructor therefore
+            // waits for the worker to start, not for listening.
             managedResetEvent.Set();
             Listener.StartListening();
         }

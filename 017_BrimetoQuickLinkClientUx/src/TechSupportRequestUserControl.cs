@@ -76,12 +76,12 @@ namespace Brimeto.QuickLink.Client.Ux
          // Spell checking covers only the message text.
          DorsaVo.Common.Ux.SpellCheckerHelper.Initialize(this, spellChecker, new Control[] { messageMemoEdit});
 
-            // Name and message must not be empty. E-mail and phone get format rules, and the check
-            // in sendButton_Click adds the either-or requirement.
+            // Name and message must not be empty. E-mail and phone get format rules that let them
+            // be empty, and the check in sendButton_Click adds the either-or requirement.
             dxValidationProvider.SetValidationRule(nameTextEdit, DorsaVo.Common.Ux.StandardValidationRules.GetRule(DorsaVo.Common.Ux.StandardValidationType.NotEmpty));
             dxValidationProvider.SetValidationRule(messageMemoEdit, DorsaVo.Common.Ux.StandardValidationRules.GetRule(DorsaVo.Common.Ux.StandardValidationType.NotEmpty));
-            dxValidationProvider.SetValidationRule(emailAddressTextEdit, DorsaVo.Common.Ux.StandardValidationRules.GetRule(DorsaVo.Common.Ux.StandardValidationType.EMail));
-            dxValidationProvider.SetValidationRule(phoneNumberTextEdit, DorsaVo.Common.Ux.StandardValidationRules.GetRule(DorsaVo.Common.Ux.StandardValidationType.PhoneNumber));
+            dxValidationProvider.SetValidationRule(emailAddressTextEdit, DorsaVo.Common.Ux.StandardValidationRules.GetRule(DorsaVo.Common.Ux.StandardValidationType.EmailAddressOptional));
+            dxValidationProvider.SetValidationRule(phoneNumberTextEdit, DorsaVo.Common.Ux.StandardValidationRules.GetRule(DorsaVo.Common.Ux.StandardValidationType.PhoneNumberOptional));
 
             // Shows the local time zone id next to the contact fields.
             timeZoneLabel.Text = String.Format(Resources.Get(GetType(), "TimeZoneLabelFormat"), DateTimeHelper.GetLocalTimeZoneId());

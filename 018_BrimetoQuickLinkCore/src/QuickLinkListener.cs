@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
 using DorsaVo.Common.Interface;
+using DorsaVo.Common.Services;
 using DorsaVo.Common.Tools;
 
 namespace Brimeto.QuickLink.Core
@@ -46,8 +47,10 @@ namespace Brimeto.QuickLink.Core
     {
       get
       {
-        // The address is the machine's default address, not the one the socket is bound to.
-        var defaultIp = IPSocketHelper.GetDefaultIPAddress();
+        // The address is the one the Connection settings name (127.0.0.1 unless they name
+        // another), not the one the socket is bound to.
+        var configurationStore = CreationFactory.Factory.GetInterfacedInstance<IConfigurationStore>();
+        var defaultIp = configurationStore == null ? IPAddress.Loopback : IPAddress.Parse(configurationStore.Read(QuickLinkConstants.ConfigStoreType, QuickLinkConstants.ConfigStoreConnectionCategory, "ListenerAddress", "127.0.0.1"));
 
         // Port 0 means the listener has not been created yet. The cast assumes the listener is a
         // TcpListener.

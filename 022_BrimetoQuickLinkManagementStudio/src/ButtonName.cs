@@ -3,6 +3,8 @@ namespace Brimeto.QuickLink.Management.StudioUx
 {
     internal static class ButtonName
     {
+        public const string AddButton = "AddButton";
+
         public const string SaveButton = "SaveButton";
 
         public const string DeleteButton = "DeleteButton";

@@ -171,9 +171,8 @@ namespace Brimeto.QuickLink.Management.StudioUx
             {
                 RequestDeleteBackupPayload request = new RequestDeleteBackupPayload();
                 GetBeforeDate getBeforeForm = new GetBeforeDate();
-                // The dialog result is not checked, so the date in the editor is sent even after
-                // cancelling.
                 DialogResult dialogResult = getBeforeForm.ShowDialog();
+                if (dialogResult != DialogResult.OK) return;
                 DateTime beforeDate = getBeforeForm.dateEditBeforeDate.DateTime;
 
                 request.BeforeDate = beforeDate;

@@ -111,6 +111,11 @@ namespace Brimeto.QuickLink.Management.StudioUx
                     // A delivered message can still fail; the payload's Success flag decides the
                     // result.
                     sentOk = successfulMessage.Payload.Success;
+                    if (sentOk)
+                    {
+                        // The main form reads the hub's name again for its status bar on this event.
+                        EventBroker.Fire(new object(), QuickLinkEventTopicNames.HubNameChanged, new EventBrokerArgs());
+                    }
                    
                     // The UX is reset after any delivered reply, whether the hub reports success
                     // or failure.

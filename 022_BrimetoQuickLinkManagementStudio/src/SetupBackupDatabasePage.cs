@@ -45,6 +45,7 @@ namespace Brimeto.QuickLink.Management.StudioUx
 		protected override void InitializeButtons()
 		{
             AddRefreshButton();
+            XtraBarsHelper.AddItemToBar<BarButtonItem>(ButtonName.AddButton, "Add", "Image.Common.Plus", addBarButton_ItemClick, toolBar);
 		    saveBarButton = XtraBarsHelper.AddItemToBar<BarButtonItem>( ButtonName.SaveButton, 
                 "Save settings", "Image.Common.Save", saveBarButton_ItemClick, toolBar);
 		    // Save stays disabled until the detail control reports a change through

@@ -7,7 +7,7 @@ namespace Brimeto.QuickLink.Management.StudioUx
 
     public class UxEmployee : Employee
     {
-        public static string DisplayableProperties = "Name, LastName, UserName, Level, Office, Password, ExpirationDateTime, Notes";
+        public static string DisplayableProperties = "FirstName, LastName, LoginName, Level, Office, Password, ExpirationDateTime, Notes";
 
         public UxEmployee(Session session)
             : base(session)

@@ -9,8 +9,9 @@ using Newtonsoft.Json;
 namespace Brimeto.QuickLink.Messages.BackupAndRestore
 {
     /// <summary>
-    /// Only members marked JsonProperty are serialised. Product, ScheduledTime and Version are
-    /// therefore left out of the JSON, although ScheduledTimeString carries the schedule.
+    /// Only members marked JsonProperty are serialised. ScheduledTime and Version are therefore
+    /// left out of the JSON, although ScheduledTimeString carries the schedule. Product is written,
+    /// as in BackupLogSimpleItem: the log pages reload the job list for the selected log's product.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
     public class BackupLogItem : IBackupLog
@@ -115,6 +116,7 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
         /// <summary>
         ///     the product this backup refers to
         /// </summary>
+        [JsonProperty]
         public Product Product { get; set; }
 
         public DateTime ScheduledTime { get; set; }

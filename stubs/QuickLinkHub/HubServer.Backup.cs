@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using Newtonsoft.Json;
 using DorsaVo.Common.Interface;
+using DorsaVo.Common.Tools;
 using Brimeto.QuickLink.Core;
 using Brimeto.QuickLink.Messages.BackupAndRestore;
 
@@ -154,8 +155,17 @@ namespace Brimeto.QuickLink.HubStandIn
             }
         }
 
+        public List<BackupLogItem> BackupLogs()
+        {
+            lock (sync)
+            {
+                return state.BackupLogs.Select(stored => stored.ToLogItem()).ToList();
+            }
+        }
+
         /// <summary>
-        /// Runs each job whose time of day came since the last check (every 20 seconds).
+        /// Runs each job whose time of day came since the last check (every 20 seconds). The studio
+        /// keeps a job's time as a UTC time of day (SetupBackupDatabaseUserControl.Time).
         /// </summary>
         private void RunScheduledBackups(object unused)
         {
@@ -164,7 +174,7 @@ namespace Brimeto.QuickLink.HubStandIn
             lastScheduleCheck = now;
             foreach (BackupItem job in Backups())
             {
-                DateTime due = now.Date.Add(job.Time.TimeOfDay);
+                DateTime due = DateTimeHelper.GetLocalTimeNowFromUtcTime(job.Time);
                 if (due > now)
                 {
                     due = due.AddDays(-1);
@@ -242,7 +252,7 @@ namespace Brimeto.QuickLink.HubStandIn
             }
 
             log.TimeCompleted = DateTime.Now;
-            var stored = new StoredBackupLog { Log = log, Product = job.Product, ScheduledTime = started.Date.Add(job.Time.TimeOfDay) };
+            var stored = new StoredBackupLog { Log = log, Product = job.Product, ScheduledTime = DateTimeHelper.GetLocalTimeNowFromUtcTime(job.Time) };
             lock (sync)
             {
                 log.LogID = state.BackupLogs.Select(l => l.Log.LogID).DefaultIfEmpty(0).Max() + 1;

@@ -14,12 +14,13 @@ namespace Brimeto.QuickLink.HubStandIn
         private const int StudioWaitTimeout = 30000;
 
         /// <summary>
-        /// 254/105 to the studios the text is for; the number it reached.
+        /// 254/105 to the studios the text is for; the number it reached. A management studio logs
+        /// on as QuickLink, the product of its product information.
         /// </summary>
         public int Broadcast(string text, string from, BroadcastMessageTo to)
         {
             var targets = Connections().Where(c => to == BroadcastMessageTo.All
-                                                   || (to == BroadcastMessageTo.ManagementStudioClients) == (c.Product == Product.Management));
+                                                   || (to == BroadcastMessageTo.ManagementStudioClients) == (c.Product == Product.QuickLink));
             return targets.Count(connection =>
             {
                 var payload = new BroadcastMessagePayload(text, to);

@@ -77,8 +77,8 @@ namespace Brimeto.QuickLink.HubStandIn
     }
 
     /// <summary>
-    /// One backup or restore log. BackupLogItem leaves Product and ScheduledTime out of its JSON, so
-    /// they are kept beside it.
+    /// One backup or restore log. BackupLogItem leaves ScheduledTime out of its JSON, so it is kept
+    /// beside it, with the product.
     /// </summary>
     public class StoredBackupLog
     {

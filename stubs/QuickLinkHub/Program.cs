@@ -25,18 +25,25 @@ namespace Brimeto.QuickLink.HubStandIn
   quit                 stop the hub";
 
         /// <summary>
-        /// QuickLinkHub.exe [--port N] [--data DIR]: N defaults to 31958, the studio's default
-        /// Logon port; DIR, where HubData.xml is read and HubState.json kept, to the hub's folder.
+        /// QuickLinkHub.exe [--port N] [--data DIR] [--web-port W]: N defaults to 31958, the studio's
+        /// default Logon port; DIR, where HubData.xml is read and HubState.json kept, to the hub's
+        /// folder; W, the port of the customer interop web site stand-in, to 31959, the studio's
+        /// default site (0: no web site).
         /// </summary>
         public static int Main(string[] args)
         {
             int port = HubServer.DefaultPort;
+            int webPort = HubWebSite.DefaultPort;
             string dataDirectory = AppDomain.CurrentDomain.BaseDirectory;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port")
                 {
                     port = int.Parse(args[i + 1]);
+                }
+                else if (args[i] == "--web-port")
+                {
+                    webPort = int.Parse(args[i + 1]);
                 }
                 else if (args[i] == "--data")
                 {
@@ -47,6 +54,7 @@ namespace Brimeto.QuickLink.HubStandIn
             CreationFactory.Factory.CompositionRootAssemblies.Add(typeof(QuickLinkFactory).Assembly);
 
             using (var hub = new HubServer(dataDirectory, Console.WriteLine))
+            using (var webSite = new HubWebSite(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HubWebSite.FolderName), Console.WriteLine))
             {
                 try
                 {
@@ -56,6 +64,19 @@ namespace Brimeto.QuickLink.HubStandIn
                 {
                     Console.Error.WriteLine("The hub could not start: {0}", exception.Message);
                     return 1;
+                }
+
+                // The hub serves without its web site, which only the studio's Help resources use.
+                if (webPort > 0)
+                {
+                    try
+                    {
+                        webSite.Start(webPort);
+                    }
+                    catch (Exception exception)
+                    {
+                        Console.Error.WriteLine("The customer interop web site could not start on port {0}: {1}", webPort, exception.Message);
+                    }
                 }
 
                 Console.WriteLine("Type help for the commands.");

@@ -35,6 +35,7 @@ namespace QuickLink.Tests
         public HubStandInTests(ITestOutputHelper output)
         {
             this.output = output;
+            ProgramStartUp.Start();
         }
 
         [Fact]
@@ -46,9 +47,7 @@ namespace QuickLink.Tests
             File.WriteAllText(Path.Combine(source, "plan.txt"), "plan");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HubServer.DataFileName), Path.Combine(dataDirectory, HubServer.DataFileName));
 
-            // The composition root of the studio (018's QuickLinkFactory, 023's QuickLinkManagementStudioFactory).
             var factory = CreationFactory.Factory;
-            TestCompositionRoot.Ensure();
 
             using (var hub = new HubServer(dataDirectory, line => output.WriteLine(line)))
             {
@@ -135,37 +134,5 @@ namespace QuickLink.Tests
                 return false;
             }
         }
-    }
-
-    /// <summary>
-    /// The factory modules the studio loads (018's QuickLinkFactory, 023's
-    /// QuickLinkManagementStudioFactory), added when the test assembly loads so that no test reaches
-    /// the factory before them.
-    /// </summary>
-    internal static class TestCompositionRoot
-    {
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Ensure()
-        {
-            foreach (var assembly in new[] { typeof(QuickLinkFactory).Assembly, typeof(QuickLinkManagementStudioFactory).Assembly })
-            {
-                if (!CreationFactory.Factory.CompositionRootAssemblies.Contains(assembly))
-                {
-                    CreationFactory.Factory.CompositionRootAssemblies.Add(assembly);
-                }
-            }
-        }
-    }
-}
-
-namespace System.Runtime.CompilerServices
-{
-    /// <summary>
-    /// The compiler's marker for a method run when the module loads (not in net48's reference
-    /// assemblies).
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
-    internal sealed class ModuleInitializerAttribute : Attribute
-    {
     }
 }

@@ -3,14 +3,13 @@ using System.IO;
 using System.Reflection;
 using DorsaVo.Common.Interface;
 using DorsaVo.Common.Services;
-using Brimeto.QuickLink.Core;
 using Xunit;
 
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// 008's EnterpriseLibraryLogger as the program gets it: ILogger from the creation factory with
-    /// 018's QuickLinkFactory loaded, initialized as ApplicationHelper.Initialize (013) does.
+    /// 008's EnterpriseLibraryLogger as the program gets it: ILogger from the creation factory as
+    /// the program's start joins it, initialized there by ApplicationHelper.Initialize (013).
     /// </summary>
     [Collection("CreationFactory")]
     public class LoggerTests
@@ -18,15 +17,11 @@ namespace QuickLink.Tests
         [Fact]
         public void LoggerWritesTheEntryToItsFile()
         {
-            Assembly quickLinkCore = typeof(QuickLinkFactory).Assembly;
-            if (!CreationFactory.Factory.CompositionRootAssemblies.Contains(quickLinkCore))
-            {
-                CreationFactory.Factory.CompositionRootAssemblies.Add(quickLinkCore);
-            }
+            // The program's start initializes the logger (ApplicationHelper.Initialize, 013).
+            ProgramStartUp.Start();
 
             ILogger logger = CreationFactory.Factory.GetInterfacedInstance<ILogger>();
             Assert.IsType<EnterpriseLibraryLogger>(logger);
-            logger.Initialize();
 
             string message = "Logger test entry " + Guid.NewGuid().ToString("N");
             logger.Log(message, LoggerLevel.Error);

@@ -20,8 +20,15 @@ namespace QuickLink.Tests
     /// MessageHelper); replies go through the program's sender and communications manager over a
     /// loopback socket.
     /// </summary>
+    [Collection("CreationFactory")]
     public class QuickLinkMessageTests
     {
+        public QuickLinkMessageTests()
+        {
+            // Messages read the factory's services.
+            ProgramStartUp.Start();
+        }
+
         private static QuickLinkMessage<EchoPayload> NewEcho(string text)
         {
             var message = new QuickLinkMessage<EchoPayload>(new EchoPayload(text), 101, 254,

@@ -15,6 +15,9 @@ namespace DevExpress.XtraDataLayout
     {
         private object dataSource;
         private readonly Dictionary<Control, KeyValuePair<string, string>> bound = new Dictionary<Control, KeyValuePair<string, string>>();
+        // The editors are bound through this source, which follows DataSource: Mono keeps a removed binding
+        // writing to the item it was bound to, so a binding made to an earlier source would still write there.
+        private readonly BindingSource source = new BindingSource();
 
         /// <summary>The list or object the editors are bound to; the editors follow its current item.</summary>
         public object DataSource
@@ -117,12 +120,16 @@ namespace DevExpress.XtraDataLayout
         {
             bound[control] = new KeyValuePair<string, string>(propertyName, field);
             if (dataSource != null && ListBindingHelper.GetListItemProperties(dataSource).Find(field, false) != null)
-                control.DataBindings.Add(new Binding(propertyName, dataSource, field, true));
+            {
+                if (source.DataSource != dataSource) source.DataSource = dataSource;
+                control.DataBindings.Add(new Binding(propertyName, source, field, true));
+            }
         }
 
         /// <summary>Binds every bound editor of the layout to the new data source.</summary>
         private void Rebind()
         {
+            List<Control> controls = new List<Control>();
             foreach (BaseLayoutItem item in Items)
             {
                 LayoutControlItem controlItem = item as LayoutControlItem;
@@ -133,11 +140,12 @@ namespace DevExpress.XtraDataLayout
                     Binding binding = control.DataBindings[0];
                     bound[control] = new KeyValuePair<string, string>(binding.PropertyName, binding.BindingMemberInfo.BindingField);
                 }
-                KeyValuePair<string, string> entry;
-                if (!bound.TryGetValue(control, out entry)) continue;
+                if (!bound.ContainsKey(control)) continue;
                 control.DataBindings.Clear();
-                AddBinding(control, entry.Key, entry.Value);
+                controls.Add(control);
             }
+            source.DataSource = dataSource;
+            foreach (Control control in controls) AddBinding(control, bound[control].Key, bound[control].Value);
         }
     }
 }

@@ -226,7 +226,8 @@ namespace DevExpress.XtraLayout
                     height = ArrangeGroup(root, origin.X + indentX, origin.Y + indentY, width, true) + indentY + indentBottom;
                 }
                 root.LaidOut = new Rectangle(origin.X, origin.Y, ClientSize.Width, height);
-                if (AutoScrollMinSize != new Size(0, height)) AutoScrollMinSize = new Size(0, height);
+                // A canvas width of at least 1: Mono leaves its horizontal bar at Maximum -1 after a zero-width canvas, and then fails.
+                if (AutoScrollMinSize != new Size(1, height)) AutoScrollMinSize = new Size(1, height);
                 laidOutOrigin = origin == AutoScrollPosition ? origin : new Point(int.MinValue, int.MinValue);
             }
             finally
@@ -527,14 +528,6 @@ namespace DevExpress.XtraLayout
         {
             base.OnFontChanged(e);
             RequestLayout();
-        }
-
-        protected override void OnSizeChanged(EventArgs e)
-        {
-            // Mono's scroll bars fail to recalculate at some small sizes (a value out of their range);
-            // the next layout sets them again.
-            try { base.OnSizeChanged(e); }
-            catch (ArgumentOutOfRangeException) { }
         }
     }
 }

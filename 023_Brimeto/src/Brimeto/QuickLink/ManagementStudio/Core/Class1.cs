@@ -50,12 +50,15 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
       Normal,
       BorrowedHub,
       Unlicensed,
-      Licensed,
-      BorrowedSeats,
       SKU,
       AlreadyAccepted,
-      CompleteTrial,
-      ExpiredTrial
+      ExpiredTrial,
+
+      // Other names the licence screens use for the states ManageLicenseHelper gives: no licence
+      // file or a temporary one, a normal licence, a hub holding borrowed seats.
+      CompleteTrial = Temporary,
+      Licensed = Normal,
+      BorrowedSeats = BorrowedHub
    }
 
    /// <summary>

@@ -271,7 +271,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
                         localization.Get<string>("LicenseDialog.MessageBox.RestartForLicenseCaption", GetType()),
                         MessageType.Information);
 
-                    EventBroker.Fire(this, "EventBroker.ShowMessage", new EventBrokerArgs(ea));
+                    EventBroker.Fire(this, EventTopicNames.ShowMessage, new EventBrokerArgs(ea));
                 }
             }
             else
@@ -281,7 +281,7 @@ namespace Brimeto.QuickLink.ManagementStudio.Core
                     localization.Get<string>("LicenseDialog.MessageBox.NoChangesEnteredCaption", GetType()),
                     MessageType.Warning);
 
-                EventBroker.Fire(this, "EventBroker.ShowMessage", new EventBrokerArgs(ea));
+                EventBroker.Fire(this, EventTopicNames.ShowMessage, new EventBrokerArgs(ea));
             }
 
             return result;

@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using Brimeto.QuickLink.Client.Ux;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
+using DevExpress.XtraEditors;
+using DorsaVo.Common.Ux;
+using Xunit;
+
+namespace QuickLink.Tests
+{
+    /// <summary>
+    /// The start as Program.Main (015) joins it, up to its sign-in dialog: 017's QuickLinkLogonForm,
+    /// which ShowLogonForm gets from the creation factory and shows, under the test display.
+    /// </summary>
+    [Collection("CreationFactory")]
+    public class StartUpTests
+    {
+        private static T Field<T>(Control form, string name) where T : Control
+        {
+            Control[] found = form.Controls.Find(name, true);
+            Assert.Single(found);
+            Assert.True(found[0].Visible, name + " is not shown");
+            return Assert.IsAssignableFrom<T>(found[0]);
+        }
+
+        [Fact]
+        public void SignInFormShowsHubAddressPortUserAndPasswordFields()
+        {
+            ProgramStartUp.Start();
+            // As Program.Main opens it.
+            var session = new UnitOfWork(new SimpleDataLayer(new InMemoryDataStore(AutoCreateOption.DatabaseAndSchema)));
+
+            IPAddress address = null;
+            int port = 0;
+            string user = null, password = null;
+            char passwordChar = '\0';
+            Exception failure = null;
+
+            // The person at the dialog: types in its fields, reads them back, then cancels.
+            int waits = 0;
+            var person = new Timer { Interval = 100 };
+            person.Tick += delegate
+            {
+                QuickLinkLogonForm form = Application.OpenForms.OfType<QuickLinkLogonForm>().FirstOrDefault();
+                if (form == null || (!form.Visible && ++waits < 100))
+                {
+                    return;
+                }
+
+                person.Stop();
+                try
+                {
+                    Field<TextEdit>(form, "ipAddressText").Text = "127.0.0.1";
+                    Field<SpinEdit>(form, "ipPortSpin").Text = "31958";
+                    Field<TextEdit>(form, "userNameTextEdit").Text = "ann";
+                    TextEdit passwordEdit = Field<TextEdit>(form, "userPasswordTextEdit");
+                    passwordEdit.Text = "secret";
+                    passwordChar = passwordEdit.Properties.PasswordChar;
+
+                    form.GetValues(out address, out port);
+                    LoginUserControl login = Field<LoginUserControl>(form, "loginUserControl");
+                    user = login.GetUserName();
+                    password = login.GetUserUnencryptedPassword();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+
+                form.Close();
+            };
+            person.Start();
+
+            // What Logon shows after its logon from the configuration: here none was made.
+            Assert.False(QuickLinkLogonForm.ShowLogonForm(false, session));
+            person.Dispose();
+
+            Assert.Null(failure);
+            Assert.Equal(IPAddress.Loopback, address);
+            Assert.Equal(31958, port);
+            Assert.Equal("ann", user);
+            Assert.Equal("secret", password);
+            Assert.NotEqual('\0', passwordChar);
+        }
+    }
+}
