@@ -104,7 +104,7 @@ namespace Brimeto.QuickLink.Management.StudioUx
                     // and ShowLogGrid read them.
                     logsGridControl.ForceInitialize();
                     UpdateStatus(logs);
-                    logsGridView.SetRowStyle("Not [Succeeded]", Color.Red, Color.Black);
+                    logsGridView.SetRowStyle("Succeeded", Color.Red, Color.Black);
                     // A null source always shows the empty label; an empty list also does, because
                     // RowCount is zero.
                     if (logs != null)
