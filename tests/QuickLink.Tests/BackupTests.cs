@@ -147,9 +147,7 @@ namespace QuickLink.Tests
         private void WithStudioOnHub(Action<HubServer, IQuickLinkClientCommunicationsManager, Form, string> test, Action<string> seed = null)
         {
             ProgramStartUp.Start();
-            string dataDirectory = Path.Combine(Path.GetTempPath(), "QuickLinkHubTest" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dataDirectory);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HubServer.DataFileName), Path.Combine(dataDirectory, HubServer.DataFileName));
+            string dataDirectory = StudioOnHub.NewDataDirectory();
             var factory = CreationFactory.Factory;
             if (seed != null)
             {
@@ -161,22 +159,18 @@ namespace QuickLink.Tests
             using (var alertControl = new AlertControl())
             {
                 hub.Start(0);
-                var client = factory.GetInterfacedInstance<IQuickLinkClientCommunicationsManager>();
-                factory.GetInterfacedInstance<IState>().SetState("Client.Communications.ProductVersionOverride", "1.0.0.0");
-                client.KillIfOldServerVersion = false;
-                client.SuppressUnexpectedResponseMessage = true;
+                var client = StudioOnHub.Client();
                 // As the main form does on load: alerts go to its alert control.
                 factory.GetInterfacedInstance<INotification>().Initialize(mainForm, alertControl);
                 mainForm.Show();
                 try
                 {
-                    Assert.True(client.Connect(new IPEndPoint(IPAddress.Loopback, hub.Port)));
+                    StudioOnHub.Connect(client, hub);
                     test(hub, client, mainForm, dataDirectory);
                 }
                 finally
                 {
-                    client.Disconnect();
-                    ((FenveMexmunicationsManager)client).StopListening();
+                    StudioOnHub.Disconnect(client);
                 }
             }
 

@@ -223,37 +223,11 @@ namespace QuickLink.Tests
         /// </summary>
         private void LoggedOn(Action<HubServer, IQuickLinkClientCommunicationsManager> test)
         {
-            ProgramStartUp.Start();
-            string dataDirectory = Path.Combine(Path.GetTempPath(), "QuickLinkHubTest" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dataDirectory);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HubServer.DataFileName), Path.Combine(dataDirectory, HubServer.DataFileName));
-            try
+            StudioOnHub.LoggedOn(output, WaitFor, (hub, client) =>
             {
-                using (var hub = new HubServer(dataDirectory, line => output.WriteLine(line)))
-                {
-                    hub.Start(0);
-                    var client = CreationFactory.Factory.GetInterfacedInstance<IQuickLinkClientCommunicationsManager>();
-                    CreationFactory.Factory.GetInterfacedInstance<IState>().SetState("Client.Communications.ProductVersionOverride", "1.0.0.0");
-                    client.KillIfOldServerVersion = false;
-                    client.SuppressUnexpectedResponseMessage = true;
-                    Listen(client);
-                    Assert.True(client.Connect(new IPEndPoint(IPAddress.Loopback, hub.Port)));
-                    try
-                    {
-                        SignIn("admin");
-                        test(hub, client);
-                    }
-                    finally
-                    {
-                        client.Disconnect();
-                        ((FenveMexmunicationsManager)client).StopListening();
-                    }
-                }
-            }
-            finally
-            {
-                Directory.Delete(dataDirectory, true);
-            }
+                SignIn("admin");
+                test(hub, client);
+            });
         }
 
         /// <summary>
@@ -280,22 +254,6 @@ namespace QuickLink.Tests
                     user.UserRoles.Add(new UserRole(session) { Product = product, Role = role });
                 }
             }
-        }
-
-        /// <summary>
-        /// The client is one for the whole test run and each test stops its listener when it ends; it
-        /// is started again here as the client's worker starts it.
-        /// </summary>
-        private static void Listen(IQuickLinkClientCommunicationsManager client)
-        {
-            var listener = (IDorsaVoListener)typeof(FenveMexmunicationsManager).GetProperty("Listener", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
-            if (listener.CancelListening)
-            {
-                Assert.True(WaitFor(() => listener.ListenerEndPoint.Port == 0));
-                new Thread(listener.StartListening) { IsBackground = true }.Start();
-            }
-
-            Assert.True(WaitFor(() => listener.ListenerEndPoint.Port > 0 && !listener.CancelListening));
         }
 
         /// <summary>

@@ -41,23 +41,18 @@ namespace QuickLink.Tests
         [Fact]
         public void StudioLogsOnToTheHubStandInAndIsAnswered()
         {
-            string dataDirectory = Path.Combine(Path.GetTempPath(), "QuickLinkHubTest" + Guid.NewGuid().ToString("N"));
+            string dataDirectory = StudioOnHub.NewDataDirectory();
             string source = Path.Combine(dataDirectory, "Drawings");
             Directory.CreateDirectory(source);
             File.WriteAllText(Path.Combine(source, "plan.txt"), "plan");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HubServer.DataFileName), Path.Combine(dataDirectory, HubServer.DataFileName));
 
             var factory = CreationFactory.Factory;
 
             using (var hub = new HubServer(dataDirectory, line => output.WriteLine(line)))
             {
                 hub.Start(0);
-                var client = factory.GetInterfacedInstance<IQuickLinkClientCommunicationsManager>();
+                var client = StudioOnHub.Client();
                 Assert.NotNull(client);
-                // The test host has no entry assembly to take the version from; the code's own override stands in.
-                factory.GetInterfacedInstance<IState>().SetState("Client.Communications.ProductVersionOverride", "1.0.0.0");
-                client.KillIfOldServerVersion = false;
-                client.SuppressUnexpectedResponseMessage = true;
                 string response;
                 try
                 {
@@ -68,7 +63,7 @@ namespace QuickLink.Tests
                     }
 
                     // Handshake: 254/100, 150/120, 254/115.
-                    Assert.True(client.Connect(new IPEndPoint(IPAddress.Loopback, hub.Port)));
+                    StudioOnHub.Connect(client, hub);
                     Assert.Single(hub.Connections());
                     Assert.Equal(UniLicenseType.Invalid, client.GetBasicLicenseInformationPayload().UniLicenseType);
 
@@ -107,8 +102,7 @@ namespace QuickLink.Tests
                 }
                 finally
                 {
-                    client.Disconnect();
-                    ((FenveMexmunicationsManager)client).StopListening();
+                    StudioOnHub.Disconnect(client);
                 }
 
                 // 254/104 (no answer awaited) dropped the connection.

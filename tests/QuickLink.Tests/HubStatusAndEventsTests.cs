@@ -103,7 +103,7 @@ namespace QuickLink.Tests
         {
             LoggedOn(output, (hub, client) =>
             {
-                var timer = (System.Timers.Timer)typeof(QuickLinkClientListener).GetField("hubOfflineTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Listener(client));
+                var timer = (System.Timers.Timer)typeof(QuickLinkClientListener).GetField("hubOfflineTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(StudioOnHub.Listener(client));
                 IState state = CreationFactory.Factory.GetInterfacedInstance<IState>();
                 try
                 {
@@ -168,60 +168,12 @@ namespace QuickLink.Tests
         /// </summary>
         private static void LoggedOn(ITestOutputHelper output, Action<HubServer, IQuickLinkClientCommunicationsManager> test)
         {
-            ProgramStartUp.Start();
-            string dataDirectory = Path.Combine(Path.GetTempPath(), "QuickLinkHubTest" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dataDirectory);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HubServer.DataFileName), Path.Combine(dataDirectory, HubServer.DataFileName));
-            try
+            StudioOnHub.LoggedOn(output, WaitFor, (hub, client) =>
             {
-                using (var hub = new HubServer(dataDirectory, line => { if (output != null) { output.WriteLine(line); } }))
-                {
-                    hub.Start(0);
-                    var client = CreationFactory.Factory.GetInterfacedInstance<IQuickLinkClientCommunicationsManager>();
-                    CreationFactory.Factory.GetInterfacedInstance<IState>().SetState("Client.Communications.ProductVersionOverride", "1.0.0.0");
-                    client.KillIfOldServerVersion = false;
-                    client.SuppressUnexpectedResponseMessage = true;
-                    Listen(client);
-                    Assert.True(client.Connect(new IPEndPoint(IPAddress.Loopback, hub.Port)));
-                    // The studio gives the hub its listener on 127.0.0.1 (Connection/ListenerAddress).
-                    Assert.Equal(client.ListenerEndPoint, hub.Connections().Single().Listener);
-                    try
-                    {
-                        test(hub, client);
-                    }
-                    finally
-                    {
-                        client.Disconnect();
-                        ((FenveMexmunicationsManager)client).StopListening();
-                    }
-                }
-            }
-            finally
-            {
-                Directory.Delete(dataDirectory, true);
-            }
-        }
-
-        /// <summary>
-        /// The client is one for the whole test run, and each test stops its listener when it ends (a
-        /// listener left running holds the test host open); it is started again as the client's
-        /// worker starts it.
-        /// </summary>
-        private static void Listen(IQuickLinkClientCommunicationsManager client)
-        {
-            IDorsaVoListener listener = Listener(client);
-            if (listener.CancelListening)
-            {
-                Assert.True(WaitFor(() => listener.ListenerEndPoint.Port == 0));
-                new Thread(listener.StartListening) { IsBackground = true }.Start();
-            }
-
-            Assert.True(WaitFor(() => listener.ListenerEndPoint.Port > 0 && !listener.CancelListening));
-        }
-
-        private static IDorsaVoListener Listener(IQuickLinkClientCommunicationsManager client)
-        {
-            return (IDorsaVoListener)typeof(FenveMexmunicationsManager).GetProperty("Listener", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
+                // The studio gives the hub its listener on 127.0.0.1 (Connection/ListenerAddress).
+                Assert.Equal(client.ListenerEndPoint, hub.Connections().Single().Listener);
+                test(hub, client);
+            });
         }
 
         /// <summary>

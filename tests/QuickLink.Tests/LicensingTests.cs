@@ -369,7 +369,7 @@ namespace QuickLink.Tests
         /// </summary>
         public sealed class Hub : IDisposable
         {
-            private readonly string dataDirectory = Path.Combine(Path.GetTempPath(), "QuickLinkLicensingTest" + Guid.NewGuid().ToString("N"));
+            private readonly string dataDirectory;
             private readonly HubServer server;
             private readonly IQuickLinkClientCommunicationsManager client;
             private readonly List<string> log = new List<string>();
@@ -377,15 +377,11 @@ namespace QuickLink.Tests
             public Hub()
             {
                 ProgramStartUp.Start();
-                Directory.CreateDirectory(dataDirectory);
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HubServer.DataFileName), Path.Combine(dataDirectory, HubServer.DataFileName));
+                dataDirectory = StudioOnHub.NewDataDirectory("QuickLinkLicensingTest");
                 server = new HubServer(dataDirectory, line => { lock (log) { log.Add(line); } });
                 server.Start(0);
-                client = CreationFactory.Factory.GetInterfacedInstance<IQuickLinkClientCommunicationsManager>();
-                CreationFactory.Factory.GetInterfacedInstance<IState>().SetState("Client.Communications.ProductVersionOverride", "1.0.0.0");
-                client.KillIfOldServerVersion = false;
-                client.SuppressUnexpectedResponseMessage = true;
-                Assert.True(client.Connect(new IPEndPoint(IPAddress.Loopback, server.Port)));
+                client = StudioOnHub.Client();
+                StudioOnHub.Connect(client, server);
                 // From here refusals are shown to the user, as in the program.
                 client.SuppressUnexpectedResponseMessage = false;
             }
@@ -421,8 +417,7 @@ namespace QuickLink.Tests
 
             public void Dispose()
             {
-                client.Disconnect();
-                ((FenveMexmunicationsManager)client).StopListening();
+                StudioOnHub.Disconnect(client);
                 server.Dispose();
                 Directory.Delete(dataDirectory, true);
             }

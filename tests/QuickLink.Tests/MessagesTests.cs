@@ -181,9 +181,7 @@ namespace QuickLink.Tests
             public HubSession(ITestOutputHelper output)
             {
                 ProgramStartUp.Start();
-                DataDirectory = Path.Combine(Path.GetTempPath(), "QuickLinkHubTest" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(DataDirectory);
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, HubServer.DataFileName), Path.Combine(DataDirectory, HubServer.DataFileName));
+                DataDirectory = StudioOnHub.NewDataDirectory();
                 Hub = new HubServer(DataDirectory, line =>
                 {
                     lock (reported)
@@ -197,13 +195,9 @@ namespace QuickLink.Tests
                     }
                 });
                 Hub.Start(0);
-                var factory = CreationFactory.Factory;
-                Client = factory.GetInterfacedInstance<IQuickLinkClientCommunicationsManager>();
-                factory.GetInterfacedInstance<IState>().SetState("Client.Communications.ProductVersionOverride", "1.0.0.0");
-                Client.KillIfOldServerVersion = false;
-                Client.SuppressUnexpectedResponseMessage = true;
+                Client = StudioOnHub.Client();
                 WaitFor(() => Client.ListenerEndPoint != null);
-                Assert.True(Client.Connect(new IPEndPoint(IPAddress.Loopback, Hub.Port)));
+                StudioOnHub.Connect(Client, Hub);
             }
 
             public HubServer Hub { get; private set; }
@@ -236,8 +230,7 @@ namespace QuickLink.Tests
 
             public void Dispose()
             {
-                Client.Disconnect();
-                ((FenveMexmunicationsManager)Client).StopListening();
+                StudioOnHub.Disconnect(Client);
                 Hub.Dispose();
                 try
                 {
