@@ -449,7 +449,8 @@ namespace DevExpress.XtraEditors
                 numeric.DecimalPlaces = p.IsFloatValue ? MaskDecimals(p.Mask.EditMask) : 0;
                 numeric.ReadOnly = p.ReadOnly;
                 numeric.InterceptArrowKeys = !p.ReadOnly;
-                numeric.TextAlign = p.Appearance.TextOptions.HAlignment == DevExpress.Utils.HorzAlignment.Near ? HorizontalAlignment.Left : HorizontalAlignment.Right;
+                // Mono draws right-aligned NumericUpDown text under its spin buttons, so the number shows from the left.
+                numeric.TextAlign = HorizontalAlignment.Left;
             });
             UpdateInner();
         }
