@@ -204,9 +204,10 @@ namespace DorsaVo.Common.Ux
 					splashTextItem = this.splashTextQueue.Dequeue();
 				}
 
-				// Drawing runs on the form's thread. The sleep below delays the next dequeue, and
-				// that delay is what keeps this text visible.
-				this.backgroundWorker.ReportProgress(0, splashTextItem);
+				// Drawing runs on the form's thread, one text at a time (a worker started on a second
+				// UI thread reports on the thread pool under Mono). The sleep below delays the next
+				// dequeue, and that delay is what keeps this text visible.
+				this.Invoke(new ProgressChangedEventHandler(this.backgroundWorker_ProgressChanged), this.backgroundWorker, new ProgressChangedEventArgs(0, splashTextItem));
 
 				if (splashTextItem.MinimumTimeSpanDisplayed <= TimeSpan.Zero)
 					continue;

@@ -3,13 +3,13 @@ namespace Brimeto.QuickLink.Management.StudioUx
 {
     /// <summary>
     /// The string table this reader reads by offset is hidden and not shipped with the source, so
-    /// every lookup gives an empty string. It is not decoded here.
+    /// offset N reads as the name S followed by N. It is not decoded here.
     /// </summary>
     internal static class ProtectedStrings
     {
         public static string Get(int offset)
         {
-            return string.Empty;
+            return "S" + offset.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

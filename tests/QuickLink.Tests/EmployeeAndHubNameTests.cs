@@ -219,7 +219,7 @@ namespace QuickLink.Tests
 
         /// <summary>
         /// Starts a hub on a free loopback port, logs the studio's client on to it and signs in as its
-        /// administrator, behind the sign-in dialog (its password check is blocked by a hidden string).
+        /// administrator, as the sign-in dialog sets the current user.
         /// </summary>
         private void LoggedOn(Action<HubServer, IQuickLinkClientCommunicationsManager> test)
         {

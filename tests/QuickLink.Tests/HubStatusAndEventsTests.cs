@@ -44,16 +44,7 @@ namespace QuickLink.Tests
             LoggedOn(output, (hub, client) =>
             {
                 var status = CreationFactory.Factory.Get<HubStatusUserControl>();
-                try
-                {
-                    // The product filter's tip takes its title from the hidden string table, which
-                    // reads empty, so SuperTip refuses it (HubStatusUserControl.cs:304) once the
-                    // grids are bound.
-                    status.Initialize();
-                }
-                catch (ArgumentNullException)
-                {
-                }
+                status.Initialize();
 
                 // 254/113: the hub's agents; 254/114: this studio's seat, its listener, the counts.
                 Assert.Equal(HubServer.HubAgents().Values.Count(), Table(status, "Agents").Rows.Count);

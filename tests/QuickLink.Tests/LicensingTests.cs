@@ -404,8 +404,7 @@ namespace QuickLink.Tests
             }
 
             /// <summary>
-            /// Behind the sign-in (blocked by a hidden string): the current user with one role on
-            /// every product.
+            /// The current user, as the sign-in sets it, with one role on every product.
             /// </summary>
             public void SignIn(string role)
             {

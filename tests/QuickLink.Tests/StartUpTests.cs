@@ -3,11 +3,15 @@ using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using Brimeto.QuickLink.Client.Ux;
+using Brimeto.QuickLink.HubStandIn;
+using DorsaVo.Common.Interface;
+using DorsaVo.Common.Services;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using DevExpress.XtraEditors;
 using DorsaVo.Common.Ux;
 using Xunit;
+using Xunit.Abstractions;
 
 namespace QuickLink.Tests
 {
@@ -18,6 +22,13 @@ namespace QuickLink.Tests
     [Collection("CreationFactory")]
     public class StartUpTests
     {
+        private readonly ITestOutputHelper output;
+
+        public StartUpTests(ITestOutputHelper output)
+        {
+            this.output = output;
+        }
+
         private static T Field<T>(Control form, string name) where T : Control
         {
             Control[] found = form.Controls.Find(name, true);
@@ -84,6 +95,75 @@ namespace QuickLink.Tests
             Assert.Equal("ann", user);
             Assert.Equal("secret", password);
             Assert.NotEqual('\0', passwordChar);
+        }
+
+        [Fact]
+        public void SignInRefusesAWrongPasswordAndSetsTheCurrentUserForTheRightOne()
+        {
+            ProgramStartUp.Start();
+            string dataDirectory = StudioOnHub.NewDataDirectory();
+            var client = StudioOnHub.Client();
+            ICurrentUser currentUser = CreationFactory.Factory.GetInterfacedInstance<ICurrentUser>();
+            currentUser.LoginName = null;
+            bool stillOpenAfterWrongPassword = false;
+            string loginAfterWrongPassword = "unset";
+            Exception failure = null;
+            try
+            {
+                using (var hub = new HubServer(dataDirectory, output.WriteLine))
+                using (var boxes = new MessagesTests.MessageBoxWatcher())
+                {
+                    hub.Start(0);
+                    StudioOnHub.Listen(client, condition => { for (int i = 0; i < 100 && !condition(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); } return condition(); });
+
+                    // The person at the dialog: a wrong password first, then the right one.
+                    var person = new Timer { Interval = 100 };
+                    person.Tick += delegate
+                    {
+                        QuickLinkLogonForm form = Application.OpenForms.OfType<QuickLinkLogonForm>().FirstOrDefault();
+                        if (form == null || !form.Visible)
+                        {
+                            return;
+                        }
+
+                        person.Stop();
+                        try
+                        {
+                            Field<TextEdit>(form, "ipAddressText").Text = "127.0.0.1";
+                            Field<SpinEdit>(form, "ipPortSpin").Text = hub.Port.ToString();
+                            Field<TextEdit>(form, "userNameTextEdit").Text = "admin";
+                            Field<TextEdit>(form, "userPasswordTextEdit").Text = "wrong";
+                            Field<SimpleButton>(form, "okButton").PerformClick();
+                            stillOpenAfterWrongPassword = form.Visible && boxes.Texts.Count == 1;
+                            loginAfterWrongPassword = currentUser.LoginName;
+
+                            Field<TextEdit>(form, "userPasswordTextEdit").Text = "admin";
+                            Field<SimpleButton>(form, "okButton").PerformClick();
+                        }
+                        catch (Exception e)
+                        {
+                            failure = e;
+                            form.Close();
+                        }
+                    };
+                    person.Start();
+
+                    bool signedIn = QuickLinkLogonForm.ShowLogonForm(false, new UnitOfWork(new SimpleDataLayer(new InMemoryDataStore(AutoCreateOption.DatabaseAndSchema))));
+                    person.Dispose();
+
+                    Assert.Null(failure);
+                    Assert.True(stillOpenAfterWrongPassword);
+                    Assert.Null(loginAfterWrongPassword);
+                    Assert.True(signedIn);
+                    Assert.Equal("admin", currentUser.LoginName);
+                    Assert.Single(boxes.Texts);
+                }
+            }
+            finally
+            {
+                StudioOnHub.Disconnect(client);
+                System.IO.Directory.Delete(dataDirectory, true);
+            }
         }
     }
 }
