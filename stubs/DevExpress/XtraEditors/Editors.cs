@@ -417,6 +417,13 @@ namespace DevExpress.XtraEditors
                 if (IsUpdatingInner) return;
                 SetEditValue(numeric.Value, false);
             };
+            // A typed number is the value at once (Mono's NumericUpDown keeps it as text until it validates).
+            numeric.TextChanged += delegate
+            {
+                decimal typed;
+                if (IsUpdatingInner || !decimal.TryParse(numeric.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out typed)) return;
+                if (typed >= numeric.Minimum && typed <= numeric.Maximum) SetEditValue(typed, false);
+            };
             return numeric;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in additions (H9) for DevExpress members that DorsaVo.Common.Ux calls and the stand-in lacked: the Xpo SQLite provider factory.
+// Stand-in for the DevExpress Xpo SQLite provider factory, as DorsaVo.Common.Ux calls it: the open-file dialog filter of its database files.
 namespace DevExpress.Xpo.DB
 {
     /// <summary>
