@@ -55,7 +55,12 @@ namespace QuickLink.Tests
                     Type(screen, QuickLinkDatabaseConstants.EmployeeTableLastName, "Smith");
                     Type(screen, QuickLinkDatabaseConstants.EmployeeTableLoginName, "jsmith");
                     Type(screen, "Password", "secret1");
-                    ((CheckEdit)Find(screen, "Global_QuickLink Administrator_CheckEdit")).Checked = true;
+
+                    // The role's check box shows whole on its tab, the tabs below the employee's details; tick it there.
+                    var roleBox = (CheckEdit)Find(screen, "Global_QuickLink Administrator_CheckEdit");
+                    Assert.True(Find(screen, "productsTabPage").Top >= Details(screen).DataLayoutControl.Bottom);
+                    Assert.True(roleBox.Height > 0 && ShownWhole(roleBox), roleBox.Bounds + " in " + roleBox.Parent.ClientSize);
+                    roleBox.Checked = true;
                     Click(screen, "saveButton");
 
                     // The hub keeps the employee as the sign-in reads it (254/120), with the password
@@ -185,6 +190,20 @@ namespace QuickLink.Tests
             }
 
             return null;
+        }
+
+        /// <summary>True when the control and all its parents are visible, each inside its parent's client area.</summary>
+        private static bool ShownWhole(Control control)
+        {
+            for (; control.Parent != null; control = control.Parent)
+            {
+                if (!control.Visible || !control.Parent.ClientRectangle.Contains(control.Bounds))
+                {
+                    return false;
+                }
+            }
+
+            return true;
         }
 
         /// <summary>The hub's employees, as the sign-in reads them (QuickLinkLogon, 254/120).</summary>

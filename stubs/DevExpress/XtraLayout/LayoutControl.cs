@@ -205,21 +205,24 @@ namespace DevExpress.XtraLayout
                 stretchItem = null;
                 stretchCandidate = null;
                 int height = ArrangeGroup(root, origin.X + indentX, origin.Y + indentY, width, true) + indentY + indentBottom;
-                if (height > ClientSize.Height && (!VerticalScroll.Visible || ScrollBarOverlaysClient) && width > SystemInformation.VerticalScrollBarWidth)
+                naturalHeight = height;
+                int spare = ClientSize.Height - height;
+                // The spare height goes to the tallest control that can grow (a grid, list, tree or user control), as the real layout would;
+                // a missing height is given up by it as far as it holds a layout whose own items need less.
+                if (stretchCandidate != null && spare < 0) spare = -Math.Min(-spare, Math.Max(0, stretchCandidate.LaidOut.Height - ShrinkFloor(stretchCandidate)));
+                if (spare != 0 && stretchCandidate != null)
                 {
-                    // The vertical scroll bar is (about to be) shown over the right edge: leave room for it.
-                    width -= SystemInformation.VerticalScrollBarWidth;
+                    stretchItem = stretchCandidate;
+                    stretchExtra = spare;
                     captions.Clear();
                     frames.Clear();
                     tabs.Clear();
                     height = ArrangeGroup(root, origin.X + indentX, origin.Y + indentY, width, true) + indentY + indentBottom;
                 }
-                int spare = ClientSize.Height - height;
-                if (spare > 0 && stretchCandidate != null)
+                if (height > ClientSize.Height && (!VerticalScroll.Visible || ScrollBarOverlaysClient) && width > SystemInformation.VerticalScrollBarWidth)
                 {
-                    // The spare height goes to the tallest control that can grow (a grid, list, tree or user control), as the real layout would.
-                    stretchItem = stretchCandidate;
-                    stretchExtra = spare;
+                    // The vertical scroll bar is (about to be) shown over the right edge: leave room for it.
+                    width -= SystemInformation.VerticalScrollBarWidth;
                     captions.Clear();
                     frames.Clear();
                     tabs.Clear();
@@ -236,6 +239,29 @@ namespace DevExpress.XtraLayout
                 layoutDepth--;
             }
             Invalidate();
+            int report = ClientSize.Height < naturalHeight ? -naturalHeight : naturalHeight;
+            if (report != reportedHeight)
+            {
+                // The items of this layout need another height, or no longer fit (a tab control's header is only known once it is shown):
+                // the layout holding it (as an item's control, or filling a page of a tab control that is one) sizes that item again.
+                reportedHeight = report;
+                Control item = Dock == DockStyle.Fill && Parent is TabPage && Parent.Parent is TabControl ? Parent.Parent : this;
+                LayoutControl outer = item.Parent as LayoutControl;
+                if (outer != null) outer.InnerHeightChanged();
+            }
+        }
+
+        /// <summary>A layout in one of this layout's items needs another height: lays out again (after the pass under way).</summary>
+        private void InnerHeightChanged()
+        {
+            if (layoutDepth == 0) RequestLayout();
+            else if (IsHandleCreated && !relayoutQueued)
+            {
+                version++;
+                relayoutQueued = true;
+                BeginInvoke(new MethodInvoker(() => { relayoutQueued = false; RequestLayout(); }));
+            }
+            else version++;
         }
 
         /// <summary>Lays out the items of a group inside the given content area; returns the content height.</summary>
@@ -330,7 +356,7 @@ namespace DevExpress.XtraLayout
         private int version;
         private static readonly bool ScrollBarOverlaysClient = Type.GetType("Mono.Runtime") != null;
         private bool relayoutQueued;
-        private int stretchExtra;
+        private int stretchExtra, naturalHeight, reportedHeight;
 
         /// <summary>True for an item whose control can usefully grow taller (not a one-line editor, button or label, not size-capped).</summary>
         private static bool CanStretch(LayoutControlItem item)
@@ -340,6 +366,31 @@ namespace DevExpress.XtraLayout
             Control control = item.Control;
             if (control is DevExpress.XtraEditors.BaseEdit) return control is DevExpress.XtraEditors.MemoEdit || control is DevExpress.XtraEditors.PictureEdit;
             return !(control is ButtonBase || control is Label || control is DevExpress.XtraEditors.LabelControl || control is DevExpress.XtraEditors.SimpleButton || control is TextBoxBase || control is ComboBox);
+        }
+
+        /// <summary>
+        /// The height a control needs to show all the items of the layouts in it: a layout control its items' height, a tab control
+        /// its tabs and the tallest layout filling one of its pages (as the real controls report their minimum size); 0 for any other.
+        /// </summary>
+        private static int NeededHeight(Control control)
+        {
+            LayoutControl layout = control as LayoutControl;
+            if (layout != null) return layout.naturalHeight;
+            TabControl tab = control as TabControl;
+            if (tab == null || tab.Height <= 0) return 0;
+            int pages = 0;
+            foreach (TabPage page in tab.TabPages)
+                foreach (Control child in page.Controls)
+                    if (child.Dock == DockStyle.Fill && child is LayoutControl) pages = Math.Max(pages, NeededHeight(child) + page.Padding.Vertical);
+            return pages > 0 ? pages + Math.Max(0, tab.Height - tab.DisplayRectangle.Height) : 0;
+        }
+
+        /// <summary>The least height a stretched item gives up to: what the layout in it needs; all its height for any other control.</summary>
+        private static int ShrinkFloor(BaseLayoutItem item)
+        {
+            LayoutControlItem controlItem = (LayoutControlItem)item;
+            int needed = NeededHeight(controlItem.Control);
+            return needed > 0 ? Math.Max(needed + item.Padding.Height, item.MinSize.Height) : item.LaidOut.Height;
         }
 
         /// <summary>
@@ -365,6 +416,9 @@ namespace DevExpress.XtraLayout
         private static int ItemHeight(BaseLayoutItem item)
         {
             int height = item.hasDesignSize && item.DesignRect.Height > 0 ? item.DesignRect.Height : item.PreferredHeight();
+            // An item is never lower than the layouts in its control need (as the real layout keeps the control's minimum size).
+            LayoutControlItem controlItem = item as LayoutControlItem;
+            if (controlItem != null && controlItem.Control != null) height = Math.Max(height, NeededHeight(controlItem.Control) + item.Padding.Height);
             if (item.MaxSize.Height > 0) height = Math.Min(height, item.MaxSize.Height);
             return height;
         }
