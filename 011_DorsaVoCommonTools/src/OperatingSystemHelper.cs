@@ -62,8 +62,18 @@ namespace DorsaVo.Common.Tools
         public static bool IsRunningAsLocalAdmin()
         {
             WindowsIdentity wi = WindowsIdentity.GetCurrent();
+            IdentityReferenceCollection groups;
+            try
+            {
+                groups = wi.Groups;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no token groups; its principal answers the Administrators role from the user's groups.
+                return new WindowsPrincipal(wi).IsInRole(WindowsBuiltInRole.Administrator);
+            }
 
-            foreach (IdentityReference igroup in wi.Groups)
+            foreach (IdentityReference igroup in groups)
             {
                 if (!igroup.IsValidTargetType(typeof(SecurityIdentifier)))
                 {

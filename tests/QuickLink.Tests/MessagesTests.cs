@@ -45,6 +45,28 @@ namespace QuickLink.Tests
             ProgramDomain.Run(TechSupportRequestJob);
         }
 
+        [Fact]
+        public void CrashReportOfTheExceptionDialogReachesTheHub()
+        {
+            // The report takes its product version from the entry assembly, as the tech support request does.
+            ProgramDomain.Run(CrashReportJob);
+        }
+
+        private static void CrashReportJob()
+        {
+            // What the exception dialog's Continue sends (QuickLinkExceptionHandlerUx.SendException).
+            using (var session = new HubSession(null))
+            {
+                Brimeto.QuickLink.Core.ExceptionHandler.ExceptionHandlerHelper.SendException(new InvalidOperationException("The grid lost its rows."), null,
+                    "log lines", "details", "ann@example.com", "Ann Tester", string.Empty, "It happened on the start page.");
+
+                session.WaitFor(() => File.Exists(session.Hub.StatePath) && HubState.Load(session.Hub.StatePath).BugReports.Count == 1);
+                StoredBugReport report = HubState.Load(session.Hub.StatePath).BugReports.Single();
+                Assert.Equal("It happened on the start page.", report.Message);
+                Assert.Equal("log lines", report.TechnicalDetails);
+            }
+        }
+
         private static void TechSupportRequestJob()
         {
             using (var session = new HubSession(null))

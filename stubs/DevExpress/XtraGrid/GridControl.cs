@@ -244,6 +244,9 @@ namespace DevExpress.XtraGrid
         private IList ResolveList()
         {
             if (dataSource == null) return null;
+            // A set of tables shows nothing until DataMember picks one (callers set it next).
+            IListSource source = dataSource as IListSource;
+            if (source != null && source.ContainsListCollection && string.IsNullOrEmpty(DataMember)) return null;
             object list;
             try { list = ListBindingHelper.GetList(dataSource, DataMember); }
             catch (ArgumentException) { list = ListBindingHelper.GetList(dataSource); }

@@ -447,6 +447,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 foreach (PropertyDescriptor property in properties)
                 {
                     if (!property.IsBrowsable) continue;
+                    // A relation to child rows is a detail level, not a column.
+                    if (typeof(IBindingList).IsAssignableFrom(property.PropertyType)) continue;
                     if (!typed && property.ComponentType != null && (property.ComponentType.Namespace ?? string.Empty).StartsWith("DevExpress")) continue;
                     Columns.AddField(property.Name);
                 }

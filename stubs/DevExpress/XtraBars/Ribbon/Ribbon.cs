@@ -395,6 +395,8 @@ namespace DevExpress.XtraBars.Ribbon
             ItemLinks.Changed += delegate { ItemLinks.Render(strip.Items, BarItemRenderMode.StatusBar); };
             strip.Dock = DockStyle.Fill;
             strip.SizingGrip = false;
+            // Status bar items show their super tips, as the ribbon's own items do.
+            strip.ShowItemToolTips = true;
             Controls.Add(strip);
             Dock = DockStyle.Bottom;
             Height = 24;
