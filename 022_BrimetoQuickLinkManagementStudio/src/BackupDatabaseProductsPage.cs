@@ -1,6 +1,7 @@
 // Stands in for the missing base page of the backup and restore pages: a tab per product, the product's backup jobs from the hub, and a details control per tab.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -16,7 +17,7 @@ using Brimeto.QuickLink.Messages.BackupAndRestore;
 namespace Brimeto.QuickLink.Management.StudioUx
 {
     /// <summary>
-    /// Base of the backup and restore pages. Each product that uses QuickLink gets a tab; the
+    /// Base of the backup and restore pages. Each product that uses QuickLink or has backup jobs gets a tab; the
     /// selected tab shows the product's backup jobs in the list box on the left and the page's
     /// details control for the selected job on the right. The toolbar above the tabs holds the
     /// buttons the page adds in InitializeButtons.
@@ -97,14 +98,20 @@ namespace Brimeto.QuickLink.Management.StudioUx
             productTabControl.BeginUpdate();
             try
             {
+                var tabProducts = new List<Product>();
                 QuickLinkProductList products = clientCommunications.GetProductListWhichUseQuickLink();
                 if (products != null)
                 {
-                    foreach (QuickLinkProduct product in products)
-                    {
-                        XtraTabPage tabPage = productTabControl.TabPages.Add(DorsaVoProductHelper.FullName(product.Product));
-                        tabPage.Tag = product.Product;
-                    }
+                    tabProducts.AddRange(products.Select(product => product.Product));
+                }
+
+                // A product whose backup jobs the hub keeps gets a tab too (the add dialog backs up DataLink).
+                GetListofBackupNamesForProduct(Product.All);
+                tabProducts.AddRange(currentBackupItemsForProduct.Select(item => item.Product).Distinct().Where(product => !tabProducts.Contains(product)));
+                foreach (Product product in tabProducts)
+                {
+                    XtraTabPage tabPage = productTabControl.TabPages.Add(DorsaVoProductHelper.FullName(product));
+                    tabPage.Tag = product;
                 }
             }
             finally

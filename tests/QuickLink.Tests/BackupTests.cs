@@ -46,14 +46,14 @@ namespace QuickLink.Tests
                 string source = Path.Combine(dataDirectory, "Drawings");
                 Directory.CreateDirectory(source);
                 File.WriteAllText(Path.Combine(source, "plan.txt"), "plan");
-                // A product registers its backup job with the hub (151/102).
-                var registered = new BackupInformationPayload { BackupName = "Drawings", Product = Product.AutoBidMechanical, Source = source, DestinationPath = Path.Combine(dataDirectory, "Old"), ScheduledTime = "23:30" };
+                // A backup job of the product the add dialog backs up is registered with the hub (151/102); the pages give it a tab.
+                var registered = new BackupInformationPayload { BackupName = "Drawings", Product = Product.DataLink, Source = source, DestinationPath = Path.Combine(dataDirectory, "Old"), ScheduledTime = "23:30" };
                 string response;
                 Assert.True(client.SendMessage(new QuickLinkMessage<BackupInformationPayload>(registered, 102, 151, MustRespondType.Yes, new MessageVector(MessageVectorEnum.Local)), out response));
 
                 // Setup Backup Database lists it (151/101) and shows it in its details.
                 var setupPage = OpenPage<SetupBackupDatabasePage>(mainForm);
-                ShowTab(setupPage, Product.AutoBidMechanical);
+                ShowTab(setupPage, Product.DataLink);
                 var details = Descendant<SetupBackupDatabaseUserControl>(setupPage);
                 var jobList = Field<ListBoxControl>(setupPage, "listBox");
                 Assert.Equal("Drawings", ((BackupItem)jobList.SelectedItem).BackupName);
@@ -77,7 +77,7 @@ namespace QuickLink.Tests
                 // The hub runs the job; the backup log page shows the run with its result (151/104).
                 hub.RunBackup(job, "Schedule", true);
                 var logPage = OpenPage<RestoreDatabasePage>(mainForm);
-                ShowTab(logPage, Product.AutoBidMechanical);
+                ShowTab(logPage, Product.DataLink);
                 var logs = Descendant<RestoreDatabaseLogUserControl>(logPage);
                 IBackupLog log = ((IList<object>)logs.GridDataSource).Cast<IBackupLog>().Single();
                 Assert.True(log.Succeeded);
@@ -85,7 +85,7 @@ namespace QuickLink.Tests
 
                 // Back on Setup Backup Database, the job is deleted after a Yes (151/108): the hub drops it and its log.
                 setupPage = OpenPage<SetupBackupDatabasePage>(mainForm);
-                ShowTab(setupPage, Product.AutoBidMechanical);
+                ShowTab(setupPage, Product.DataLink);
                 jobList = Field<ListBoxControl>(setupPage, "listBox");
                 AnswerWhenShown(form => form.GetType().Name == "MessageBoxForm", form => form.DialogResult = DialogResult.Yes);
                 Field<BarButtonItem>(setupPage, "deleteBarButton").PerformClick();
