@@ -1,6 +1,7 @@
 namespace Brimeto.QuickLink.Client
 {
     using System;
+using System.Linq;
     using System.Threading;
 
     using Brimeto.QuickLink.Core;
@@ -194,8 +195,9 @@ namespace Brimeto.QuickLink.Client
             // get the name of the process that runs the Entry Assembly without extension
             var processName = Path.GetFileNameWithoutExtension(entryAssembly.Location);
 
-            // kill any process which uses this Entry Assembly
-            var allProcesses = Process.GetProcessesByName(processName);
+            // kill any process which uses this Entry Assembly; under Mono other processes go by the
+            // runtime's name, so none is found by the assembly's and this one closes alone.
+            var allProcesses = Process.GetProcessesByName(processName).DefaultIfEmpty(Process.GetCurrentProcess());
             // CloseMainWindow returns false when the process has no main window or the close
             // message could not be posted, and then the process is killed outright.
             foreach (var oneProcess in allProcesses)
