@@ -254,14 +254,18 @@ namespace DevExpress.XtraLayout
         /// <summary>A layout in one of this layout's items needs another height: lays out again (after the pass under way).</summary>
         private void InnerHeightChanged()
         {
-            if (layoutDepth == 0) RequestLayout();
-            else if (IsHandleCreated && !relayoutQueued)
+            if (layoutDepth == 0)
             {
-                version++;
+                RequestLayout();
+                return;
+            }
+
+            version++;
+            if (IsHandleCreated && !relayoutQueued)
+            {
                 relayoutQueued = true;
                 BeginInvoke(new MethodInvoker(() => { relayoutQueued = false; RequestLayout(); }));
             }
-            else version++;
         }
 
         /// <summary>Lays out the items of a group inside the given content area; returns the content height.</summary>
