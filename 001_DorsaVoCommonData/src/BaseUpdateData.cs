@@ -73,16 +73,15 @@ namespace DorsaVo.Common.Data
         }
 
         /// <summary>
-        /// Returns true without opening an event when the database is up to date or older than the
-        /// application expects in that direction; only other statuses run the pre-login steps.
+        /// Returns true without opening an event when the database is up to date; only other
+        /// statuses run the pre-login steps.
         /// </summary>
         public bool UpdatePreLogin(string connectionString)
         {
             DataSchemaVersionStatus dataSchemaStatus =
                 DataAccess.Singleton.PersistenceLayer().GetDataSchemaVersionStatus();
 
-            if (dataSchemaStatus == DataSchemaVersionStatus.UpToDate
-                || dataSchemaStatus == DataSchemaVersionStatus.ApplicationNewerThanDatabaseSchema)
+            if (dataSchemaStatus == DataSchemaVersionStatus.UpToDate)
             {
                 return true;
             }
@@ -131,8 +130,7 @@ namespace DorsaVo.Common.Data
             DataSchemaVersionStatus dataSchemaStatus =
                 DataAccess.Singleton.PersistenceLayer().GetDataSchemaVersionStatus();
 
-            if (dataSchemaStatus == DataSchemaVersionStatus.UpToDate
-                || dataSchemaStatus == DataSchemaVersionStatus.ApplicationNewerThanDatabaseSchema)
+            if (dataSchemaStatus == DataSchemaVersionStatus.UpToDate)
             {
                 return true;
             }
@@ -263,9 +261,8 @@ namespace DorsaVo.Common.Data
         {
             bool success = true;
 
-            // Unlike RunAllUpdates, this loop has no success check, so later versions still run
-            // after a failure and only the last step's result is returned.
-            for (int version = fromVersionId + 1; version <= toVersionId; ++version)
+            // Like RunAllUpdates, this loop stops after the first failing step.
+            for (int version = fromVersionId + 1; success && version <= toVersionId; ++version)
             {
                 this.AddEventItem(this.Localization.Get<string>("SchemaUpdating_Database",
                     typeof(DatabaseEventBase)),
