@@ -274,7 +274,7 @@ namespace DorsaVo.Common.Data
                 string displayEndTime = DateTimeHelper.DisplayStringLocal(this.EndTime);
                 string displayElapsedTime = TimeSpanHelper.TimeSpanDisplay(this.ElapsedTime, this.Localization);
 
-                return string.Format("StartEndDurationKey",
+                return string.Format(Localization.Get<string>("StartEndDurationKey", typeof(DatabaseEventBase)),
                     displayBeginTime, displayEndTime, displayElapsedTime);
             }
         }
@@ -287,8 +287,9 @@ namespace DorsaVo.Common.Data
             {
                 if (this.EventType == DatabaseEventType.Update)
                 {
-                    return string.Format("EventTypeUpdateKey",
-                        this.BeginVersion, this.EndVersion);
+                    return string.Format(Localization.Get<string>("EventTypeUpdateKey", typeof(DatabaseEventBase)),
+                        this.DisplayEventType, this.BeginVersion, this.EndVersion,
+                        DateTimeHelper.DisplayStringLocal(this.BeginTime));
                 }
 
                 if (string.IsNullOrEmpty(this.EndVersion))
