@@ -147,14 +147,14 @@ namespace DorsaVo.Common.Data
                 catch (Exception e)
                 {
                     logger.LogException("DataAccessError.UnitsConversionSchemaUpdate", e, LoggerLevel.CriticalError);
+                    returnValue = false;
                 }
 
                 // Report and log progress
                 DatabaseEventItemLevel level = DatabaseEventItemLevel.Information;
                 string message = Strings.DatabaseEventTypeExecutionSuccess;
-                // The index reaches totalParts only when every type ran, so a smaller index means
-                // a type threw and typeName names the failing one.
-                if (index < totalParts)
+                // returnValue is false only when a type threw, and typeName names the failing one.
+                if (!returnValue)
                 {
                     returnValue = false;
                     message = string.Format(Strings.SystemOfMeasurement_Failed_Message_Pattern, index, typeName);
@@ -168,9 +168,9 @@ namespace DorsaVo.Common.Data
                     // Send the progress bar to maximum position
                     FireProgressEvent(null, null, totalParts, 0, 0);
 
-                    // The system of measurement changes only after every type converted; a partial
-                    // run leaves the stored system untouched.
-                    returnValue = ChangeSystemOfMeasurement();
+                    // The system of measurement changes only after every type converted and not when
+                    // just testing; a partial run leaves the stored system untouched.
+                    returnValue = JustTesting || ChangeSystemOfMeasurement();
                 }
 
                 bool flag = databaseEventManager.AddEventItem(message, level, string.Format(Strings.SystemOfMeasurement_Converted_Message_Pattern, totalValuesConverted));
@@ -349,9 +349,9 @@ namespace DorsaVo.Common.Data
 
         private bool IsMeasurementConvertable(PropertyInfo property)
         {
-            // Assumes every numeric persistent property carries MeasurementConversionAttribute; it
-            // is dereferenced without a null check.
-            return GetMeasurementConversionAttribute(property).CanConvert;
+            // A property without MeasurementConversionAttribute is not convertible.
+            MeasurementConversionAttribute attribute = GetMeasurementConversionAttribute(property);
+            return attribute != null && attribute.CanConvert;
         }
 
         private bool PropertyIsPersistent(PropertyInfo property)
