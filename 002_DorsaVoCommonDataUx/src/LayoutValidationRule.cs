@@ -83,6 +83,12 @@ namespace DorsaVo.Common.Data.Ux
 				stringValue = value.ToString().Trim();
 			}
 
+			if (!allowBlank && stringValue.Length == 0)
+			{
+				this.ErrorType = ErrorType.Critical;
+				return false;
+			}
+
 			string invalidCharactersMessage;
 			// The helper fills the message listing the offending characters; it becomes the error
 			// text only on failure.
