@@ -147,6 +147,8 @@ namespace DorsaVo.Common.Interface
             topicName = topicName.ToUpper();
             EventBrokerEventInfo rc;
             EventBrokerEventInfo eventInfo = null;
+            lock (Events.Dictionary)
+            {
             if(!Events.Dictionary.TryGetValue(topicName, out eventInfo))
             {
 
@@ -163,6 +165,7 @@ namespace DorsaVo.Common.Interface
             else
             {
                 rc = eventInfo;
+            }
             }
 
             return rc;
