@@ -668,7 +668,7 @@ namespace DorsaVo.Common.Interface
 
         /// <summary>
         /// Builds folder\company\abbreviation, e.g. "...\Brimeto\PD3D\" when the trailing
-        /// delimiter is included. Combining with the separator string appends the trailing
+        /// delimiter is included. Appending the separator character adds the trailing
         /// delimiter.
         /// </summary>
         public static string Path(Product product, string folder, bool includeTrailingPathDelimiter)
@@ -677,7 +677,7 @@ namespace DorsaVo.Common.Interface
 
             if (includeTrailingPathDelimiter)
             {
-                productPath = System.IO.Path.Combine(productPath, System.IO.Path.DirectorySeparatorChar.ToString());
+                productPath = productPath + System.IO.Path.DirectorySeparatorChar.ToString();
             }
 
             return productPath.Trim();

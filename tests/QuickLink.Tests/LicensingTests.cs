@@ -173,6 +173,8 @@ namespace QuickLink.Tests
                 var client = CreationFactory.Factory.GetInterfacedInstance<IQuickLinkClientCommunicationsManager>();
                 Assert.NotNull(client.GetProductListWhichUseQuickLink());
                 Assert.True(File.Exists(client.ProductsWhichUseQuickLinkFileName));
+                // In the product's folder under the common application data.
+                Assert.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar, client.ProductsWhichUseQuickLinkFileName);
 
                 RefreshLicensedProductsUxButton.RefreshProducts(null);
 
