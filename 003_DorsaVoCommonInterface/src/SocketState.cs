@@ -63,6 +63,8 @@ namespace DorsaVo.Common.Interface
         public void Close()
         {
             Clear();
+            NetworkStream.Dispose();
+            Dispose();
         }
 
         public void Dispose()
