@@ -59,7 +59,7 @@ namespace DorsaVo.Common.Services
 
         protected virtual string GetAssemblyFileName(string path, string assemblyName)
         {
-            return Path.Combine(path, string.Format("%Σ%.dll", assemblyName));
+            return Path.Combine(path, string.Format("{0}.dll", assemblyName));
         }
 
         private string GetAssemblyNameFromFullName(string fullName)

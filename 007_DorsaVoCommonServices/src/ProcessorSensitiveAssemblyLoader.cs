@@ -40,7 +40,7 @@ namespace DorsaVo.Common.Services
         protected override string GetAssemblyFileName(string path, string assemblyName)
         {
             // The subfolder sits between the search path and the file name.
-            return DorsaVo.Common.Interface.PathHelper.CombinePaths(path, processorSensitiveFolderName, string.Format("%Σ%.dll", assemblyName));
+            return DorsaVo.Common.Interface.PathHelper.CombinePaths(path, processorSensitiveFolderName, string.Format("{0}.dll", assemblyName));
         }
     }
 }
