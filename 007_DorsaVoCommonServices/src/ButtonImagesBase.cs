@@ -562,7 +562,7 @@ namespace DorsaVo.Common.Services
 
         private static bool ApplyImageToSimpleButton(object control, Image mediumGlyph, Image glyph)
         {
-            var glyphProperty = control.GetType().GetProperty("ImageList");
+            var glyphProperty = control.GetType().GetProperty("Image");
             if (glyphProperty != null)
             {
                 var sizeProperty = control.GetType().GetProperty("ImageSize");
@@ -575,7 +575,7 @@ namespace DorsaVo.Common.Services
                     glyphProperty.SetValue(control, glyph, null);
                 }
 
-                // This returns true whenever ImageList exists, even if the control has no
+                // This returns true whenever Image exists, even if the control has no
                 // ImageSize property.
                 return true;
             }
@@ -584,7 +584,7 @@ namespace DorsaVo.Common.Services
 
         private bool ApplyImageToNavBarItem(object control, Image mediumGlyph, Image glyph)
         {
-            var imageProperty = control.GetType().GetProperty("ItemAppearance");
+            var imageProperty = control.GetType().GetProperty("SmallImage");
             var largeImageProperty = control.GetType().GetProperty("LargeImage");
             // Both properties must exist. If either is missing, nothing is set and false is
             // returned.
