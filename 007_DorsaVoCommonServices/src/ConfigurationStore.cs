@@ -279,7 +279,7 @@ namespace DorsaVo.Common.Services
 
     public bool CreateCategory(ConfigurationStoreType type, string categoryName, string description)
     {
-      return this.CreateCategory(type, this.DefaultStoreName, categoryName, description, true);
+      return this.CreateCategory(type, this.DefaultStoreName, categoryName, description, false);
     }
 
     public bool CreateCategory(ConfigurationStoreType type, string storeName, string categoryName, string description)
