@@ -380,12 +380,15 @@ namespace DorsaVo.Common.Services
 
 		private void Initialize()
 		{
-			if (!initialized)
+			lock (padlock)
 			{
-				// The flag is set before building, so a module that reaches the factory while it
-				// loads does not start a second build.
-				initialized = true;
-				BuildCompositionRoot();
+				if (!initialized)
+				{
+					// The flag is set before building, so a module that reaches the factory while it
+					// loads does not start a second build.
+					initialized = true;
+					BuildCompositionRoot();
+				}
 			}
 		}
 
