@@ -87,7 +87,7 @@ namespace DorsaVo.Common.Services
 			if (!successful) {
 				var exception = new InvalidOperationException(LastErrorMessage);
 				logger.LogException(exception.Message, exception);
-				throw exception;
+				return false;
 			}
 
 			return successful;
@@ -255,14 +255,17 @@ namespace DorsaVo.Common.Services
 			string scriptFileName;
 			var localFile = path;
 			SystemIOHelper.CreateDirectory(Path.GetDirectoryName(localFile));
-			using (FileStream fsocOutputStream = new FileStream(localFile, FileMode.Create)) {
-				var remoteFile = HttpHelper.CombinePaths(false, protocol, filename);
-				Stream scriptFile;
-				if (HttpHelper.GetFile(remoteFile, out scriptFile, out scriptFileName)) {
+			var remoteFile = HttpHelper.CombinePaths(false, protocol, filename);
+			Stream scriptFile;
+			if (HttpHelper.GetFile(remoteFile, out scriptFile, out scriptFileName)) {
+				using (FileStream fsocOutputStream = new FileStream(localFile, FileMode.Create)) {
 					StreamHelper.CopyStream(scriptFile, fsocOutputStream);
 					fsocOutputStream.Close();
 					successful = ProcessHelper.StartAndWaitForExit(localFile, CreationFactory.Factory.GetInterfacedInstance<ILocalization>());
 				}
+			}
+			else {
+				successful = false;
 			}
 
 			return successful;

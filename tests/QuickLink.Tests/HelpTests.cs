@@ -100,9 +100,9 @@ namespace QuickLink.Tests
                     var goToWebSite = MessagesTests.Field<DevExpress.XtraEditors.SimpleButton>(entries[0], "resourceButton");
 
                     // Go to web site: the script is fetched, then its page handed to the shell (which
-                    // has no opener here: the code's own error path throws to the global handler).
+                    // has no opener here: Execute returns false and its message is shown, nothing throws).
                     Exception launch = Record.Exception(() => goToWebSite.PerformClick());
-                    Assert.True(launch == null || launch is InvalidOperationException, Convert.ToString(launch));
+                    Assert.Null(launch);
                     lock (reported)
                     {
                         Assert.Contains(reported, line => line.EndsWith("GET /companywebsite.xml: 200"));
