@@ -80,13 +80,17 @@ namespace DorsaVo.Common.Services
             string isReadOnlyValue = GetInnerText(rootElement, "IsReadOnly", false.ToString());
             bool isReadOnly = Boolean.Parse(isReadOnlyValue);
 
-            // Authentication is applied to the instance only when an encrypted password is stored.
-            // Otherwise the user name, mode and read-only flag read here go unused.
+            // The stored password is decrypted when present; otherwise authentication is applied
+            // with an empty password.
             if (!string.IsNullOrEmpty(encyrptedPassword))
             {
                 string plainTextPassword = CryptographyHelper.DecryptViaMachineCredentials(keyName, encyrptedPassword, CryptographyStringEncode.ToBase64);
 
                 instance.SetAuthentication(loginAuthentication, sqlAuthenticationUserName, plainTextPassword, isReadOnly);
+            }
+            else
+            {
+                instance.SetAuthentication(loginAuthentication, sqlAuthenticationUserName, string.Empty, isReadOnly);
             }
         }
     }
