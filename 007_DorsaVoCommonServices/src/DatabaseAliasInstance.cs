@@ -175,9 +175,9 @@ namespace DorsaVo.Common.Services
 		/// <returns> Yes if should ask user to give password, false if not   </returns>
 		public bool NeedToGetDatabaseAuthenticationPassword ()
 		{
-			// Only the database kind and SaveSQLPassword decide this; UseAuthentication is not
-			// checked. Excel counts the same as Sql here.
-			return ( ( DatabaseType == DatabaseServerEnumeration.Sql || DatabaseType == DatabaseServerEnumeration.Excel ) && SaveSQLPassword == false );
+			// The database kind, UseAuthentication and SaveSQLPassword decide this. Excel counts
+			// the same as Sql here.
+			return ( ( DatabaseType == DatabaseServerEnumeration.Sql || DatabaseType == DatabaseServerEnumeration.Excel ) && UseAuthentication == LoginAuthentication.SqlServerAuthentication && SaveSQLPassword == false );
 		}
 		/// <summary>
 		/// Set up wether we are encrypting the password, changing login type, etc...
