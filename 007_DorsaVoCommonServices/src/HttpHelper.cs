@@ -23,6 +23,7 @@ namespace DorsaVo.Common.Services
                 var s = WebRequest.Create(GetStandardUri(uri)) as HttpWebRequest;
                 s.Timeout = 1000 * 10;
                 var response = s.GetResponse() as HttpWebResponse;
+                response.Close();
             }
             catch (Exception e)
             {
@@ -101,7 +102,7 @@ namespace DorsaVo.Common.Services
             var returnValue = default(string);
             if (uri.StartsWith("{Local}", StringComparison.InvariantCultureIgnoreCase))
             {
-                returnValue = uri.Substring(2, uri.Length - 2);
+                returnValue = uri.Substring("{Local}".Length, uri.Length - "{Local}".Length);
             }
             else if (uri.StartsWith("file://", StringComparison.InvariantCultureIgnoreCase))
             {
