@@ -96,8 +96,8 @@ namespace DorsaVo.Common.Services
 
         /// <summary>
         /// This returns HasInternetAccess rather than the probe result, so the force setting and
-        /// the no-access flag still win. Once false is stored, the next probe returns false without
-        /// a request, so the value stays false until that state entry changes. Without an IState it
+        /// the no-access flag still win. The stored value is reset before each probe, so a stored
+        /// false does not stop the next request. Without an IState it
         /// returns true and never probes.
         /// </summary>
         public static bool CheckInternetAccess()
@@ -105,6 +105,7 @@ namespace DorsaVo.Common.Services
             var state = CreationFactory.Factory.GetInterfacedInstance<IState>();
             if (state != null)
             {
+                state.SetState(stateInternetAccessControlString, true);
                 bool networkAccess = IsConnectedToTheInternet();
                 state.SetState(stateInternetAccessControlString, networkAccess);
                 return HasInternetAccess();

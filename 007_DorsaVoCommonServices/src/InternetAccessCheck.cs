@@ -75,6 +75,9 @@ namespace DorsaVo.Common.Services
 
         protected virtual bool CheckInternetAccess(string urlToCheck)
         {
+            // The stored value is reset before each probe, so a stored false does not stop the
+            // next request.
+            state.SetState(CommonStateNames.HasInternetAccess, true);
             return IPSocketHelperInternet.CanConnectToInternetUrl(urlToCheck);
         }
 
