@@ -202,7 +202,7 @@ namespace DorsaVo.Common.Services
                 precision = 0;
             var formatString = "##.##";
             if (!DorsaVo.Common.Tools.Math.AlmostEquals(System.Math.Round(value.Value, precision), System.Math.Round(value.Value, 0)))
-                formatString = String.Format("##.{0}", precision);
+                formatString = String.Format("##.{0}", new String('0', precision));
             var s = value.Value.ToString(formatString, System.Globalization.CultureInfo.CurrentCulture);
             return s;
         }
@@ -220,7 +220,7 @@ namespace DorsaVo.Common.Services
         private double StringToDouble(string value)
         {
             if (value.Contains("."))
-                return Convert.ToDouble(value.Trim());
+                return Convert.ToDouble(value.Trim(), System.Globalization.CultureInfo.InvariantCulture);
             double dimensionDouble;
             // Bad formats throw inside the call. This throw covers a zero denominator, e.g. "3/0".
             if (!FractionStringToDouble(value.Trim(), out dimensionDouble, true))
