@@ -8,8 +8,8 @@ namespace DorsaVo.Common.Services
 {
     /// <summary>
     /// Named values with optional expiry and an optional filler that refills a value when it is
-    /// null or expired. The dictionary has no locking of its own; only the Threaded methods lock,
-    /// per name.
+    /// null or expired. The dictionary is locked only while GetLock adds a placeholder; the Threaded
+    /// methods lock per name.
     /// </summary>
     public class State : IState
     {
@@ -43,10 +43,13 @@ namespace DorsaVo.Common.Services
         public object GetLock(string name)
         {
             StateItem s;
-            if (!states.TryGetValue(name, out s))
+            lock (states)
             {
-                s = new StateItem(name, null);
-                states.Add(name, s);
+                if (!states.TryGetValue(name, out s))
+                {
+                    s = new StateItem(name, null);
+                    states.Add(name, s);
+                }
             }
             return s.Lock;
         }
