@@ -126,10 +126,14 @@ namespace DorsaVo.Common.Services
                 }
 
                 // Types listed in DataLayerManagedDataTypes are scanned without the
-                // IsPersistentClass filter, and a type that also lives in a scanned assembly is
-                // scanned twice, so its records would collide with themselves.
+                // IsPersistentClass filter; a type already scanned from an assembly is skipped.
                 foreach (var type in DataLayerManagedDataTypes)
                 {
+                    if (DataLayerManagedDataAssemblies.Contains(type.Assembly) && IsPersistentClass(type))
+                    {
+                        continue;
+                    }
+
                     CheckAndFixUniqueIdsInType(type,
                                                session,
                                                nonUniqueIdItems,
@@ -1061,7 +1065,7 @@ namespace DorsaVo.Common.Services
 
                         // The repaired record is not added to uniqueIds, so its new Guid is not
                         // checked against records scanned later.
-                        FixUniqueID(item.ID, type);
+                        FixUniqueID(item.ID, type, session.DataLayer);
                     }
                     else
                     {
@@ -1116,8 +1120,8 @@ namespace DorsaVo.Common.Services
                         continue;
                     }
 
-                    // Dictionary.Add throws if a type appears both in a scanned assembly and in
-                    // DataLayerManagedDataTypes.
+                    // A type that appears both in a scanned assembly and in
+                    // DataLayerManagedDataTypes is added only once.
                     classRelationshipTree.Add(type,
                                               new List<DataClassRelationship>());
                 }
@@ -1125,7 +1129,7 @@ namespace DorsaVo.Common.Services
 
             foreach (var type in DataLayerManagedDataTypes)
             {
-                if (!IsPersistentClass(type))
+                if (!IsPersistentClass(type) || classRelationshipTree.ContainsKey(type))
                 {
                     continue;
                 }
@@ -1196,11 +1200,12 @@ namespace DorsaVo.Common.Services
         }
 
         private void FixUniqueID(int itemToFixID,
-                                 Type type)
+                                 Type type,
+                                 IDataLayer dataLayer)
         {
-            // This unit of work is built without a data layer argument, so it does not use the
-            // session or data layer that the scan in CheckAndFixUniqueIds is reading from.
-            using (var unitOfWork = new DevExpress.Xpo.UnitOfWork())
+            // This unit of work is built on the given data layer, so it writes to the same store
+            // that the scan in CheckAndFixUniqueIds is reading from.
+            using (var unitOfWork = new DevExpress.Xpo.UnitOfWork(dataLayer))
             {
                 var objectToChange = (IQPDataObject) unitOfWork.GetObjectByKey(type, itemToFixID);
                 objectToChange.UniqueID = Guid.NewGuid();

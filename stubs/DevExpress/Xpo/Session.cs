@@ -124,6 +124,11 @@ namespace DevExpress.Xpo
             get { return this.layer.Connection; }
         }
 
+        public IDataLayer DataLayer
+        {
+            get { return this.layer; }
+        }
+
         public XPDictionary Dictionary
         {
             get { return XPDictionary.Default; }
