@@ -96,7 +96,8 @@ namespace DorsaVo.Common.Services.Ux
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            state.SetState(stateName, fonts);
+            state.SetState(stateName, new List<string>(fonts));
+            fonts.Clear();
         }
 
         public void GetFonts(char characterMustExistInFont, string stateName)
