@@ -77,10 +77,10 @@ namespace DorsaVo.Common.SqlServer
             if (!string.IsNullOrEmpty(Name))
                 builder.AppendFormat(@" WITH NAME = N'{0}'", EscapeLiteral(Name));                
 
-            // Begins with a comma, so it continues a WITH clause. If Description is set while Name
-            // is empty, the statement has no WITH before it.
+            // Begins with a comma when it continues the WITH clause started by Name, otherwise
+            // it begins the WITH clause itself.
             if (!string.IsNullOrEmpty(Description))
-                builder.AppendFormat(@" , DESCRIPTION = N'{0}'", EscapeLiteral(Description));
+                builder.AppendFormat(@" {0} DESCRIPTION = N'{1}'", string.IsNullOrEmpty(Name) ? "WITH" : ",", EscapeLiteral(Description));
 
             return builder.ToString();
         }
