@@ -269,9 +269,9 @@ namespace DorsaVo.Common.SqlServer
             }
 
             // Only the drive is kept. For example, C:\Program Files\MSSQL\Data\master.mdf becomes
-            // C:\Backup, because the lazy (.*?) at the end of the pattern matches nothing and the
-            // file name is dropped by the replacement.
-            string result = Regex.Replace(masterDBFile, pattern, @"$1:\Backup", RegexOptions.IgnoreCase);
+            // C:\Backup, built from the drive captured by the first group; the rest of the path
+            // and the file name are dropped.
+            string result = match.Groups[1].Value + @":\Backup";
 
             return result;
         }
