@@ -104,7 +104,6 @@ namespace DorsaVo.Common.SqlServer {
 
 			var sql = new StringBuilder();
 			sql.AppendLine(string.Format("restore database {0} from disk = '{1}' with replace, nounload", QuoteIdentifier(this.DatabaseName), EscapeSqlLiteral(this.FileName)));
-			sql.Append(",");
 			this.restoreFiles = GetRestoreFiles(this.FileName);
 
 			if (this.restoreFiles != null && this.restoreFiles.Tables.Count > 0 && this.restoreFiles.Tables[0].Rows.Count > 0) {
