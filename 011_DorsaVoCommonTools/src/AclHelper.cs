@@ -31,19 +31,28 @@ namespace DorsaVo.Common.Tools
             return SetPathAcl(path, UsersRoleIdentity(), FileSystemRights.FullControl, out errorMessage);
         }
         /// <summary>
-        /// Unlike SetPathAcl, GetAccessControl is outside any try block, so a missing file or
-        /// denied read throws to the caller.
+        /// Like SetPathAcl, a missing file or denied read is reported through the return value
+        /// and errorMessage.
         /// </summary>
         public static bool SetFileAcl(string fileName, string identity, FileSystemRights rights, out string errorMessage)
         {
-            FileInfo info = new FileInfo(fileName);
-            FileSecurity acl = info.GetAccessControl();
-            bool retVal = SetAcl(acl, identity, rights, info.FullName, out errorMessage);
-            if (retVal)
+            errorMessage = string.Empty;
+            try
             {
-                retVal = PostAcl(info, acl, identity, out errorMessage);
+                FileInfo info = new FileInfo(fileName);
+                FileSecurity acl = info.GetAccessControl();
+                bool retVal = SetAcl(acl, identity, rights, info.FullName, out errorMessage);
+                if (retVal)
+                {
+                    retVal = PostAcl(info, acl, identity, out errorMessage);
+                }
+                return retVal;
             }
-            return retVal;
+            catch (Exception ex)
+            {
+                errorMessage = string.Format(@"Error to set acl to file: {0}; identity: {1}; error: '{2}'", fileName, identity, ExceptionHelper.GetText(ex));
+                return false;
+            }
         }
         public static bool SetPathAcl(string path, string identity, FileSystemRights rights, out string errorMessage)
         {
