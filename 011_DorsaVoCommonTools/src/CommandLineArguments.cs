@@ -528,11 +528,12 @@ namespace DorsaVo.Common.Tools
 		private void ParseArgumentsIntoDictionary()
 		{
 			// Looking for switches.
-			Regex regEx = new Regex( @"(^|\s)/\s*(?<name>[\?\w]+)(([ :=])(?<value>("".+?""|[^\s]+))?)?",
+			Regex regEx = new Regex( @"(^|\s)/\s*(?<name>[\?\w]+)(([:=])(?<value>("".+?""|[^\s]+))?|([ ])(?<value>("".+?""|[^\s/][^\s]*)))?",
 									 RegexOptions.Compiled | RegexOptions.CultureInvariant | RegexOptions.IgnorePatternWhitespace |
 									 RegexOptions.IgnoreCase );
 			// A switch begins with '/' at the start of the text or after whitespace, and its name
-			// is word characters or '?'. An optional value follows a space, ':' or '='. It is
+			// is word characters or '?'. An optional value follows ':' or '=', or a space when it does
+			// not start with '/'. It is
 			// either a double-quoted run, which keeps its quotes, or the next run of
 			// non-whitespace. Example: "/out:c:\temp /V" gives OUT = "c:\temp" and V = "".
 			MatchCollection matches = regEx.Matches( commandLine );
