@@ -166,20 +166,25 @@ namespace DorsaVo.Common.Tools
             if (fromType.IsEnum)
                 if (toType == typeof(int))
                 {
-                    // Unboxing to int only works for enums whose underlying type is int. Other
-                    // underlying types throw here.
-                    toValue = (int)fromValue;
-                    canConvert = true;
+                    // Converting through IConvertible handles any underlying type. Values that
+                    // do not fit in an int leave the default and report failure.
+                    try
+                    {
+                        toValue = System.Convert.ToInt32(fromValue);
+                        canConvert = true;
+                    }
+                    catch
+                    {
+                        toValue = ObjectHelper.GetDefaultValue(toType);
+                    }
                 }
 
             // int to enum
             if (fromType == typeof(int))
                 if (toType.IsEnum)
                 {
-                    // The parse result is overwritten on the next line, so this case always
-                    // reports success, even when toValue is left at the default.
+                    // The parse result decides whether this case reports success.
                     canConvert = EnumHelper.TryParse(toType, fromValue.ToString(), true, out toValue);
-                    canConvert = true;
                 }
 
             return canConvert;
