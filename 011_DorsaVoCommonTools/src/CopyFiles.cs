@@ -58,8 +58,8 @@ namespace DorsaVo.Common.Tools
             foreach (FileInfo file in files)
             {
                 // The relative path comes from cutting off the source prefix. It relies on every
-                // listed file's FullName starting with SourcePath exactly as spelled.
-                String subPath = file.FullName.Remove(0, SourcePath.Length);
+                // listed file's FullName starting with the full form of SourcePath.
+                String subPath = file.FullName.Remove(0, Path.GetFullPath(SourcePath).Length);
                 if (subPath.StartsWith(Path.DirectorySeparatorChar.ToString()))
                     subPath = subPath.Remove(0, 1);
 
