@@ -109,7 +109,7 @@ namespace DorsaVo.Common.Tools
 			foreach (DataColumnSpecialInstruction specialInstruction in this)
 			{
 				if (specialInstruction.Key != null) {
-					dataColumn.ExtendedProperties.Add (specialInstruction.Key, specialInstruction.Value);
+					dataColumn.ExtendedProperties[specialInstruction.Key] = specialInstruction.Value;
 				}
 			}
 		}
