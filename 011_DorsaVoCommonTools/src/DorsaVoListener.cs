@@ -88,13 +88,15 @@ namespace DorsaVo.Common.Tools
             EventBroker.Fire(this, EventBrokerAction.ListeningStartedStopped, new EventBrokerArgs(true));
 
             // Blocks the calling thread until StopListening sets CancelListening.
+            IAsyncResult asyncResult = null;
             while (!CancelListening)
             {
                 try
                 {
-                    // A new accept is begun on every pass, whether or not the previous one has
-                    // completed; with a wait of 1 ms, many may be pending at once.
-                    var asyncResult = listener.BeginAcceptTcpClient(ReceiveMessage, listener);
+                    // A new accept is begun only once the previous one has completed, so at most
+                    // one is pending at a time.
+                    if (asyncResult == null || asyncResult.IsCompleted)
+                        asyncResult = listener.BeginAcceptTcpClient(ReceiveMessage, listener);
                     var success = asyncResult.AsyncWaitHandle.WaitOne(waitTimeout);
                 }
                 catch (IOException ex)
@@ -197,8 +199,8 @@ namespace DorsaVo.Common.Tools
                         // get the remaining bytes.
                         var availableSize = socketState.ExpectedSize - socketState.TextByteCount;
 
-                        // if the remainder is larger than our buffer, just set it to the size of our buffer.
-                        if (availableSize > socketState.Buffer.Length)
+                        // if the size is not yet known or the remainder is larger than our buffer, just set it to the size of our buffer.
+                        if (availableSize <= 0 || availableSize > socketState.Buffer.Length)
                             availableSize = socketState.Buffer.Length;
 
                         // fill the buffer with the next packet.
