@@ -83,7 +83,7 @@ namespace DorsaVo.Common.Tools
             {
                 object temp;
                 var retVal = TryParse(typeof(T), value, ignoreCase, out temp);
-                enumValue = (T)temp;
+                enumValue = retVal ? (T)temp : default(T);
                 return retVal;
             }
 
