@@ -24,14 +24,13 @@ namespace DorsaVo.Common.Tools.Extensions.RegexExtensions
             {
                 var retVal = input;
                 var matchCollection = regex.Matches(retVal);
-                // The count comes from the original input. Matches are rerun on the rewritten text
-                // each pass, because indexes shift whenever the replacement length differs. For
+                // The matches come from the original input. They are replaced from last to first,
+                // because indexes shift whenever the replacement length differs. For
                 // example, replacing "1" with "100" in "a1 b2" moves the later group two
                 // characters right.
-                for (int i = 0; i < matchCollection.Count; i++)
+                for (int i = matchCollection.Count - 1; i >= 0; i--)
                 {
-                    var matches = regex.Matches(retVal);
-                    retVal = ReplaceNamedGroupValue(matches[i], retVal, groupName, replacement);
+                    retVal = ReplaceNamedGroupValue(matchCollection[i], retVal, groupName, replacement);
                 }
 
                 return retVal;
