@@ -28,11 +28,10 @@ namespace DorsaVo.Common.Tools
                 return null;
             }
 
-            using (var stream = new MemoryStream(byteArrayIn))
-            {
-                Image image = Image.FromStream(stream);
-                return image;
-            }
+            // The stream stays open for the lifetime of the image, as GDI+ requires.
+            var stream = new MemoryStream(byteArrayIn);
+            Image image = Image.FromStream(stream);
+            return image;
         }
 
         public static string ImageToBase64(Image image)
