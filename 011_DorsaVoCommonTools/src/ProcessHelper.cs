@@ -65,12 +65,16 @@ namespace DorsaVo.Common.Tools
             {
                 using (Process process = Process.Start(startInformation))
                 {
-                    if (startInformation.RedirectStandardOutput)
+                    if (startInformation.RedirectStandardOutput && process != null)
                     {
                         outputText = process.StandardOutput.ReadToEnd();
                     }
 
-                    if (waitForExit)
+                    if (waitForExit && process == null)
+                    {
+                        success = false;
+                    }
+                    else if (waitForExit)
                     {
                         process.WaitForExit();
 
