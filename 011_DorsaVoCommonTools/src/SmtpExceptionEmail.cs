@@ -83,9 +83,16 @@ namespace DorsaVo.Common.Tools
         using (Ping ping = new Ping())
         {
           // Reachability is judged by ICMP ping, so a host that blocks ping is reported unusable
-          // even if SMTP works. Ping.Send can throw if the name does not resolve.
-          PingReply reply = ping.Send(Host);
-          isResolved = (reply.Status == IPStatus.Success);
+          // even if SMTP works. A name that does not resolve counts as unreachable.
+          try
+          {
+            PingReply reply = ping.Send(Host);
+            isResolved = (reply.Status == IPStatus.Success);
+          }
+          catch (PingException)
+          {
+            isResolved = false;
+          }
         }
       }
 
