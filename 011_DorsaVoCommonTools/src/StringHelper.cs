@@ -276,9 +276,9 @@ namespace DorsaVo.Common.Tools
 
             try
             {
-                // Convert.ToInt32 maps a null string to 0 without throwing, so the null branch
-                // below only runs if that call throws ArgumentNullException.
-                intValue = Convert.ToInt32(strValue);
+                // int.Parse throws ArgumentNullException for a null string, so the null branch
+                // below decides whether null maps to zero.
+                intValue = int.Parse(strValue);
             }
             catch (ArgumentNullException)
             {
@@ -479,20 +479,18 @@ namespace DorsaVo.Common.Tools
             int delimIndex = stringWithDelimeters.IndexOf(delimiter);
             string returnValue = string.Empty;
 
-            // Only the first character of the delimiter is removed along with the token, so for
-            // delimiters longer than one character the rest stays at the front of the remaining
-            // string.
+            // The whole delimiter is removed along with the token.
             if (delimIndex > 0)
             {
                 returnValue = stringWithDelimeters.Substring(0, delimIndex);
-                stringWithDelimeters = stringWithDelimeters.Remove(0, delimIndex + 1);
+                stringWithDelimeters = stringWithDelimeters.Remove(0, delimIndex + delimiter.Length);
             }
             else
             {
                 if (delimIndex == 0)
                 {
                     returnValue = string.Empty;
-                    stringWithDelimeters = stringWithDelimeters.Remove(0, 1);
+                    stringWithDelimeters = stringWithDelimeters.Remove(0, delimiter.Length);
                 }
                 else
                 {
@@ -709,6 +707,12 @@ namespace DorsaVo.Common.Tools
                         builder.Append(word2.GetText());
                     }
                 }
+                // The overflow suffix is added before the length check, so the cut below also
+                // keeps a suffixed result within maxLength.
+                if (overflowCount > 0)
+                {
+                    builder.Append(overflowCount);
+                }
                 // With maxLength 5 and text "OrderLine", the first cut keeps 4 characters and adds
                 // "1" giving "Orde1", the next gives "Orde2"; at 10 the suffix takes two
                 // characters, giving "Ord10". A maxLength shorter than the counter's digit count
@@ -719,12 +723,6 @@ namespace DorsaVo.Common.Tools
                     string str = builder.ToString();
                     str = str.Remove(maxLength - underflowCount.ToString().Length);
                     return (str + underflowCount);
-                }
-                // The overflow suffix is only added on the path that did not truncate, so a
-                // truncated result carries only the underflow counter.
-                if (overflowCount > 0)
-                {
-                    builder.Append(overflowCount);
                 }
                 return builder.ToString();
             }
