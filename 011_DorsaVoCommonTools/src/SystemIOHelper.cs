@@ -46,9 +46,8 @@ namespace DorsaVo.Common.Tools
 				{
 					try
 					{
-						// FileMode.Open with no access argument asks for read and write, so a file
-						// that is only readable fails here.
-						using (var fileStream = new FileStream(fileToTry.FullName, FileMode.Open))
+						// Only read access is requested, so a file that is only readable opens here.
+						using (var fileStream = new FileStream(fileToTry.FullName, FileMode.Open, FileAccess.Read))
 						{
 							result = true;
 							break;
@@ -319,9 +318,8 @@ namespace DorsaVo.Common.Tools
 			}
 			else
 			{
-				// Returns false when the file name has no directory part, because the validity
-				// check fails on the null result.
-				return CreateDirectory(Path.GetDirectoryName(fileName), out errorMessage);
+				// Returns false when the file name has no directory part.
+				return !string.IsNullOrEmpty(Path.GetDirectoryName(fileName)) && CreateDirectory(Path.GetDirectoryName(fileName), out errorMessage);
 			}
 		}
 
