@@ -81,7 +81,7 @@ namespace DorsaVo.Common.Tools
 
 			// With showSeconds false, sub-minute remainders are dropped; a span under one minute
 			// then yields the fallback text.
-			if (showSeconds && (timeSpanDisplay.Length > 0 || timeSpan.Seconds > 0))
+			if (showSeconds && (timeSpanDisplay.Length > 0 || timeSpan.Seconds > 0 || timeSpan.Milliseconds > 0))
 			{
 				var seconds = GetSeconds(timeSpan);
 				// Seconds carry their fraction, e.g. 2.5; only exactly 1 uses the singular word.
@@ -91,9 +91,9 @@ namespace DorsaVo.Common.Tools
 
 			if (timeSpanDisplay.Length == 0)
 			{
-				// This text is not localized, and it is also returned for spans under one second,
-				// since Seconds is then zero.
-				return "Less than a millisecond";
+				// This text is not localized. With showSeconds false it is returned for any span
+				// under one minute.
+				return showSeconds ? "Less than a millisecond" : "Less than a minute";
 			}
 
 			return timeSpanDisplay.ToString();
