@@ -40,9 +40,13 @@ namespace DorsaVo.Common.Tools
 			this.Parent = parent;
 			if (children != null)
 			{
-				// A passed-in list is adopted and made to point at this node, but the children
-				// already in it keep their old Parent.
+				// A passed-in list is adopted and made to point at this node, and so are the children
+				// already in it.
 				this.Children = children;
+				foreach (var child in children)
+				{
+					child.Parent = this;
+				}
 			}
 			else if (Children == null)
 			{
