@@ -107,7 +107,7 @@ namespace DorsaVo.Common.Tools
 
                         // DateTime values are written as ISO 8601. Everything else uses ToString,
                         // which formats numbers by the current culture.
-                        if (property.PropertyType == typeof(DateTime))
+                        if (property.PropertyType == typeof(DateTime) && value is DateTime)
                         {
                             convvertedValue = DateTimeHelper.ToIso8601((DateTime)value);
                         }
