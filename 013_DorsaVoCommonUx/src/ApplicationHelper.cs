@@ -104,6 +104,8 @@ namespace DorsaVo.Common.Ux
                             settingManager.Save(SettingType.Local);
                         }
                     }
+                    else
+                        font = settingFont;
                 }
             }
 
