@@ -276,7 +276,7 @@ namespace DorsaVo.Common.Ux
                     return false;
                 }
 
-                itemName = propertyInfo.GetValue(item, null).ToString();
+                itemName = propertyInfo.GetValue(item, null) as string;
                 return true;
             }
 
