@@ -65,8 +65,8 @@ public partial class ColumnInformationManager<D, A>
 
 	#region Public Methods
 	/// <summary>
-	/// Releases the current type's entries and drops only the current pointer; objectColumnInfo is
-	/// not touched, so Count does not change.
+	/// Releases the current type's entries, removes that type from objectColumnInfo (so Count
+	/// falls by one) and drops the current pointer.
 	/// </summary>
 	public void ClearColumnInformation()
 	{
@@ -74,6 +74,12 @@ public partial class ColumnInformationManager<D, A>
 		{
 			foreach (D d in currentObjectColumnInfo.Values)
 				CreationFactory.Factory.Release(d);
+			Type cachedType = null;
+			foreach (KeyValuePair<Type, Dictionary<string, D>> pair in objectColumnInfo)
+				if (pair.Value == currentObjectColumnInfo)
+					cachedType = pair.Key;
+			if (cachedType != null)
+				objectColumnInfo.Remove(cachedType);
 		}
 		currentObjectColumnInfo = null;
 	}
@@ -145,9 +151,10 @@ public partial class ColumnInformationManager<D, A>
 						// Keyed by property name; Add throws if a name repeats.
 						currentObjectColumnInfo.Add(parameterProperty.Name, info);
 					}
-					finally
+					catch
 					{
 						CreationFactory.Factory.Release(info);
+						throw;
 					}
 				}
 				objectColumnInfo.Add(type, currentObjectColumnInfo);
@@ -197,7 +204,7 @@ public partial class ColumnInformationManager<D, A>
 		if (columnName.EndsWith("1"))
 			columnName = columnName.Remove(columnName.Length - 1);
 		if (columnName.EndsWith("WithoutCellTemplate"))
-			columnName = columnName.Remove(columnName.Length - 4);
+			columnName = columnName.Remove(columnName.Length - "WithoutCellTemplate".Length);
 		D info;
 		// Needs FillColumnInformation to have run first; an unknown name returns null rather than
 		// throwing.
