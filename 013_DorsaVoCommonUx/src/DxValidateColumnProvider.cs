@@ -280,8 +280,11 @@ namespace DorsaVo.Common.Ux {
         private void ValidateIndividualColumns( Object sender, ValidateRowEventArgs e ) {
             BaseView view        = sender as BaseView;
             foreach( GridColumn currentColumn in validationRules.Keys ) {
+                if( currentColumn.View != view ) {
+                    continue;
+                }
                 BaseContainerValidateEditorEventArgs args = new BaseContainerValidateEditorEventArgs(
-                    GetRowCellValue( view, FocusedRowHandle( view ), currentColumn )
+                    GetRowCellValue( view, e.RowHandle, currentColumn )
                 );
                 this.ValidatingEditor( view, currentColumn, args );
                 if( args.Valid ) {
