@@ -45,7 +45,7 @@ namespace DorsaVo.Common.Ux
 							// The source is the first selected row. The row object needs a public
 							// property named after the focused column's FieldName.
 							object previousRow = viewToFill.GetRow(selectedRowIndexes[0]);
-							if (fillCalculator.CanFillType(previousRow.GetType()))
+							if (fillCalculator.CanFillType(previousRow.GetType().GetProperty(fieldName).PropertyType))
 							{
 								var previousValue = previousRow.GetType().GetProperty(fieldName).GetValue(previousRow, null);
 								// Starts at the visible row after the first selected one. It stops
