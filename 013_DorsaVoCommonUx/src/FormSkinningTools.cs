@@ -55,7 +55,7 @@ namespace DorsaVo.Common.Ux
 
         public static void EnableFormSkins(RibbonForm form, bool enabled)
         {
-            if (enabled)
+            if (!enabled)
             {
                 form.AllowFormGlass = DefaultBoolean.False;
                 SkinManager.DisableFormSkins();
