@@ -54,7 +54,11 @@ namespace DorsaVo.Common.Ux
 					text2 = gridColumn.FieldName;
 					if (view.FilterColumnProperties.Contains(gridColumn.FieldName))
 					{
-						text2 = view.FilterColumnProperties.GetProperty(gridColumn.FieldName).FieldName;
+						string mappedFieldName = view.FilterColumnProperties.GetProperty(gridColumn.FieldName).FieldName;
+						if (!string.IsNullOrEmpty(mappedFieldName))
+						{
+							text2 = mappedFieldName;
+						}
 					}
 					text = string.Format("[{0}] Like '%|não pode ser filtrado que nem string|%'", text2);
 				}
