@@ -94,6 +94,12 @@ namespace DorsaVo.Common.Ux
 				height += 15;
 				layoutControlItem.MinSize = new Size(400, height);
 				layoutControlItem.MaxSize = new Size(750, height);
+				// Applies the pending layout so the new height reaches the inner control, then
+				// resumes batching; stops if the item did not take the new height.
+				this.layoutControl.EndUpdate();
+				this.layoutControl.BeginUpdate();
+				if (layoutControlItem.Height < height)
+					break;
 			}
 		}
 		private void CreateResourceUserControls()
