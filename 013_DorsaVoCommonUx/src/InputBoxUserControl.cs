@@ -189,7 +189,7 @@ namespace DorsaVo.Common.Ux
         
         private void EditValueChanged(object sender, EventArgs e)
         {
-            var result = this.Validate();
+            var result = dxValidationProvider.Validate();
         }
 
         private Object GetEditItemValue()
