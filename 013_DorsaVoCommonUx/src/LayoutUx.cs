@@ -110,7 +110,13 @@ namespace DorsaVo.Common.Ux
             if (QpMessageBox.AskQuestionYesNo(this.owner, string.Format(localization.Get<string>("LayoutDeleteLayoutQuestion", GetType()), currentLayoutName), localization.Get<string>("LayoutDeleteLayoutQuestionHeader", GetType())) == DialogResult.Yes)
             {
                 string layoutBasePath = layoutStore.GetLayoutBasePath(currentLayoutName);
-                Directory.Delete(layoutBasePath, true);
+                try
+                {
+                    Directory.Delete(layoutBasePath, true);
+                }
+                catch (IOException)
+                {
+                }
                 // If the folder survives the recursive delete, the path is logged and the user is
                 // warned.
                 if (Directory.Exists(layoutBasePath))
