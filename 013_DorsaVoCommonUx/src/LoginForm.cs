@@ -506,7 +506,7 @@ namespace DorsaVo.Common.Ux {
 			else {
 				retVal = false;
 				EventBroker.Log("No stored configuration information is bad", LoggerLevel.Error);
-				QpMessageBox.ShowError(this, string.Format(localization.Get<string>(LoginResourceManager.BaseName + ">UnknownDatabaseType", this.GetType()), aliasInstance.DatabaseType));
+				QpMessageBox.ShowError(this, string.Format(localization.Get<string>(LoginResourceManager.BaseName + ">UnknownDatabaseType", this.GetType()), string.Empty));
 			}
 			return retVal;
 		}
@@ -574,8 +574,10 @@ namespace DorsaVo.Common.Ux {
 	    private bool UpdateSchema(IEmployee employee) {
 			bool retVal = false;
 			if (DataAccess.Singleton.PersistenceLayer().UpdateSchemaPreLogin()) {
-				employee.SetCurrentUserFromEmployee();
-				if (employee.IsInRole(SecurityData.SuperUserRoleName)) {
+				if (employee != null) {
+					employee.SetCurrentUserFromEmployee();
+				}
+				if (employee != null && employee.IsInRole(SecurityData.SuperUserRoleName)) {
 					var dialogResult = QpMessageBox.AskQuestionYesNo(this, this.GetDataUpdateQuestionText());
 					if (dialogResult == DialogResult.Yes) {
 						this.cursorStack.PushWait();
