@@ -335,7 +335,7 @@ namespace DorsaVo.Common.Ux
             else
                 userNameTextEdit.Text = userLoginData.LoginName;
 
-            savePasswordCheckBox.Checked = userLoginData.SavePassword;
+            savePasswordCheckBox.Checked = userLoginData.SavePassword && loginBootstrapCanSavePassword;
 
             // The saved password is restored only when both the stored flag and the bootstrap
             // setting allow it.
