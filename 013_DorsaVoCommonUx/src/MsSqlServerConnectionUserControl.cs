@@ -311,15 +311,15 @@ namespace DorsaVo.Common.Ux
 
                 ClearDatabaseList();
 
-                getDatabasesBackgroundWorker.RunWorkerAsync();
+                getDatabasesBackgroundWorker.RunWorkerAsync(string.IsNullOrEmpty(serverNameComboBox.Text) ? null : GetConnectionString());
             }
         }
 
         private void getdatabasesBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // On an empty server name the worker only plays a sound. RunWorkerCompleted still runs
-            // and hides the wait notification.
-            if (string.IsNullOrEmpty(serverNameComboBox.Text))
+            // On an empty server name (null argument) the worker only plays a sound. RunWorkerCompleted
+            // still runs and hides the wait notification.
+            if (e.Argument == null)
             {
                 System.Media.SystemSounds.Asterisk.Play();
                 return;
@@ -329,14 +329,14 @@ namespace DorsaVo.Common.Ux
             // second time.
             sqlServerDatabases.Clear();
 
-            string connString = GetConnectionString();
+            string connString = (string)e.Argument;
 
             if (string.IsNullOrEmpty(connString) == false)
             {
                 string errorMessage = "";
 
                 if (DorsaVo.Common.SqlServer.SQLServerTools.GetAllServerDatabases(connString, sqlServerDatabases, out errorMessage) == false)
-                    QpMessageBox.ShowError(null, errorMessage);
+                    e.Result = errorMessage;
 
             }
         }
@@ -347,6 +347,9 @@ namespace DorsaVo.Common.Ux
             // throws.
             try
             {
+                if (e.Error == null && e.Result != null)
+                    QpMessageBox.ShowError(null, (string)e.Result);
+
                 databaseComboBox.Properties.Items.AddRange(sqlServerDatabases);
 
                 if (doComboBoxShowPopup)
