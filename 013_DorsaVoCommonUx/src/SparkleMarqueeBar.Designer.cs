@@ -350,6 +350,11 @@ namespace DorsaVo.Common.Ux
 			if (sparkleBitmap != null)
 			{
 				sparkleBitmap.Dispose();
+				sparkleBitmap = null;
+			}
+			if (ClientRectangle.Width <= 0 || ClientRectangle.Height <= 0)
+			{
+				return;
 			}
 			using (var graphics = Graphics.FromHwnd(Handle))
 			{
