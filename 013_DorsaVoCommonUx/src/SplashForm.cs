@@ -34,6 +34,7 @@ namespace DorsaVo.Common.Ux
 		private readonly CursorStack cursorStack;
 		private readonly object synchronizationObject = new object();
 		private Point statusLocation = new Point();
+		private bool statusLocationSet;
 		private IContainer components;
 		private BackgroundWorker backgroundWorker;
 		private PictureBox splashPicture;
@@ -88,8 +89,9 @@ namespace DorsaVo.Common.Ux
 			}
 			set
 			{
-				this.statusLocation = value;
 				this.ResetImageSize();
+				this.statusLocation = value;
+				this.statusLocationSet = value.X > 0 || value.Y > 0;
 			}
 		}
 
@@ -262,7 +264,8 @@ namespace DorsaVo.Common.Ux
 			this.Height = this.splashPicture.Height;
 			// Y sits 45 pixels above the font's height from the bottom. For example, height 300
 			// with font height 15 gives Y = 240.
-			this.statusLocation = new Point(BrandingHelper.CopyrightXLocation, Convert.ToInt32((this.Height - this.statusFont.GetHeight()) - 45));
+			if (!this.statusLocationSet)
+				this.statusLocation = new Point(BrandingHelper.CopyrightXLocation, Convert.ToInt32((this.Height - this.statusFont.GetHeight()) - 45));
 		}
 
 		private void InitializeComponent()
