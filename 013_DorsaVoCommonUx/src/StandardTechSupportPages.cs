@@ -76,6 +76,8 @@ namespace DorsaVo.Common.Ux
             productInformationControl.Initialize(productInformation);
             currentUserInformationControl.Initialize(currentUser);
 
+            stateUserControl.Initialize(state.GetStateList());
+
             assemblyUserControl.Initialize(AssemblyHelper.GetCurrentAppDomainAssemblies());
             assemblyUserControl.SetColumnAlignment("Name", HorzAlignment.Near);
             assemblyUserControl.SetRowStyle(Color.LightBlue, Color.Black, "");
@@ -146,8 +148,8 @@ namespace DorsaVo.Common.Ux
         private void CreateStateValuesPage(ITechSupportControl techSupportControl)
         {
             stateUserControl = CreationFactory.Factory.Get<TechSupportGridUserControl>();
-            // The state grid is filled only here. RefreshAll does not reload it, so it shows the
-            // values as they were when the pages were created.
+            // The state grid is filled here when the page is created, and RefreshAll reloads it
+            // with the current values.
             stateUserControl.Initialize(state.GetStateList());
             techSupportControl.CreateTechSupportPage(stateUserControl, "State Value(s)");
         }
