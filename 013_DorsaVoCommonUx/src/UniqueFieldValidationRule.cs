@@ -86,7 +86,7 @@ namespace DorsaVo.Common.Ux
             }
             if (rc)
             {
-                if (InvalidChars != null)
+                if (InvalidChars != null && value != null)
                 {
                     string errorText;
                     // ContainsOnlyValidCharacters fills errorText with the localized message when
