@@ -123,7 +123,7 @@ namespace DorsaVo.Common.Ux
 
             // Only records holding an equal delegate match; the query is lazy and runs in the loop
             // below.
-            var controlHandlers = this.EventHandlers.Where(e => (object)e.Control == control
+            var controlHandlers = this.EventHandlers.Where(e => (removeAllAppliedToEventHandlersOnControl || (object)e.Control == control)
                 && e.EventInfo.Name == eventName
                 && e.EventHandlerType == eventHandlerType
                 && e.EventHandler == eventHandler);
@@ -132,7 +132,7 @@ namespace DorsaVo.Common.Ux
             {
                 // Unsubscribes once per matching record, so a handler registered twice is removed
                 // twice.
-                controlHandler.EventInfo.RemoveEventHandler(control, eventHandler);
+                controlHandler.EventInfo.RemoveEventHandler(controlHandler.Control, eventHandler);
             }
 
             // Records are removed only after the loop, because changing the list while the lazy
