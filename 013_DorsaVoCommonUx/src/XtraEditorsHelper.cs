@@ -75,6 +75,10 @@ namespace DorsaVo.Common.Ux
         public static void UndoChanges(Control control)
         {
             control = ResolveActiveControl(control);
+            if (control == null)
+            {
+                return;
+            }
                       
             if (control is TextEdit)
             {
