@@ -229,7 +229,10 @@ namespace DorsaVo.Common.Ux
             // Negative handles, including group rows, are never selected. Existing selection and
             // focus are left unchanged.
             if (i >= 0)
+            {
+                gridView.FocusedRowHandle = i;
                 gridView.SelectRow(i);
+            }
         }
 
 

@@ -66,6 +66,7 @@ namespace Brimeto.QuickLink.Management.StudioUx
                 }
                 if (logsGridView.RowCount > 0)
                 {
+                    logsGridView.FocusedRowHandle = 0;
                     logsGridView.SelectRow(0);
                 }
             }
