@@ -23,9 +23,11 @@ namespace DorsaVo.Common.Ux
             PrintReportFooter = true;
             Margins = new Margins(50, 50, 50, 50);
             AdditionalInformationLineCount = 1;
-            // Font is taken from the "ReportFont" setting only when a setting manager is bound.
+            // Font is taken from the "ReportFont" setting when a setting manager is bound and has
+            // one, otherwise it is the default font.
             ISettingManager sm = CreationFactory.Factory.IsInterfaceBound<ISettingManager>() ? CreationFactory.Factory.GetInterfacedInstance<ISettingManager>() : null;
             if (sm != null) Font = sm.Get<Font>("ReportFont");
+            if (Font == null) Font = SystemFonts.DefaultFont;
         }
 
         public string AdditionalInformation { get; set; }
