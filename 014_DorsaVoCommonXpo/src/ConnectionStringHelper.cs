@@ -108,10 +108,23 @@ namespace DorsaVo.Common.Xpo
             // Only the first matching password name is masked. "Password" is checked before "pwd",
             // and masking moves the entry to the end of the string.
             if (ContainsParameter(connectionString, PasswordPropertyName))
-                return SetParameterValue(connectionString, PasswordPropertyName, HiddenStarredValue);
+                return SetParameterValue(RemoveParameterIgnoreCase(connectionString, PasswordPropertyName), PasswordPropertyName, HiddenStarredValue);
 
             if (ContainsParameter(connectionString, XpoPasswordPropertyName))
-                return SetParameterValue(connectionString, XpoPasswordPropertyName, HiddenStarredValue);
+                return SetParameterValue(RemoveParameterIgnoreCase(connectionString, XpoPasswordPropertyName), XpoPasswordPropertyName, HiddenStarredValue);
+
+            return connectionString;
+        }
+
+        private static string RemoveParameterIgnoreCase(string connectionString, string parameterName)
+        {
+            Regex regex = new Regex(connecctionStringParamsRegexPattern);
+            foreach (Match match in regex.Matches(connectionString))
+            {
+                string name = match.Groups[paramRegexGroupName].Value;
+                if (String.Compare(name, parameterName, true) == 0)
+                    connectionString = RemoveParameter(connectionString, name);
+            }
 
             return connectionString;
         }
