@@ -198,9 +198,9 @@ namespace DorsaVo.Common.Xpo
         #region private
         private static List<string> GetPersistantPropertyNames(XPClassInfo xpoInfo, bool recursive, ArrayList processed)
         {
-            // Each class is expanded only once per call. This stops endless recursion on cyclic
-            // references, but a class reached a second time through another path adds no nested
-            // names.
+            // A class is not expanded again while it is already on the current path. This stops
+            // endless recursion on cyclic references, while a class reached through another path
+            // still adds its nested names.
             if (processed.Contains(xpoInfo))
                 return new List<string>();
 
@@ -247,6 +247,7 @@ namespace DorsaVo.Common.Xpo
                 }
             }
 
+            processed.Remove(xpoInfo);
             return propertyNames;
         }
         #endregion
