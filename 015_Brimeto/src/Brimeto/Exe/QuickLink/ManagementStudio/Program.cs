@@ -135,9 +135,12 @@ namespace Brimeto.Exe.QuickLink.ManagementStudio
             {
                 layer.Dispose();
                 session.Dispose();
-                // This is reached only after the internet check has been created; if an earlier
-                // startup step throws, the field is still null at this point.
-                internetAccessCheck.Dispose();
+                // If an earlier startup step throws before the internet check has been created,
+                // the field is still null at this point.
+                if (internetAccessCheck != null)
+                {
+                    internetAccessCheck.Dispose();
+                }
                 Factory.Dispose();
             }
         }
