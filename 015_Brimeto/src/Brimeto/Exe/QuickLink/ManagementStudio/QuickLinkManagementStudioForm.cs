@@ -196,10 +196,13 @@ namespace Brimeto.Exe.QuickLink.ManagementStudio
                         return false;
                     }
                     // The open screen is closed before navigating, but navigation proceeds even if
-                    // it refuses; NavigateToFeature then tries to close it again.
+                    // it refuses; NavigateToFeature then tries to close a refusing screen again.
                     if (currentFeatureUx != null)
                     {
-                        CloseFeature(currentFeatureUx);
+                        if (CloseFeature(currentFeatureUx))
+                        {
+                            currentFeatureUx = null;
+                        }
                     }
                     NavigateToFeature(feature);
                     return true;
