@@ -172,9 +172,9 @@ namespace Brimeto.QuickLink.Client
 
       IPEndPoint endPoint = IPEndPoint;
 
-      // Invalid fields return false here with errorString still empty. The reason is only logged
-      // by the IPEndPoint getter.
+      // Invalid fields return false here, with errorString holding the validation message.
       if (endPoint == null) {
+        CanConnect(out errorString);
         return false;
       }
 
