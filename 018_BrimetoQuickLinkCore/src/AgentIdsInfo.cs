@@ -83,7 +83,10 @@ namespace Brimeto.QuickLink.Core
         {
             CacheMessageNameInfo(messageId);
             string messageName;
-            messageIds.TryGetValue(messageId, out messageName);
+            lock (padlock)
+            {
+                messageIds.TryGetValue(messageId, out messageName);
+            }
             if (string.IsNullOrEmpty(messageName))
             {
                 messageName = Finish.GetTokenUnknownMessage;
