@@ -187,7 +187,7 @@ namespace Brimeto.QuickLink.Core
       public static void ShowUser(IMessage message)
       {
          LogMessage(message);
-         if (message.UnexpectedResponse.Level >= MessageType.Information)
+         if (message.UnexpectedResponse != null && message.UnexpectedResponse.Level >= MessageType.Information)
          {
             ShowMessageBox(message);
          }
