@@ -95,6 +95,10 @@ namespace Brimeto.QuickLink.Management.StudioUx {
 		/// </summary>
 		private UnitOfWork detailUnitOfWork;
 		/// <summary>
+		///     Indicates whether the user chose not to save pending changes when closing
+		/// </summary>
+		private bool discardChangesOnClose;
+		/// <summary>
 		///     The list of employees to display
 		/// </summary>
 		private DataSet employeeDataSet;
@@ -187,6 +191,7 @@ namespace Brimeto.QuickLink.Management.StudioUx {
 		/// <returns>True is control can close; otherwise False</returns>
 		public bool CanClose() {
 			bool result = true;
+			discardChangesOnClose = false;
 			if (detailsAreDirty || twoPanelSelectorUserControl.DetailsAreDirty) {
 				result = Validate();
 				if (!result) {
@@ -198,6 +203,9 @@ namespace Brimeto.QuickLink.Management.StudioUx {
 						if (QpMessageBox.AskQuestionYesNo(this, localization.Get<string>(StringConstants.SaveChangesQuestion, GetType())) == DialogResult.Yes) {
 							result = UpdateCurrentSelectedEmployeeInDataSet();
 						}
+						else {
+							discardChangesOnClose = true;
+						}
 					}
 				}
 			}
@@ -208,7 +216,7 @@ namespace Brimeto.QuickLink.Management.StudioUx {
 		///     The method used to save any changes, and handle clean-up of the unit of work and data layer
 		/// </summary>
 		public void Finalization() {
-			if (UpdateCurrentSelectedEmployeeInDataSet()) {
+			if (!discardChangesOnClose && UpdateCurrentSelectedEmployeeInDataSet()) {
 				SendEmployeeDatasetToServer();
 			}
 			if (detailDataLayer != null) {
@@ -431,7 +439,7 @@ namespace Brimeto.QuickLink.Management.StudioUx {
 				XtraTabPage newTab = productsTabPage.TabPages.Add(localization.Get<string>(StringConstants.Global, GetType()));
 				newTab.Name = Product.Global.ToString();
 				AddUserRolesToTab(newTab, Product.Global);
-				if (takenSeatsDataset.Tables.Contains(QuickLinkDatabaseConstants.CountsTableName)) {
+				if (takenSeatsDataset != null && takenSeatsDataset.Tables.Contains(QuickLinkDatabaseConstants.CountsTableName)) {
 					foreach (DataRow row in takenSeatsDataset.Tables[QuickLinkDatabaseConstants.CountsTableName].Rows) {
 						if (productsTabPage.TabPages.Where(t => t.Name == Convert.ToString(row[QuickLinkDatabaseConstants.CountsTableProduct])).FirstOrDefault() == null) {
 							var converter = new ProductValueConverter();

@@ -100,6 +100,26 @@ namespace QuickLink.Tests
         }
 
         [Fact]
+        public void LeavingTheScreenAndAnsweringNoToSavingSendsNothing()
+        {
+            LoggedOn((hub, client) =>
+            {
+                using (var dialogs = new Dialogs(DialogResult.No))
+                using (EmployeeUserControl screen = OpenEmployeeScreen())
+                {
+                    Click(screen, "addButton");
+                    Type(screen, QuickLinkDatabaseConstants.EmployeeTableFirstName, "Jane");
+
+                    // As the main form closes a screen (CloseFeature): asked, answered No, then finalized.
+                    Assert.True(screen.CanClose());
+                    screen.Finalization();
+                    Assert.Single(dialogs.Texts);
+                    Assert.NotEqual("Jane", HubEmployees().Select("LoginName = 'New1'").Single()[QuickLinkDatabaseConstants.EmployeeTableFirstName]);
+                }
+            });
+        }
+
+        [Fact]
         public void TheHubIsRenamedAndTheStatusBarShowsTheNameReadBack()
         {
             LoggedOn((hub, client) =>
