@@ -163,13 +163,14 @@ namespace Brimeto.QuickLink.Management.StudioUx
                 RequestDeleteBackupPayload deleteBackupPayload = new RequestDeleteBackupPayload();
 
                 GetBeforeDate getBeforeDate = new GetBeforeDate();
-                // If the dialog is cancelled, BeforeDate keeps the payload's default and the
-                // request is still sent.
+                // If the dialog is cancelled, no request is sent.
                 if (getBeforeDate.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     DateTime beforeDate = getBeforeDate.dateEditBeforeDate.DateTime;
                     deleteBackupPayload.BeforeDate = beforeDate;
                 }
+                else
+                    return;
 
                 deleteBackupPayload.DeleteMode = BackupDeleteMode.SpecificItem;
                 // LogsAndDeletedFilesOnly differs from the other two actions, which send LogsOnly

@@ -122,14 +122,31 @@ namespace QuickLink.Tests
                 Assert.Equal("Drawings", ((BackupItem)Field<ListBoxControl>(logPage, "listBox").SelectedItem).BackupName);
                 Assert.Equal(DateTime.Today.AddDays(-1), ((IList<object>)logs.GridDataSource).Cast<IBackupLog>().Single().TimeInitiated.Date);
                 Assert.Contains(Application.OpenForms.Cast<Form>(), form => form.TopMost && form.Controls.OfType<Label>().Any(label => Regex.IsMatch(label.Text, @"\D2$")));
-            }, SeedJobWithThreeRuns);
+            }, dataDirectory => SeedJobWithThreeRuns(dataDirectory, false));
+        }
+
+        [Fact]
+        public void CancellingTheBeforeDateDialogOnTheRestoreLogsSendsNoDelete()
+        {
+            WithStudioOnHub((hub, client, mainForm, dataDirectory) =>
+            {
+                // Restore logs page: the job's three restores are listed.
+                var logPage = OpenPage<RestoreLogPage>(mainForm);
+                ShowTab(logPage, Product.AutoBidMechanical);
+                Assert.Equal(3, ((IList<object>)Descendant<RestoreDatabaseLogUserControl>(logPage).GridDataSource).Count);
+
+                // Delete old logs, and cancel the Before-date dialog: no request is sent, so no alert tells of one.
+                AnswerWhenShown(form => form is GetBeforeDate, form => form.DialogResult = DialogResult.Cancel);
+                Field<BarSubItem>(logPage, "deletemenu").ItemLinks[2].Item.PerformClick();
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), form => form.TopMost && form.Controls.OfType<Label>().Any());
+            }, dataDirectory => SeedJobWithThreeRuns(dataDirectory, true));
         }
 
         /// <summary>
-        /// The hub's store (HubState.json) before it starts: one job, run 10, 5 and 1 days ago, each
-        /// copy still on disk.
+        /// The hub's store (HubState.json) before it starts: one job, run (or restored) 10, 5 and 1
+        /// days ago, each copy still on disk.
         /// </summary>
-        private static void SeedJobWithThreeRuns(string dataDirectory)
+        private static void SeedJobWithThreeRuns(string dataDirectory, bool isRestore)
         {
             Product product = Product.AutoBidMechanical;
             var state = new HubState { EmployeeDataSetXml = File.ReadAllText(Path.Combine(dataDirectory, HubServer.DataFileName)) };
@@ -137,7 +154,7 @@ namespace QuickLink.Tests
             foreach (int daysAgo in new[] { 10, 5, 1 })
             {
                 string copy = Directory.CreateDirectory(Path.Combine(dataDirectory, "Copy" + daysAgo)).FullName;
-                var log = new BackupLogItem { LogID = daysAgo, BackupID = 1, BackupName = "Drawings", ActualDestination = copy, TimeInitiated = DateTime.Today.AddDays(-daysAgo), TimeCompleted = DateTime.Today.AddDays(-daysAgo), ErrorMessage = string.Empty };
+                var log = new BackupLogItem { LogID = daysAgo, BackupID = 1, BackupName = "Drawings", ActualDestination = copy, TimeInitiated = DateTime.Today.AddDays(-daysAgo), TimeCompleted = DateTime.Today.AddDays(-daysAgo), ErrorMessage = string.Empty, IsRestore = isRestore };
                 state.BackupLogs.Add(new StoredBackupLog { Log = log, Product = product });
             }
 
