@@ -87,6 +87,8 @@ namespace Brimeto.QuickLink.Management.StudioUx
             // On failure the error is shown and false keeps the wizard on this page. On success
             // the cached flag is set, so ShouldBeShown then hides the page without asking the
             // client manager again.
+            if (!validationProvider.Validate())
+                return false;
             bool retValue = SetQuickLinkServerNameUxButton.SetQuickLinkServerName(setHubNameEdit.Text);
             if (!retValue)
                 QpMessageBox.ShowError(this, localization.Get<string>("SetHubNameProcessFailed", this.GetType()));
