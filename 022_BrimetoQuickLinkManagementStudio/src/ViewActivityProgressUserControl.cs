@@ -462,9 +462,9 @@ namespace Brimeto.QuickLink.Management.StudioUx
 				var userControl = GetTabDetailUserControl<ViewActivityProgressUserControl>();
 
 				userControl.labelActiveEventName.Text = hubEventInfo.Notes;
-				// Increment adds each broadcast's value to the bar's current position.
-				userControl.progressBarControlOverall.Increment(hubEventInfo.OverallPercent);
-				userControl.progressBarControlSecondary.Increment(hubEventInfo.SecondaryPercent);
+				// Each broadcast's value sets the bar's position directly.
+				userControl.progressBarControlOverall.Position = hubEventInfo.OverallPercent;
+				userControl.progressBarControlSecondary.Position = hubEventInfo.SecondaryPercent;
 			}
 			return true;
 		}
