@@ -163,7 +163,8 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
                 var astring = StringHelper.StrTok( ref valueString, ":");
                 string mstring; 
                 // The suffix is removed before the digit check, which "pm" would otherwise fail.
-                if (valueString.EndsWith("pm"))
+                bool isPm = valueString.EndsWith("pm");
+                if (isPm)
                 {
                     mstring = StringHelper.StrTok(ref valueString, "pm");
                 }
@@ -174,6 +175,10 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
                 if (StringHelper.IsAllDigits(astring) && StringHelper.IsAllDigits(mstring))
                 {
                     int hourOfDay = Convert.ToInt32(astring);
+                    if (isPm && hourOfDay < 12)
+                    {
+                        hourOfDay += 12;
+                    }
                     int minute = Convert.ToInt32(mstring);
                     // Only the time of day matters here, since the date is fixed at year 1. For
                     // example, "18:45" gives 18:45. An hour above 23 or a minute above 59 makes
