@@ -29,7 +29,10 @@ namespace Brimeto.QuickLink.Messages.Management
                 // positive; for 2, 1, 5 this gives 2.1.5.
                 if (version.Major == default(int) && versionMajor > default(int))
                 {
-                    this.version = new Version(versionMajor, versionMinor, versionBuild);
+                    // A two-part version is sent with build -1.
+                    this.version = versionBuild < 0
+                        ? new Version(versionMajor, versionMinor)
+                        : new Version(versionMajor, versionMinor, versionBuild);
                 }
                 return version;
             }

@@ -137,7 +137,10 @@ namespace Brimeto.QuickLink.Messages.Management
                     if (versionMajor <= 0)
                         return version;
 
-                    this.version = new Version(versionMajor, versionMinor, versionBuild);
+                    // A two-part version is sent with build -1.
+                    this.version = versionBuild < 0
+                        ? new Version(versionMajor, versionMinor)
+                        : new Version(versionMajor, versionMinor, versionBuild);
                 }
                 return version;
             }
