@@ -27,7 +27,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// Issue 11: the employee screen (022 EmployeeUserControl) and the hub's name (022
+    /// The employee screen (022 EmployeeUserControl) and the hub's name (022
     /// SetQuickLinkServerNameUxButton), driven behind the sign-in against the hub stand-in.
     /// </summary>
     [Collection("CreationFactory")]

@@ -17,7 +17,7 @@ using Xunit.Abstractions;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// Issue 14: the Help page (help file, F1, about box, resources), each feature opened or
+    /// The Help page (help file, F1, about box, resources), each feature opened or
     /// launched as the studio's navigation does.
     /// </summary>
     [Collection("CreationFactory")]

@@ -25,7 +25,7 @@ using Xunit.Abstractions;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// Issue 9: the hub status control of the start page, and what the hub sends the studio
+    /// The hub status control of the start page, and what the hub sends the studio
     /// (broadcast, hub events, ping), with the studio's own client logged on to the hub stand-in.
     /// </summary>
     [Collection("CreationFactory")]

@@ -27,7 +27,7 @@ using Xunit;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// Issue 10: the Licensing page's jobs against a hub stand-in that holds no licence and refuses
+    /// The Licensing page's jobs against a hub stand-in that holds no licence and refuses
     /// every licence request. The studio's client is connected to the stand-in, the feature controls
     /// are built as the navigation builds them, and the dialogs they open are answered as a user
     /// would; the refusals are read from the message boxes the code shows.

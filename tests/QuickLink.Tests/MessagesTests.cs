@@ -23,7 +23,7 @@ using Xunit.Abstractions;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// Issue 13: the Messages page (tech support request, test messages), Messages Received and the
+    /// The Messages page (tech support request, test messages), Messages Received and the
     /// tech support page, each opened as the studio's navigation opens a feature, its client logged
     /// on to the hub stand-in.
     /// </summary>
