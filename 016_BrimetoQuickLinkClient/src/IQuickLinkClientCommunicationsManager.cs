@@ -10,7 +10,7 @@ namespace Brimeto.QuickLink.Client
     /// <summary>
     /// The QL Client communications interface.
     /// </summary>
-    public interface IQuickLinkClientCommunicationsManager : IFenveMexmunicationsManager, IQuickLinkCommunicationsManager
+    public interface IQuickLinkClientCommunicationsManager : IDorsaVoCommunicationsManager, IQuickLinkCommunicationsManager
     {
         /// <summary>
         /// Gets the name of the product which use quick link hubs.

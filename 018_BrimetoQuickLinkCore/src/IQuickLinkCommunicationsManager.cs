@@ -7,7 +7,7 @@ namespace Brimeto.QuickLink.Core
     /// <summary>
     /// This is an extension to the underlying Communications manager in the DorsaVo interface
     /// </summary>
-    public interface IQuickLinkCommunicationsManager : DorsaVo.Common.Interface.IFenveMexmunicationsManager
+    public interface IQuickLinkCommunicationsManager : DorsaVo.Common.Interface.IDorsaVoCommunicationsManager
         , IDorsaVoSendMessage
         , IBroadcastMessage
         , IQuickLinkSendMessage 

@@ -8,7 +8,7 @@ namespace Brimeto.QuickLink.Core
 	/// <summary>
 	/// This is the base class for client and server communications.
 	/// </summary>
-  public abstract partial class QuickLinkCommunicationsManager : FenveMexmunicationsManager, IQuickLinkCommunicationsManager, IQuickLinkSendMessage
+  public abstract partial class QuickLinkCommunicationsManager : DorsaVoCommunicationsManager, IQuickLinkCommunicationsManager, IQuickLinkSendMessage
   {
     /// <summary>
     /// Initializes a new instance of the QuickLinkCommunicationsManager class.

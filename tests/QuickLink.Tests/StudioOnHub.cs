@@ -55,7 +55,7 @@ namespace QuickLink.Tests
         internal static void Disconnect(IQuickLinkClientCommunicationsManager client)
         {
             client.Disconnect();
-            ((FenveMexmunicationsManager)client).StopListening();
+            ((DorsaVoCommunicationsManager)client).StopListening();
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace QuickLink.Tests
 
         internal static IDorsaVoListener Listener(IQuickLinkClientCommunicationsManager client)
         {
-            return (IDorsaVoListener)typeof(FenveMexmunicationsManager).GetProperty("Listener", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
+            return (IDorsaVoListener)typeof(DorsaVoCommunicationsManager).GetProperty("Listener", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace DorsaVo.Common.Tools
 {
     // This class keeps communications between applications or services...
 
-    public abstract class FenveMexmunicationsManager : IFenveMexmunicationsManager, IDorsaVoSendMessage, IDisposable
+    public abstract class DorsaVoCommunicationsManager : IDorsaVoCommunicationsManager, IDorsaVoSendMessage, IDisposable
     {
         /// <summary>
         /// Derived classes set this when they connect.
@@ -18,7 +18,7 @@ namespace DorsaVo.Common.Tools
         protected IPEndPoint IPEndPoint;
         protected IState state;
 
-        public FenveMexmunicationsManager(IState state)
+        public DorsaVoCommunicationsManager(IState state)
         {
             this.state = state;
             // Unexpected response messages are reported unless a caller turns this off.

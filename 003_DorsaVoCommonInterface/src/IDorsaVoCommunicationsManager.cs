@@ -6,7 +6,7 @@ namespace DorsaVo.Common.Interface
     /// <summary>
     /// Sends and listens for messages between programs; dispose it to release its sockets.
     /// </summary>
-    public interface IFenveMexmunicationsManager : IDorsaVoSendMessage, IDisposable
+    public interface IDorsaVoCommunicationsManager : IDorsaVoSendMessage, IDisposable
     {
         IPEndPoint ListenerEndPoint { get; }
 
