@@ -132,7 +132,7 @@ namespace Brimeto.QuickLink.Management.StudioUx
                         // sent as "Text 1 2 3 7" when SentMessageCount is 7.
                         this.originalMessageText = this.originalMessageText + " {0}";
                     }
-                    return this.originalMessageText.Substring(0, this.originalMessageText.Length - 3) + (this.quickLinkClient as IDorsaVoCommunicationsManager).SentMessageCount;
+                    return this.originalMessageText.Substring(0, this.originalMessageText.Length - 3) + this.quickLinkClient.SentMessageCount;
 
                 case EchoDataType.Random:
                     return this.GetRandomData();
@@ -197,7 +197,7 @@ namespace Brimeto.QuickLink.Management.StudioUx
                 {
                     QuickLinkMessage<EchoPayload> msg = this.GetEchoMessage();
                     // Tags the message with the client's sent count as it stands before this send.
-                    msg.Debug = (this.quickLinkClient as IDorsaVoCommunicationsManager).SentMessageCount.ToString();
+                    msg.Debug = this.quickLinkClient.SentMessageCount.ToString();
                     string text = string.Empty;
                     string response;
                     if (this.quickLinkClient.SendMessage(msg, out response))
@@ -219,7 +219,7 @@ namespace Brimeto.QuickLink.Management.StudioUx
                             {
                                 text = string.Format(localization.Get<string>("EchoResponseSuccess", this.GetType()),
                                     responseMsg.MessageInfo.Name,
-                                    (quickLinkClient as IDorsaVoCommunicationsManager).SentMessageCount,
+                                    quickLinkClient.SentMessageCount,
                                     ComputerUnitsHelper.GetDisplayText(ComputerUnit.Byte,
                                     responseMsg.Payload.Text.Length, true));
                             }
