@@ -15,7 +15,7 @@ namespace Brimeto.QuickLink.HubStandIn
 {
     public partial class HubServer
     {
-        // Table and column names as the studio reads them (021 QuickLinkDatabaseConstants).
+        // Table and column names as the studio reads them (QuickLinkDatabaseConstants).
         private const string EmployeeTable = "Employee";
         private const string EmployeeIdColumn = "ID";
         private const string EmployeeUniqueIdColumn = "UniqueID";

@@ -27,7 +27,7 @@ namespace Brimeto.QuickLink.HubStandIn
     public partial class HubServer : IDisposable
     {
         /// <summary>
-        /// The port the studio's Logon settings use when none is stored (IpPort in 017 QuickLinkLogon).
+        /// The port the studio's Logon settings use when none is stored (IpPort in QuickLinkLogon).
         /// </summary>
         public const int DefaultPort = 31958;
 

@@ -9,14 +9,13 @@ namespace Brimeto.QuickLink.HubStandIn
 {
     /// <summary>
     /// Answers GET /name with the file of that name in its folder (the interop scripts
-    /// companywebsite.xml, onlinesupport.xml, emailtechsupport.xml, as 007 CustomerInterop asks
+    /// companywebsite.xml, onlinesupport.xml, emailtechsupport.xml, as CustomerInterop asks
     /// for them, and the pages they open); anything else is 404.
     /// </summary>
     public class HubWebSite : IDisposable
     {
         /// <summary>
-        /// The port of the studio's default customer interop web site, 127.0.0.1:31959 (007
-        /// ProductInformationCore).
+        /// The port of the studio's default customer interop web site, 127.0.0.1:31959 (ProductInformationCore).
         /// </summary>
         public const int DefaultPort = 31959;
 

@@ -25,7 +25,7 @@ using Xunit.Abstractions;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// The Tools page's Backup/Restore group (022) against the hub stand-in: the pages are made as
+    /// The Tools page's Backup/Restore group against the hub stand-in: the pages are made as
     /// the navigation makes them and driven through their buttons.
     /// </summary>
     [Collection("CreationFactory")]

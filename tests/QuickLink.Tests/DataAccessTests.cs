@@ -12,8 +12,8 @@ using Xunit;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// 021's Employee and UserRole on the in-memory store that Program.Main (015) opens, looked up
-    /// by the criteria 021's own methods build.
+    /// The database access part's Employee and UserRole on the in-memory store that Program.Main opens, looked up
+    /// by the criteria its own methods build.
     /// </summary>
     public class DataAccessTests
     {

@@ -27,8 +27,8 @@ using Timer = System.Windows.Forms.Timer;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// The employee screen (022 EmployeeUserControl) and the hub's name (022
-    /// SetQuickLinkServerNameUxButton), driven behind the sign-in against the hub stand-in.
+    /// The employee screen (EmployeeUserControl) and the hub's name
+    /// (SetQuickLinkServerNameUxButton), driven behind the sign-in against the hub stand-in.
     /// </summary>
     [Collection("CreationFactory")]
     public class EmployeeAndHubNameTests

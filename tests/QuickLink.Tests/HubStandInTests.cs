@@ -23,7 +23,7 @@ using Xunit.Abstractions;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// The studio's own client (IQuickLinkClientCommunicationsManager as 023's
+    /// The studio's own client (IQuickLinkClientCommunicationsManager as the studio core's
     /// QuickLinkManagementStudioFactory binds it) logs on to the hub stand-in on 127.0.0.1 and asks
     /// one thing of each message group.
     /// </summary>
@@ -56,7 +56,7 @@ namespace QuickLink.Tests
                 string response;
                 try
                 {
-                    // 016 makes its listener on a worker thread that may still be running (see the report).
+                    // The client makes its listener on a worker thread that may still be running.
                     for (int wait = 0; wait < 100 && !HasListener(client); wait++)
                     {
                         System.Threading.Thread.Sleep(100);

@@ -8,8 +8,8 @@ using Xunit;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// 008's EnterpriseLibraryLogger as the program gets it: ILogger from the creation factory as
-    /// the program's start joins it, initialized there by ApplicationHelper.Initialize (013).
+    /// The EnterpriseLibraryLogger as the program gets it: ILogger from the creation factory as
+    /// the program's start joins it, initialized there by ApplicationHelper.Initialize.
     /// </summary>
     [Collection("CreationFactory")]
     public class LoggerTests
@@ -17,7 +17,7 @@ namespace QuickLink.Tests
         [Fact]
         public void LoggerWritesTheEntryToItsFile()
         {
-            // The program's start initializes the logger (ApplicationHelper.Initialize, 013).
+            // The program's start initializes the logger (ApplicationHelper.Initialize).
             ProgramStartUp.Start();
 
             ILogger logger = CreationFactory.Factory.GetInterfacedInstance<ILogger>();

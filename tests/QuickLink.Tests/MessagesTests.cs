@@ -193,7 +193,7 @@ namespace QuickLink.Tests
         }
 
         /// <summary>
-        /// The studio's client (as 023's QuickLinkManagementStudioFactory binds it) logged on to a hub
+        /// The studio's client (as QuickLinkManagementStudioFactory binds it) logged on to a hub
         /// stand-in of its own, in a data folder of its own.
         /// </summary>
         internal sealed class HubSession : IDisposable

@@ -10,7 +10,7 @@ using DorsaVo.Common.Ux;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// Joins the program's static creation factory once per process, the way Program.Main (015) does
+    /// Joins the program's static creation factory once per process, the way Program.Main does
     /// before its first Get: the composition root is built on the first Get from the assemblies
     /// present then, so every test that touches the factory calls Start first.
     /// </summary>

@@ -16,7 +16,7 @@ using Xunit.Abstractions;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// The start as Program.Main (015) joins it, up to its sign-in dialog: 017's QuickLinkLogonForm,
+    /// The start as Program.Main joins it, up to its sign-in dialog: QuickLinkLogonForm,
     /// which ShowLogonForm gets from the creation factory and shows, under the test display.
     /// </summary>
     [Collection("CreationFactory")]

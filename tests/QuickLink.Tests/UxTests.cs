@@ -12,7 +12,7 @@ using Xunit;
 namespace QuickLink.Tests
 {
     /// <summary>
-    /// 013's own screen parts on the DevExpress stand-in, as the studio's screens use them:
+    /// DorsaVo.Common.Ux's own screen parts on the DevExpress stand-in, as the studio's screens use them:
     /// validation with the standard rules, the input box, and the generic grid.
     /// </summary>
     [Collection("CreationFactory")]
@@ -103,7 +103,7 @@ namespace QuickLink.Tests
 
             using (var form = new Form())
             {
-                // As the seat change review page gets and fills it (022).
+                // As the seat change review page gets and fills it.
                 GenericGridUserControl grid = CreationFactory.Factory.Get<GenericGridUserControl>();
                 grid.Dock = DockStyle.Fill;
                 form.Controls.Add(grid);
