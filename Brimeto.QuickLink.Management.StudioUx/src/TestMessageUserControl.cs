@@ -132,7 +132,7 @@ namespace Brimeto.QuickLink.Management.StudioUx
                         // sent as "Text 1 2 3 7" when SentMessageCount is 7.
                         this.originalMessageText = this.originalMessageText + " {0}";
                     }
-                    return this.originalMessageText.Substring(0, this.originalMessageText.Length - 3) + this.quickLinkClient.SentMessageCount;
+                    return this.originalMessageText.Substring(0, this.originalMessageText.Length - "{0}".Length) + this.quickLinkClient.SentMessageCount;
 
                 case EchoDataType.Random:
                     return this.GetRandomData();

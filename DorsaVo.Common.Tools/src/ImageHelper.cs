@@ -29,9 +29,7 @@ namespace DorsaVo.Common.Tools
             }
 
             // The stream stays open for the lifetime of the image, as GDI+ requires.
-            var stream = new MemoryStream(byteArrayIn);
-            Image image = Image.FromStream(stream);
-            return image;
+            return Image.FromStream(new MemoryStream(byteArrayIn));
         }
 
         public static string ImageToBase64(Image image)
