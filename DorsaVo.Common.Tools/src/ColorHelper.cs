@@ -116,14 +116,14 @@ namespace DorsaVo.Common.Tools
 
             HSLColor passColor = new HSLColor(backColor);
 
-            // Only a luminosity strictly above 200 gives white text; 200 and below give black.
+            // Only a luminosity strictly above 200 gives black text; 200 and below give white.
             if (passColor.Luminosity > 200)
             {
-                retColor = Color.White;
+                retColor = Color.Black;
             }
             else
             {
-                retColor = Color.Black;
+                retColor = Color.White;
             }
 
             return retColor;
