@@ -16,11 +16,11 @@ namespace DorsaVo.Common.Interface
         MSSqlServer2008 = MSSQL,
         Asa = SybaseASA,
         ASA = SybaseASA,
+        AdvantageDatabaseServer = SybaseASA,
         SqLite = SQLite,
         NotEntered = Unknown,
         Access = 5,
         MSAccess = Access,
         Excel = 6,
-        AdvantageDatabaseServer = 7,
     }
 }

@@ -70,7 +70,7 @@ namespace DorsaVo.Common.Ux
         public void CheckAndSetInstance(DatabaseAliasInstance instance)
         {
             instance.SetAuthentication( LoginAuthentication.SqlServerAuthentication, loginTextEdit.Text, passwordTextEdit.Text, rememberPasswordCheckBox.Checked );
-            instance.DatabaseType = DatabaseServerEnumeration.Sql;
+            instance.DatabaseType = DatabaseServerEnumeration.Asa;
             instance.ServerName = serverNameComboBox.Text;
             instance.SqlAuthenticationUserName = loginTextEdit.Text;
             // Only the database name is trimmed; server, login and password are stored exactly as
