@@ -185,14 +185,20 @@ namespace DorsaVo.Common.Ux
                             break;
                         }
 
-                    // These containers are restored by invoking their public
-                    // ShowLayoutDetails(string) with the layout file path; types without that
-                    // method are logged verbosely and skipped.
+                    // A group control is restored by invoking its public
+                    // ShowLayoutDetails(string) with the layout file path; a type without that
+                    // method is logged verbosely and skipped.
                     case ("DevExpress.XtraEditors.GroupControl"):
+                        {
+                            LoadItemLayout(layoutName, parentName, "ShowLayoutDetails", item);
+                            break;
+                        }
+
+                    // Saved through SaveLayoutToXml, so read back through RestoreLayoutFromXml.
                     case ("DevExpress.XtraEditors.PanelControl"):
                     case ("DevExpress.XtraLayout.LayoutControl"):
                         {
-                            LoadItemLayout(layoutName, parentName, "ShowLayoutDetails", item);
+                            LoadItemLayout(layoutName, parentName, item);
                             break;
                         }
 
