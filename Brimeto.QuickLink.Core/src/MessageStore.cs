@@ -71,11 +71,14 @@ namespace Brimeto.QuickLink.Core
          var table = new DataTable("ExpectedResponse");
          dataset.Tables.Add(table);
          ShowMessageEventArgs.InitializeDataTable(table);
-         foreach (ShowMessageEventArgs message in this)
+         lock (this)
          {
-            var row = table.NewRow();
-            message.InitializeDataRow(row, ButtonImageSize.Medium);
-            table.Rows.Add(row);
+            foreach (ShowMessageEventArgs message in this)
+            {
+               var row = table.NewRow();
+               message.InitializeDataRow(row, ButtonImageSize.Medium);
+               table.Rows.Add(row);
+            }
          }
 
          return dataset;
@@ -95,7 +98,11 @@ namespace Brimeto.QuickLink.Core
 
       private void AddMessage(ShowMessageEventArgs showMessageEventArgs)
       {
-         this.Add(showMessageEventArgs);
+         lock (this)
+         {
+            this.Add(showMessageEventArgs);
+         }
+
          EventBroker.Fire(this, QuickLinkEventTopicNames.MessageStoreChange, new EventBrokerArgs());
 
       }
