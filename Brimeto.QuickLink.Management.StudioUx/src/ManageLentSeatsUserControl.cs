@@ -64,7 +64,7 @@ namespace Brimeto.QuickLink.Management.StudioUx
             try
             {
                 // We have a tab for each product that is licensed for "lendable" users
-                var page = LentSeatsTabControl.TabPages.Add(NamedFormatHelper.ResolveNamedFormatParameters("LendSeatsProductTab", product));
+                var page = LentSeatsTabControl.TabPages.Add(localization.ResolveNamedFormatParameters(localization.Get<string>("LendSeatsProductTab", GetType()), product));
                 var control = new LentSeatsUserControl
                 {
                     Parent = page,

@@ -193,9 +193,12 @@ namespace QuickLink.Tests
             {
                 // The hub licenses no product (150/123), so the Lend Seats page has no product tab.
                 var page = (ManageLentSeatsUserControl)OpenFeature(typeof(ManageLentSeatsUserControl), "LicenseManageLendSeats");
-                Assert.Empty(Find<DevExpress.XtraTab.XtraTabControl>(page, "LentSeatsTabControl").TabPages);
+                var tabs = Find<DevExpress.XtraTab.XtraTabControl>(page, "LentSeatsTabControl");
+                Assert.Empty(tabs.TabPages);
 
-                // Behind that check: a product's tab, as the page builds it.
+                // Behind that check: a product's tab, as the page builds it, captioned from its resource.
+                Handler(page, "AddProductTab").Invoke(page, new object[] { Product.ABMC });
+                Assert.Equal("Lend Seats Product Tab " + Product.ABMC.DisplayName(), tabs.TabPages.Single().Text);
                 var seats = new LentSeatsUserControl { LicensedProduct = Product.ABMC, ClientLicensingManager = CreationFactory.Factory.Get<ClientLicensingManager>() };
                 seats.LoadLentSeats();
                 dialogs.Answer<LendSeatForm>(form =>
