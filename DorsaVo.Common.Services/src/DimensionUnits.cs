@@ -12,8 +12,8 @@ namespace DorsaVo.Common.Services
 	/// 4 Decimetre
 	/// 8 Metre 
 	/// -----
-	/// 50 Inch
-	/// 100 Foot
+	/// 16 Inch
+	/// 32 Foot
 	/// </summary>
 	/// <remarks>
 	/// Combination flag numeric values matter, if you are performing bitwise operation.
@@ -41,33 +41,33 @@ namespace DorsaVo.Common.Services
 		/// <summary>
 		/// Inch.
 		/// </summary>
-		Inch = 50,
+		Inch = 16,
 		/// <summary>
 		/// Foot.
 		/// </summary>
-		Foot = 100,
+		Foot = 32,
 
 	    #region Inch - Metric
 
 	    /// <summary>
 		/// Inch - Millimetre = Millimetre | Inch.
 		/// </summary>
-		Inch_Millimetre = Millimetre | Inch, //1 | 50
+		Inch_Millimetre = Millimetre | Inch, //1 | 16
 
 		/// <summary>
 		/// Inch - Centimetre = Centimetre | Inch.
 		/// </summary>
-		Inch_Centimetre = Centimetre | Inch, //2 | 50
+		Inch_Centimetre = Centimetre | Inch, //2 | 16
 
 		/// <summary>
 		/// Inch - Decimetre = Decimetre | Inch.
 		/// </summary>
-		Inch_Decimetre = Decimetre | Inch, //4 | 50
+		Inch_Decimetre = Decimetre | Inch, //4 | 16
 
 		/// <summary>
 		/// Inch - Metre = Metre | Inch.
 		/// </summary>
-		Inch_Metre = Metre | Inch, //8 | 50
+		Inch_Metre = Metre | Inch, //8 | 16
 
 		#endregion
 
@@ -76,22 +76,22 @@ namespace DorsaVo.Common.Services
 		/// <summary>
 		/// Foot - Millimetre = Millimetre | Foot.
 		/// </summary>
-		Foot_Millimetre = Millimetre | Foot, //1 | 100
+		Foot_Millimetre = Millimetre | Foot, //1 | 32
 
 	    /// <summary>
 	    /// Foot - Centimetre = Centimetre | Foot.
 	    /// </summary>
-	    Foot_Centimetre = Centimetre | Foot, //2 | 100
+	    Foot_Centimetre = Centimetre | Foot, //2 | 32
 
 	    /// <summary>
 	    /// Foot - Decimetre = Decimetre | Foot.
 	    /// </summary>
-	    Foot_Decimetre = Decimetre | Foot, //4 | 100
+	    Foot_Decimetre = Decimetre | Foot, //4 | 32
 
 	    /// <summary>
 	    /// Foot - Metre = Metre | Foot.
 	    /// </summary>
-	    Foot_Metre = Metre | Foot //8 | 100
+	    Foot_Metre = Metre | Foot //8 | 32
 		#endregion
 	}
 }
