@@ -20,8 +20,8 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
 
  
         /// <summary>
-        /// Written as the integer value of the enum under the Backup element. ProductName writes to
-        /// the same element and attribute name as text.
+        /// Written as the integer value of the enum under the Backup element. ProductName writes
+        /// its text beside it, under its own attribute name.
         /// </summary>
         [XmlPayload(ElementName = "Backup", AttributeName = "Product", XmlType = typeof(Int32))]
         public Product Product
@@ -33,7 +33,7 @@ namespace Brimeto.QuickLink.Messages.BackupAndRestore
         /// <summary>
         /// Derived from Product and has no setter, so it only ever appears in outgoing payloads.
         /// </summary>
-        [XmlPayload(ElementName = "Backup", AttributeName = "Product")]
+        [XmlPayload(ElementName = "Backup", AttributeName = "ProductName")]
         public string ProductName
         {
             get

@@ -1,5 +1,7 @@
 using System.Xml;
 using System.Xml.Linq;
+using Brimeto.QuickLink.Messages.BackupAndRestore;
+using DorsaVo.Common.Interface;
 using DorsaVo.Common.Tools;
 using Xunit;
 
@@ -49,6 +51,19 @@ namespace QuickLink.Tests
             Assert.Equal(written.Count, read.Count);
             Assert.Equal(0, read.Optional);
             Assert.Equal(written.Notes, read.Notes);
+        }
+
+        [Fact]
+        public void BackupProgressKeepsItsProductBesideTheProductsName()
+        {
+            var document = new XmlDocument();
+            XmlElement root = document.CreateElement("payload");
+            document.AppendChild(root);
+            XmlHelper.ConvertPayloadToXmlNode(root, new SendProgressResponsePayload { Product = Product.ABMC });
+
+            var read = new SendProgressResponsePayload();
+            XmlHelper.InitializeObjectFromElement(XElement.Parse(document.OuterXml), read);
+            Assert.Equal(Product.ABMC, read.Product);
         }
     }
 }
