@@ -133,7 +133,7 @@ namespace DorsaVo.Common.Tools
 
 		public static string DelphiInteropEncrypt(int encryptionID, string clearString)
 		{
-			GuardAgainst.ValueIsInRange (clearString.Length, "clearString", 8, 8);
+			GuardAgainst.ValueIsInRange (clearString.Length, "clearString", 8, int.MaxValue);
 
 			string encryptionKey = GetDelphiInteropKeyFromEncryptionID(encryptionID);
 
