@@ -712,8 +712,7 @@ namespace Brimeto.QuickLink.Management.StudioUx {
 		///     Method to save the data, and do a full save and reload from the database
 		/// </summary>
 		private void SaveAndReloadData() {
-			if (UpdateCurrentSelectedEmployeeInDataSet()) {
-				SendEmployeeDatasetToServer();
+			if (UpdateCurrentSelectedEmployeeInDataSet() && SendEmployeeDatasetToServer()) {
 				detailsAreDirty = false;
 				InitializeDataLayer();
 				InitializeData();
@@ -753,11 +752,16 @@ namespace Brimeto.QuickLink.Management.StudioUx {
 		/// <summary>
 		///     Method to send the new employee dataset back to the service
 		/// </summary>
-		private void SendEmployeeDatasetToServer() {
+		/// <returns>True if the service took the employees; otherwise False, after telling the user.</returns>
+		private bool SendEmployeeDatasetToServer() {
 			var updateEmployeesMessage = new QuickLinkMessage<DataSetPayload>(new DataSetPayload(), SetEmployeesRequestId, 254, MustRespondType.Yes, new MessageVector(MessageVectorEnum.ClientToService));
 			updateEmployeesMessage.Payload.SetDataSet(employeeDataSet);
 			string response;
-			bool success = clientCommunications.SendMessage(updateEmployeesMessage, out response);
+			bool success = clientCommunications.SendMessage(updateEmployeesMessage, out response) && new QuickLinkMessage<SuccessfulPayload>(response).Payload.Success;
+			if (!success) {
+				QpMessageBox.ShowWarning(this, localization.Get<string>(StringConstants.Error_EmployeesNotSaved, GetType()));
+			}
+			return success;
 		}
 
 		/// <summary>

@@ -19,6 +19,8 @@ namespace Brimeto.QuickLink.Management.StudioUx
 
         public const string Error_ValidationUniqueLogin = "LoginNameNotUniqueError";
 
+        public const string Error_EmployeesNotSaved = "EmployeeChangesNotSaved";
+
         public const string Global = "Global";
 
         /// <summary>

@@ -120,6 +120,34 @@ namespace QuickLink.Tests
         }
 
         [Fact]
+        public void ASaveThatDoesNotReachTheHubSaysSoAndKeepsTheEdits()
+        {
+            LoggedOn((hub, client) =>
+            {
+                using (var dialogs = new Dialogs(DialogResult.OK))
+                using (EmployeeUserControl screen = OpenEmployeeScreen())
+                {
+                    Control firstName = Type(screen, QuickLinkDatabaseConstants.EmployeeTableFirstName, "Jane");
+
+                    // As after a failed connect, the client sends nothing.
+                    var state = CreationFactory.Factory.GetInterfacedInstance<IState>();
+                    state.SetState("State.Quicklink.Connect", false);
+                    try
+                    {
+                        Click(screen, "saveButton");
+                    }
+                    finally
+                    {
+                        state.SetState("State.Quicklink.Connect", true);
+                    }
+
+                    Assert.Equal(new[] { "Employee Changes Not Saved" }, dialogs.Texts);
+                    Assert.Equal("Jane", firstName.Text);
+                }
+            });
+        }
+
+        [Fact]
         public void TheHubIsRenamedAndTheStatusBarShowsTheNameReadBack()
         {
             LoggedOn((hub, client) =>
